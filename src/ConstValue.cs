@@ -732,4 +732,15 @@ public static class ConstValue {
         "外野"
     };
 
+    /// <summary>
+    /// 育成する選手のリスト (MemberFieldController.DisplayMemberType の番号)
+    /// </summary>
+    public enum TrainingMember
+    {
+        Fielder = (int)MemberFieldController.DisplayMemberType.Fielder,
+        Pitcher = (int)MemberFieldController.DisplayMemberType.Pitcher,
+        SubFielder1 = (int)MemberFieldController.DisplayMemberType.Sub,
+        SubFielder2 = (int)MemberFieldController.DisplayMemberType.Sub2
+    }
+
 }

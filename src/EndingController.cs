@@ -110,7 +110,7 @@ public class EndingController : MonoBehaviour
 
         // Title unlocks run before setData so they are saved even if the player quits during the
         // ending text.
-        SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(Constant.InterstitialID.Normal);
+        SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(ConstValue.AdgInterStitial1);
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ public class ExpExchangeController : MonoBehaviour {
         SetData(0); // データを表示のためセットする
 
 		//　スーパーキャンセル時は経験値交換ボタン非表示
-		if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == (int)ConstValue.ScenesId.S1) {
+		if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == (int)Constants.Scene.S1_Title) {
 			UseButtonsObj.SetActive (false); 
 		}
 
@@ -699,16 +699,16 @@ public class ExpExchangeController : MonoBehaviour {
 			switch (type) {
 			case 0:
 				// 能力値取得
-				memberStatus = updateMember.StatusList [(int)ConstValue.fielderAbilityIndex.Meet + i];
-				limitStatus = updateMember.GetLimitStatusValue ((MemberEntity.StatusType)((int)ConstValue.fielderAbilityIndex.Meet + i), 1);
+				memberStatus = updateMember.StatusList [(int)MemberEntity.StatusType.Meet + i];
+				limitStatus = updateMember.GetLimitStatusValue ((MemberEntity.StatusType)((int)MemberEntity.StatusType.Meet + i), 1);
 				AbilityName.text = ConstValue.FielderAbilityNames [i];
-				Sg.text = GameDataDisplay.ValueToSg (System.Math.Floor (updateMember.StatusList [(int)ConstValue.fielderAbilityIndex.Meet + i]));
+				Sg.text = GameDataDisplay.ValueToSg (System.Math.Floor (updateMember.StatusList [(int)MemberEntity.StatusType.Meet + i]));
                 status.text = GameDataDisplay.ValueToColorValue(GameDataDisplay.DisplayValueType.Usually, System.Math.Floor(memberStatus));
 				break;
 			case 1:
 				// 能力値取得
-				memberStatus = updateMember.StatusList [(int)ConstValue.pitcherAbilityIndex.Speed + i];
-				limitStatus = updateMember.GetLimitStatusValue ((MemberEntity.StatusType)((int)ConstValue.pitcherAbilityIndex.Speed + i), 1);
+				memberStatus = updateMember.StatusList [(int)MemberEntity.StatusType.Speed + i];
+				limitStatus = updateMember.GetLimitStatusValue ((MemberEntity.StatusType)((int)MemberEntity.StatusType.Speed + i), 1);
 				AbilityName.text = ConstValue.PitcherAbilityNames [i];
 				if (i == 0) {
 					Sg.text = GameDataDisplay.ValueToSg (System.Math.Floor (GameDataDisplay.SpeedToSgValue (memberStatus)));
@@ -725,7 +725,7 @@ public class ExpExchangeController : MonoBehaviour {
 				break;
 			case 2:
 				// 能力値取得
-				memberStatus = updateMember.StatusList [(int)ConstValue.defenceAbilityIndex.FielderGroundBall + i];
+				memberStatus = updateMember.StatusList [(int)MemberEntity.StatusType.Pitcher + i];
 				// Defence rows draw no limit bar value, so limitStatus stays 0 and the Max marker
 				// sits at its origin.
 				AbilityName.text = ConstValue.DefenceAbilityNames [i];
@@ -1033,44 +1033,44 @@ public class ExpExchangeController : MonoBehaviour {
 				case 2:
 					// The slot start is the ability's position times 4, and it must match the
 					// hard-coded flags below. For example, Power's flags 4 to 7 give a start of 4.
-					startNum = (int)ConstValue.fielderAbilityIndex.Power * 4;
+					startNum = (int)MemberEntity.StatusType.Power * 4;
 					break;
 				case 3:
-					startNum = (int)ConstValue.fielderAbilityIndex.Run * 4;
+					startNum = (int)MemberEntity.StatusType.Run * 4;
 					break;
 				case 4:
-					startNum = (int)ConstValue.fielderAbilityIndex.Throw * 4;
+					startNum = (int)MemberEntity.StatusType.Throw * 4;
 					break;
 				case 5:
-					startNum = (int)ConstValue.fielderAbilityIndex.Defence * 4;
+					startNum = (int)MemberEntity.StatusType.Defense * 4;
 					break;
 				}
 				break;
 			case 1:
 				switch (index) {
 				case 1:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Speed * 4;
+					startNum = (int)MemberEntity.StatusType.Speed * 4;
 					break;
 				case 2:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Control * 4;
+					startNum = (int)MemberEntity.StatusType.Control * 4;
 					break;
 				case 3:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Stamina * 4;
+					startNum = (int)MemberEntity.StatusType.Stamina * 4;
 					break;
 				case 4:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Slider * 4;
+					startNum = (int)MemberEntity.StatusType.Slider * 4;
 					break;
 				case 5:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Curve * 4;
+					startNum = (int)MemberEntity.StatusType.Curve * 4;
 					break;
 				case 6:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Fork * 4;
+					startNum = (int)MemberEntity.StatusType.Fork * 4;
 					break;
 				case 7:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Sinker * 4;
+					startNum = (int)MemberEntity.StatusType.Sinker * 4;
 					break;
 				case 8:
-					startNum = (int)ConstValue.pitcherAbilityIndex.Shoot * 4;
+					startNum = (int)MemberEntity.StatusType.Shoot * 4;
 					break;
 				}
 				break;

@@ -13,10 +13,12 @@ public static class GameDataCalculate
         /// 自分のチーム
         /// </summary>
         MyTeam = 0,
+        /// <summary>マイチーム (TeamPowerController.DisplayTeamPower の 1)</summary>
+        MyTeamCombi = 1,
         /// <summary>
         /// 敵のチーム
         /// </summary>
-        EnemyTeam = 1
+        EnemyTeam = 2
     }
 
     /// <summary>

@@ -152,7 +152,7 @@ public class MainController : MonoBehaviour
 				this.setMainData();
 
 				// チーム戦力
-				this._TeamPowerController.DisplayTeamPower();
+				this._TeamPowerController.DisplayTeamPower(0);
 			}
 		}
 		// This check runs after the branch above and never matches when that one did, because the
@@ -166,7 +166,7 @@ public class MainController : MonoBehaviour
 			this.setMatchObjects();
 
 			// チーム戦力
-			this._TeamPowerController.DisplayTeamPower();
+			this._TeamPowerController.DisplayTeamPower(0);
 		}
 
 		//////////////////////////////////////////////////////////////////////////
@@ -222,7 +222,7 @@ public class MainController : MonoBehaviour
 		this.setMainData();
 
 		// チーム戦力
-		this._TeamPowerController.DisplayTeamPower();
+		this._TeamPowerController.DisplayTeamPower(0);
 
 		if (!SingletonMonoBehaviour<AdGenerationManager>.Instance.IsBottomVisible)
 		{
@@ -560,7 +560,7 @@ public class MainController : MonoBehaviour
 		AutoSortMembers Sort = new AutoSortMembers();
 		// Team power and the member display are refreshed after the sort so they show the new
 		// order.
-		Sort.AutoSortStart();
+		Sort.AutoSortStart(0);
 
 		// オーダー変更ボタンの挙動を戻す
 		this.OrderChangeButtonInteractable(3);
@@ -569,7 +569,7 @@ public class MainController : MonoBehaviour
 		this._MemberfieldController.SetMemberData();
 
 		// チーム戦力
-		this._TeamPowerController.DisplayTeamPower();
+		this._TeamPowerController.DisplayTeamPower(0);
 
 		this.isButtonPressed = false;
 	}

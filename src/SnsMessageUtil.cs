@@ -16,7 +16,7 @@ public class SnsMessageUtil {
 				}
 				// Only Twitter gets the hashtag.
 				switch ( snsType ) {
-		case SnsUtil.SnsType.TWITTER:
+		case SnsUtil.SnsType.Twitter:
 			builder.Append ( "最強のおかずで甲子園を目指すアプリ #okazuk\n" );
 			break;
 		default:

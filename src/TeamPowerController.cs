@@ -12,6 +12,14 @@ public class TeamPowerController : MonoBehaviour {
 	// 表示するチーム
 	public int TeamType;
 
+	/// <summary>
+	/// 画面ごとの表示するチーム (DisplayTeamPower の引数)
+	/// </summary>
+	public static class DisplayType {
+		public const int MainScene = (int)GameDataCalculate.TeamType.MyTeam;
+		public const int MyTeamScene = (int)GameDataCalculate.TeamType.MyTeamCombi;
+	}
+
 	// チーム総合評価表示画像
 	public Image PowerImage;
 	// チーム総合評価テキスト

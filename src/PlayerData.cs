@@ -1,0 +1,6 @@
+/// <summary>
+/// プレイヤーのデータ (LoginBonus の using static で名前だけ使う)
+/// </summary>
+public static class PlayerData
+{
+}

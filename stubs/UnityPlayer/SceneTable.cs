@@ -1,0 +1,470 @@
+// The console player's scene table: it stands in for the Unity scenes (which objects hold which of the game's
+// components, the inspector values the code reads and does not set itself, and the length of each inspector list).
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class SceneTable
+{
+	// the DB definition XML under Resources/ (no extension), assigned to S98's DbFile
+	const string DbDefinitionPath = "DbDefinition";
+
+	// builds the scene's objects; the runtime auto-wires and wakes them after this returns
+	public static bool Build(string sceneName)
+	{
+		GameObject c = new GameObject("Canvas");
+		switch (sceneName)
+		{
+			case "S0_Logo":
+			{
+				var logo = c.AddComponent<LogoController>();
+				logo.UsualScenesName = "S1_Title";
+				logo.storeController = Keep<StoreController>(null);
+				break;
+			}
+			case "S1_Title":
+			{
+				var t = c.AddComponent<TitleController>();
+				c.AddComponent<TrainingNextScenesProcess>();
+				c.AddComponent<EventNextScenesProcess>();
+				c.AddComponent<MatchNextScenesProcess>();
+				t.Confirm = Hidden(c, "Confirm");
+				t.PolicyPanel = Hidden(c, "PolicyPanel");
+				t.NeedAgreePanel = Hidden(c, "NeedAgreePanel");
+				t.NewMember = Hidden(c, "NewMember");
+				t.LoginBonusPanel = Popup(c, "LoginBonusPanel").gameObject;
+				t.CampaignPanel = Popup(c, "CampaignPanel").gameObject;
+				t.TitleCompleteRewardPanel = Popup(c, "TitleCompleteRewardPanel").gameObject;
+				t.CampaignText = Add<Text>(t.CampaignPanel, "CampaignText");
+				t.CampaignScrollView = Add<RectTransform>(t.CampaignPanel, "CampaignScrollView");
+				// enabled only when the sign-in succeeds
+				t.RankingButton = Add<Button>(c, "RankingButton");
+				t.RankingButton.interactable = false;
+				t.googleAnalytics = Add<GoogleAnalyticsV3>(null, "GAv3");
+				break;
+			}
+			case "S2_Opening":
+				c.AddComponent<OpeningController>();
+				Story(c);
+				break;
+			case "S3_DefaultMember":
+			{
+				var d = c.AddComponent<DefaultMemberController>();
+				d.AcceptPanel = Hidden(c, "AcceptPanel");
+				d.TutorialPanel = Hidden(c, "TutorialPanel");
+				MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.DefaultMemberScene, true, true, true);
+				Add<TeamPowerController>(c, "TeamPower");
+				break;
+			}
+			case "S4_Main":
+			{
+				var m = c.AddComponent<MainController>();
+				m.InfomationPanel = Hidden(c, "InfomationPanel");
+				m.InfomationText = Add<Text>(m.InfomationPanel, "InfomationText");
+				m.MoviePanel = Hidden(c, "MoviePanel");
+				m.MovieText = Add<Text>(m.MoviePanel, "MovieText");
+				m.MoviePanel2 = Hidden(c, "MoviePanel2");
+				m.MovieText2 = Add<Text>(m.MoviePanel2, "MovieText2");
+				m.MovieRewardResultPanel = Hidden(c, "MovieRewardResultPanel");
+				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
+				m.TacticsPanel = Hidden(c, "TacticsPanel");
+				m.TacticsPanel2 = Hidden(c, "TacticsPanel2");
+				// the menu for a visit from the match screen
+				m.Menu2Pacel = Hidden(c, "Menu2Pacel");
+				m.NewMember = Hidden(c, "NewMember");
+				var tips = Add<TipsController>(c, "Tips");
+				tips.gameObject.AddComponent<Animator>();
+				m.TipsTitle = Obj("TipsTitle", tips.gameObject);
+				m.TipsDetail = Obj("TipsDetail", tips.gameObject);
+				tips.TitleText = Add<Text>(m.TipsTitle, "TitleText");
+				tips.TitleText2 = Add<Text>(m.TipsTitle, "TitleText2");
+				tips.DetailText = Add<Text>(m.TipsDetail, "DetailText");
+				MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.MainScene, true, true, true);
+				Add<TeamPowerController>(c, "TeamPower");
+				Add<TutorialPanelController>(c, "TutorialPanel");
+				Add<ClubroomTimer>(c, "ClubroomButton");
+				Add<MovieTimer>(c, "MovieButton");
+				Add<HeaderController>(c, "Header");
+				Add<StaminaPanelController>(c, "StaminaPanel");
+				Add<TapjoyManager>(c, "TapjoyManager");
+				break;
+			}
+			case "S5_Training":
+				c.AddComponent<TrainingNextScenesProcess>();
+				// TrainingController: the lead adds the training screen's controller (and what it needs) here
+				break;
+			case "S6_Event":
+				c.AddComponent<EventController>();
+				Story(c);
+				c.AddComponent<EventNextScenesProcess>();
+				break;
+			case "S7_ExpExchange":
+			{
+				var e = c.AddComponent<ExpExchangeController>();
+				e.Infomation = Hidden(c, "Infomation");
+				e.InfomationTextObj = Add<Text>(e.Infomation, "InfomationTextObj").gameObject;
+				e.ConfirmSeasoningObj = Hidden(c, "ConfirmSeasoningObj");
+				e.ConfirmPreservativeObj = Hidden(c, "ConfirmPreservativeObj");
+				e.NoPointInfomationPanel = Hidden(c, "NoPointInfomationPanel");
+				Add<TeamPowerController>(c, "TeamPower");
+				Add<HeaderController>(c, "Header");
+				Keep<StoreController>(null);
+				break;
+			}
+			case "S8_CoachSelect":
+				c.AddComponent<CoachSelectController>().ConfirmPanel = Hidden(c, "ConfirmPanel");
+				break;
+			case "S9_ManagerSelect":
+				c.AddComponent<ManagerSelectController>().ConfirmPanel = Hidden(c, "ConfirmPanel");
+				break;
+			case "S10_Scout":
+			{
+				var s = c.AddComponent<ScoutController>();
+				// one tab per ScoutType (Member, StarMember, Coach, Manager), each holding the parent of its rows
+				s.FieldList = new List<GameObject>();
+				s.ParentList = new List<RectTransform>();
+				foreach (string tab in new[] { "Member", "StarMember", "Coach", "Manager" })
+				{
+					GameObject field = Obj(tab + "Field", c);
+					s.FieldList.Add(field);
+					s.ParentList.Add(Add<RectTransform>(field, "List"));
+				}
+				s.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				s.NoTicketPanel = Hidden(c, "NoTicketPanel");
+				s.StarMemberFullInfomationPanel = Hidden(c, "StarMemberFullInfomationPanel");
+				// shown by a scout's result
+				s.MainButton = Hidden(c, "MainButton");
+				s.LotteryConfirmButton = Hidden(c, "LotteryConfirmButton");
+				s.ResultStarMemberCountField = Hidden(c, "ResultStarMemberCountField");
+				s.ResultCoachSelectButton = Hidden(c, "ResultCoachSelectButton");
+				s.ResultManagerSelectButton = Hidden(c, "ResultManagerSelectButton");
+				s.headerController = Add<HeaderController>(c, "Header");
+				Keep<StoreController>(null);
+				break;
+			}
+			case "S11_Contribute":
+				c.AddComponent<ContributeController>().Result = Hidden(c, "Result");
+				Keep<StoreController>(null);
+				break;
+			case "S12_Match":
+				c.AddComponent<MatchController>();
+				MatchScreen(c, Match.MatchType.Enemy);
+				c.AddComponent<MatchNextScenesProcess>();
+				break;
+			case "S13_EnemyTeam":
+				c.AddComponent<EnemyTeamController>();
+				MemberField(c, MemberFieldController.TeamType.EnemyTeam, MemberFieldController.SceneType.EnemyTeamScene, false, false, false);
+				Add<TeamPowerController>(c, "TeamPower");
+				break;
+			case "S14_Draft":
+			{
+				var d = c.AddComponent<DraftController>();
+				Story(c);
+				d.MainField = Obj("MainField", c);
+				MemberField(d.MainField, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.DraftScene, true, true, true);
+				d.Selected = Hidden(c, "Selected");
+				d.Confirm = Hidden(c, "Confirm");
+				d.InfomationPanel = Hidden(c, "InfomationPanel");
+				d.ConfirmUpdateMemberObj = Hidden(c, "ConfirmUpdateMemberObj");
+				d.ResultInfomationObj = Hidden(c, "ResultInfomationObj");
+				d.ResultInfomationText = Add<Text>(d.ResultInfomationObj, "ResultInfomationText");
+				break;
+			}
+			case "S15_DeleteMember":
+			{
+				var d = c.AddComponent<DeleteMemberController>();
+				d.Header = Hidden(c, "Header");
+				d.StaminaPanel = Hidden(c, "StaminaPanel");
+				break;
+			}
+			case "S16_Others":
+			{
+				var o = c.AddComponent<OthersController>();
+				o.Head = Hidden(c, "Head");
+				o.headerController = o.Head.AddComponent<HeaderController>();
+				o.StaminaPanel = Hidden(c, "StaminaPanel");
+				Add<TapjoyManager>(c, "TapjoyManager");
+				break;
+			}
+			case "S17_Collection":
+			{
+				var col = c.AddComponent<CollectionController>();
+				col.Head = Hidden(c, "Head");
+				col.StaminaPanel = Hidden(c, "StaminaPanel");
+				break;
+			}
+			case "S18_Clubroom":
+			{
+				var r = c.AddComponent<ClubroomController>();
+				r.ResultPanel = Hidden(c, "ResultPanel");
+				r.ResultText = Add<Text>(r.ResultPanel, "ResultText");
+				break;
+			}
+			case "S19_TutorialList":
+			{
+				var l = c.AddComponent<TutorialListController>();
+				l.DetailPanel = Hidden(c, "DetailPanel");
+				l.TutorialPanelParent = Obj("TutorialPanelParent", l.DetailPanel).transform;
+				break;
+			}
+			case "S20_MyTeam":
+			{
+				var m = c.AddComponent<MyTeamController>();
+				m.TacticsPanel = Hidden(c, "TacticsPanel");
+				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
+				m.DuplicateMemberPanel = Hidden(c, "DuplicateMemberPanel");
+				m.DuplicateMemberTitleText = Add<Text>(m.DuplicateMemberPanel, "DuplicateMemberTitleText");
+				MemberField(c, MemberFieldController.TeamType.MyTeam, MemberFieldController.SceneType.MyTeamScene, true, false, false);
+				Add<TeamPowerController>(c, "TeamPower");
+				break;
+			}
+			case "S21_Ending":
+			{
+				var e = c.AddComponent<EndingController>();
+				Story(c);
+				e.Sns = Hidden(c, "Sns");
+				e.SnsCommentText = Add<Text>(e.Sns, "SnsCommentText");
+				e.Offer = Popup(c, "Offer").gameObject;
+				e.GetSharePointPanel = SharePanel(c);
+				break;
+			}
+			case "S22_MyTeamDetails":
+				c.AddComponent<MyTeamDetails>();
+				Add<TeamPowerController>(c, "TeamPower");
+				break;
+			case "S23_Tutorial":
+			{
+				var t = c.AddComponent<TutorialController>();
+				t.MainScenesName = "S4_Main";
+				t.OthersScenesName = "S16_Others";
+				break;
+			}
+			case "S24_CpuTeamSelect":
+				c.AddComponent<CpuTeamSelectController>().ResultPanel = Hidden(c, "ResultPanel");
+				Keep<StoreController>(null);
+				break;
+			case "S25_CpuTeam":
+			{
+				var t = c.AddComponent<CpuTeamController>();
+				t.MatchConfirmPanel = Hidden(c, "MatchConfirmPanel");
+				t.NoStaminaPanel = Hidden(c, "NoStaminaPanel");
+				t.CantMatchPanel = Hidden(c, "CantMatchPanel");
+				t.ResultPanel = Hidden(c, "ResultPanel");
+				MemberField(c, MemberFieldController.TeamType.CpuTeam, MemberFieldController.SceneType.CpuScene, false, false, false);
+				Add<TeamPowerController>(c, "TeamPower");
+				Add<HeaderController>(c, "Header");
+				Add<MatchTimer>(c, "MatchTimer");
+				Keep<StoreController>(null);
+				break;
+			}
+			case "S26_CpuMatch":
+				c.AddComponent<CpuMatchController>();
+				MatchScreen(c, Match.MatchType.Cpu);
+				break;
+			case "S27_DeleteDuplicateMember":
+			{
+				var d = c.AddComponent<DeleteDuplicateMemberController>();
+				d.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				d.ResultPanel = Hidden(c, "ResultPanel");
+				break;
+			}
+			case "S98_DbDataEdit":
+			{
+				var d = c.AddComponent<DbDataEditController>();
+				d.DbFile = Resources.Load<TextAsset>(DbDefinitionPath);
+				// the paths the controller finds by name
+				Obj("TableList", Obj("Table", Obj("TableInfo", c)));
+				d.Contents = Obj("Contents", Obj("ScrollView", Obj("ColumnsInfo", c)));
+				break;
+			}
+			case "S99_Debug":
+			{
+				c.AddComponent<DebugController>();
+				// the input fields the controller finds by name
+				GameObject area = Obj("EditArea", c);
+				for (int i = 1; i <= 7; i++) Add<InputField>(Obj(i.ToString(), area), "InputField");
+				GameObject add = Obj("AddMember", c);
+				Add<InputField>(add, "InputField");
+				Add<InputField>(add, "InputField2");
+				Add<Text>(add, "Result");
+				Add<InputField>(Obj("RandomEvent", c), "InputField");
+				break;
+			}
+			default:
+				Object.Destroy(c);
+				return false;
+		}
+		// the ad manager prefab every scene holds (a singleton kept across scenes)
+		Keep<AdGenerationManager>(AdManager);
+		return true;
+	}
+
+	// the length of each inspector list the code indexes (default: empty)
+	public static int ListLength(System.Type owner, string field)
+	{
+		switch (owner.Name + "." + field)
+		{
+			case "MemberFieldController.MemberGameObjectList":
+			case "MemberFieldController.AbilityImageList":
+			case "DeleteMemberController.MemberGameObjectList":
+			case "DeleteMemberController.AbilityImageList":
+			case "DeleteDuplicateMemberController.AbilityImageList":
+			case "ScoutController.AbilityImageList":
+				return 9;
+			case "ExpExchangeController.FieldList":
+			case "MyTeamDetails.FieldList":
+				return 8;
+			case "DeleteMemberController.MemberDisplayChangeButtonList":
+				return 5;
+			case "MemberFieldController.MemberDisplayChangeButtonList":
+			case "ScoutController.FieldList":
+			case "ScoutController.ParentList":
+			case "ScoutController.DisplayChangeButtonList":
+			case "ScoutController.LotteryImageSpriteList":
+			case "CollectionController.TabList":
+			case "CollectionController.TabImageList":
+			case "CollectionController.TabSpriteList1":
+			case "CollectionController.TabSpriteList2":
+				return 4;
+			case "MainController.TacticsOrderChangerButtonList":
+			case "MyTeamController.TacticsOrderChangerButtonList":
+				return 3;
+			case "DeleteDuplicateMemberController.MemberGameObjectList":
+			case "ScoutController.CoachDetailTextList":
+			case "ScoutController.ManagerDetailTextList":
+				return 2;
+			case "TutorialController.TutorialImageList":
+			case "FrameController.FrameSpriteList":
+				return 1;
+			default:
+				return 0;
+		}
+	}
+
+	// ---- helpers ----
+
+	static GameObject Obj(string name, GameObject parent, bool active = true)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.SetParent(parent.transform);
+		if (!active) go.SetActive(false);
+		return go;
+	}
+
+	static T Add<T>(GameObject parent, string name) where T : Component
+	{
+		return Obj(name, parent).AddComponent<T>();
+	}
+
+	// a panel the code opens itself: it starts hidden
+	static GameObject Hidden(GameObject parent, string name)
+	{
+		return Obj(name, parent, false);
+	}
+
+	// a hidden popup whose PanelController animates the panel itself
+	static PanelController Popup(GameObject parent, string name)
+	{
+		PanelController p = Hidden(parent, name).AddComponent<PanelController>();
+		p.AnimationObject = p.gameObject;
+		return p;
+	}
+
+	// the "share reward" popup: SnsShareController closes it through the PanelController on the same object
+	static GameObject SharePanel(GameObject parent)
+	{
+		PanelController p = Popup(parent, "GetSharePointPanel");
+		p.gameObject.AddComponent<SnsShareController>().panelControler = p;
+		return p.gameObject;
+	}
+
+	// the roster panel with the inspector values of its scene
+	static MemberFieldController MemberField(GameObject parent, MemberFieldController.TeamType team, MemberFieldController.SceneType scene, bool rowButtons, bool grade, bool rot)
+	{
+		MemberFieldController m = Add<MemberFieldController>(parent, "MemberField");
+		m._TeamType = team;
+		m._SceneType = scene;
+		m.IsSetMemberRowButton = rowButtons;
+		m.IsDisplayGrade = grade;
+		m.IsDisplayRotObject = rot;
+		return m;
+	}
+
+	// the story text on the controller's object; without a Next button a tap on the screen advances it
+	static void Story(GameObject c)
+	{
+		c.AddComponent<TextController>().NextScenarioButton = Unset<Button>();
+	}
+
+	// the match screen (Match on the controller's object; the score boards at the paths the code finds by name)
+	static void MatchScreen(GameObject c, Match.MatchType type)
+	{
+		Match m = c.AddComponent<Match>();
+		m._MatchType = type;
+		m.MatchStartConfirmPanel = Hidden(c, "MatchStartConfirmPanel");
+		m.MatchObj = Hidden(c, "MatchObj");
+		// the running totals are read back as numbers
+		m.MatchTotalScore1Obj = Add<Text>(m.MatchObj, "MatchTotalScore1Obj").gameObject;
+		m.MatchTotalScore1Obj.GetComponent<Text>().text = "0";
+		m.MatchTotalScore2Obj = Add<Text>(m.MatchObj, "MatchTotalScore2Obj").gameObject;
+		m.MatchTotalScore2Obj.GetComponent<Text>().text = "0";
+		m.MatchResult = Hidden(c, "MatchResult");
+		m.SNS = Hidden(c, "SNS");
+		m.NewspaperPanel = Hidden(c, "NewspaperPanel");
+		GameObject boards = Obj("ScoreBoards", c);
+		m.ScoreBoard1 = Hidden(boards, "ScoreBoard1");
+		m.ScoreBoard2 = Hidden(boards, "ScoreBoard2");
+		m.GetSharePointPanel = SharePanel(c);
+		Add<HeaderController>(c, "Header");
+	}
+
+	// a component kept across scenes (DontDestroyOnLoad): the one already there, else a new one
+	static T Keep<T>(System.Action<T> setUp) where T : Component
+	{
+		T kept = Object.FindObjectOfType<T>();
+		if (kept != null) return kept;
+		T made = new GameObject(typeof(T).Name).AddComponent<T>();
+		if (setUp != null) setUp(made);
+		return made;
+	}
+
+	// a reference the scene leaves empty: the code sees null (a destroyed object) and the auto-wiring leaves it alone
+	static T Unset<T>() where T : Component
+	{
+		GameObject go = new GameObject("(none)");
+		T c = go.AddComponent<T>();
+		Object.Destroy(go);
+		return c;
+	}
+
+	// the ad manager's inspector values: 3 rectangles (pause, clubroom, newspaper) and 5 interstitials, no ids
+	static void AdManager(AdGenerationManager a)
+	{
+		a.TopAdType = AdGenerationManager.AdType.SP;
+		a.BottomAdType = AdGenerationManager.AdType.SP;
+		a.RectangleIosLocationID = Fill(3, "");
+		a.RectangleAndroidLocationID = Fill(3, "");
+		a.RectangleIosAdType = Fill(3, AdGenerationManager.AdType.RECT);
+		a.RectangleAndroidAdType = Fill(3, AdGenerationManager.AdType.RECT);
+		a.RectangleHorizontal = Fill(3, AdGenerationManager.Horizontal.CENTER);
+		a.RectangleVertical = Fill(3, AdGenerationManager.Vertical.CENTER);
+		a.RectangleIosWidth = Fill(3, 300);
+		a.RectangleAndroidWidth = Fill(3, 300);
+		a.RectangleIosHeight = Fill(3, 250);
+		a.RectangleAndroidHeight = Fill(3, 250);
+		a.IosInterLocationID = Fill(5, "");
+		a.AndroidInterLocationID = Fill(5, "");
+		a.Background = Fill(5, AdGenerationManager.BackgroundType.Normal);
+		a.CloseButton = Fill(5, AdGenerationManager.CloseButtonType.Japanese1);
+		a.Span = Fill(5, 3);
+		a.MinSpan = Fill(5, 0);
+		a.MaxSpan = Fill(5, 0);
+	}
+
+	static List<T> Fill<T>(int count, T value)
+	{
+		List<T> list = new List<T>();
+		for (int i = 0; i < count; i++) list.Add(value);
+		return list;
+	}
+}

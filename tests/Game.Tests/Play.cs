@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// テスト用: 新しいデータフォルダでプレイヤーを起動し、人と同じ操作でゲームを進める
+/// </summary>
+public static class Play
+{
+	public static GameData Data { get { return SingletonMonoBehaviour<GameData>.Instance; } }
+
+	public static string NewDataDir()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	// 起動してタイトル画面まで
+	public static string Boot(string dir = null)
+	{
+		UnityPlayer.Start("S0_Logo", dir ?? NewDataDir());
+		Assert.Equal("S1_Title", UnityPlayer.CurrentScene);
+		return UnityPlayer.Show();
+	}
+
+	// 操作を順に行い、最後の出力を返す
+	public static string Do(params string[] commands)
+	{
+		string output = "";
+		foreach (string command in commands)
+		{
+			output = UnityPlayer.Run(command);
+			Assert.DoesNotContain("[error]", output);
+		}
+		return output;
+	}
+}
