@@ -1,6 +1,7 @@
 // The console player's scene table: it stands in for the Unity scenes (which objects hold which of the game's
 // components, the inspector values the code reads and does not set itself, and the length of each inspector list).
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,6 +13,8 @@ public static class SceneTable
 	// builds the scene's objects; the runtime auto-wires and wakes them after this returns
 	public static bool Build(string sceneName)
 	{
+		// the ad manager prefab every scene holds (a singleton kept across scenes); it starts before the scene's controllers
+		Keep<AdGenerationManager>(AdManager);
 		GameObject c = new GameObject("Canvas");
 		switch (sceneName)
 		{
@@ -35,8 +38,7 @@ public static class SceneTable
 				t.LoginBonusPanel = Popup(c, "LoginBonusPanel").gameObject;
 				t.CampaignPanel = Popup(c, "CampaignPanel").gameObject;
 				t.TitleCompleteRewardPanel = Popup(c, "TitleCompleteRewardPanel").gameObject;
-				t.CampaignText = Add<Text>(t.CampaignPanel, "CampaignText");
-				t.CampaignScrollView = Add<RectTransform>(t.CampaignPanel, "CampaignScrollView");
+				Under(t, t.CampaignPanel, "CampaignText", "CampaignScrollView");
 				// enabled only when the sign-in succeeds
 				t.RankingButton = Add<Button>(c, "RankingButton");
 				t.RankingButton.interactable = false;
@@ -60,11 +62,11 @@ public static class SceneTable
 			{
 				var m = c.AddComponent<MainController>();
 				m.InfomationPanel = Hidden(c, "InfomationPanel");
-				m.InfomationText = Add<Text>(m.InfomationPanel, "InfomationText");
+				Under(m, m.InfomationPanel, "InfomationText");
 				m.MoviePanel = Hidden(c, "MoviePanel");
-				m.MovieText = Add<Text>(m.MoviePanel, "MovieText");
+				Under(m, m.MoviePanel, "MovieText");
 				m.MoviePanel2 = Hidden(c, "MoviePanel2");
-				m.MovieText2 = Add<Text>(m.MoviePanel2, "MovieText2");
+				Under(m, m.MoviePanel2, "MovieText2");
 				m.MovieRewardResultPanel = Hidden(c, "MovieRewardResultPanel");
 				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
 				m.TacticsPanel = Hidden(c, "TacticsPanel");
@@ -76,9 +78,8 @@ public static class SceneTable
 				tips.gameObject.AddComponent<Animator>();
 				m.TipsTitle = Obj("TipsTitle", tips.gameObject);
 				m.TipsDetail = Obj("TipsDetail", tips.gameObject);
-				tips.TitleText = Add<Text>(m.TipsTitle, "TitleText");
-				tips.TitleText2 = Add<Text>(m.TipsTitle, "TitleText2");
-				tips.DetailText = Add<Text>(m.TipsDetail, "DetailText");
+				Under(tips, m.TipsTitle, "TitleText", "TitleText2");
+				Under(tips, m.TipsDetail, "DetailText");
 				MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.MainScene, true, true, true);
 				Add<TeamPowerController>(c, "TeamPower");
 				Add<TutorialPanelController>(c, "TutorialPanel");
@@ -91,7 +92,7 @@ public static class SceneTable
 			}
 			case "S5_Training":
 				c.AddComponent<TrainingNextScenesProcess>();
-				// TrainingController: the lead adds the training screen's controller (and what it needs) here
+				// TrainingController goes here: the lead adds c.AddComponent<TrainingController>() and its inspector values
 				break;
 			case "S6_Event":
 				c.AddComponent<EventController>();
@@ -102,7 +103,7 @@ public static class SceneTable
 			{
 				var e = c.AddComponent<ExpExchangeController>();
 				e.Infomation = Hidden(c, "Infomation");
-				e.InfomationTextObj = Add<Text>(e.Infomation, "InfomationTextObj").gameObject;
+				Under(e, e.Infomation, "InfomationTextObj");
 				e.ConfirmSeasoningObj = Hidden(c, "ConfirmSeasoningObj");
 				e.ConfirmPreservativeObj = Hidden(c, "ConfirmPreservativeObj");
 				e.NoPointInfomationPanel = Hidden(c, "NoPointInfomationPanel");
@@ -167,7 +168,7 @@ public static class SceneTable
 				d.InfomationPanel = Hidden(c, "InfomationPanel");
 				d.ConfirmUpdateMemberObj = Hidden(c, "ConfirmUpdateMemberObj");
 				d.ResultInfomationObj = Hidden(c, "ResultInfomationObj");
-				d.ResultInfomationText = Add<Text>(d.ResultInfomationObj, "ResultInfomationText");
+				Under(d, d.ResultInfomationObj, "ResultInfomationText");
 				break;
 			}
 			case "S15_DeleteMember":
@@ -191,20 +192,25 @@ public static class SceneTable
 				var col = c.AddComponent<CollectionController>();
 				col.Head = Hidden(c, "Head");
 				col.StaminaPanel = Hidden(c, "StaminaPanel");
+				// each tab's panel holds its grid
+				col.MemberField = Obj("MemberField", col.Member = Obj("Member", c));
+				col.CoachField = Obj("CoachField", col.Coach = Obj("Coach", c));
+				col.ManagerField = Obj("ManagerField", col.Manager = Obj("Manager", c));
+				col.TitleField = Obj("TitleField", col.Title = Obj("Title", c));
 				break;
 			}
 			case "S18_Clubroom":
 			{
 				var r = c.AddComponent<ClubroomController>();
 				r.ResultPanel = Hidden(c, "ResultPanel");
-				r.ResultText = Add<Text>(r.ResultPanel, "ResultText");
+				Under(r, r.ResultPanel, "ResultText");
 				break;
 			}
 			case "S19_TutorialList":
 			{
 				var l = c.AddComponent<TutorialListController>();
 				l.DetailPanel = Hidden(c, "DetailPanel");
-				l.TutorialPanelParent = Obj("TutorialPanelParent", l.DetailPanel).transform;
+				Under(l, l.DetailPanel, "TutorialPanelParent");
 				break;
 			}
 			case "S20_MyTeam":
@@ -213,7 +219,7 @@ public static class SceneTable
 				m.TacticsPanel = Hidden(c, "TacticsPanel");
 				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
 				m.DuplicateMemberPanel = Hidden(c, "DuplicateMemberPanel");
-				m.DuplicateMemberTitleText = Add<Text>(m.DuplicateMemberPanel, "DuplicateMemberTitleText");
+				Under(m, m.DuplicateMemberPanel, "DuplicateMemberTitleText");
 				MemberField(c, MemberFieldController.TeamType.MyTeam, MemberFieldController.SceneType.MyTeamScene, true, false, false);
 				Add<TeamPowerController>(c, "TeamPower");
 				break;
@@ -223,7 +229,7 @@ public static class SceneTable
 				var e = c.AddComponent<EndingController>();
 				Story(c);
 				e.Sns = Hidden(c, "Sns");
-				e.SnsCommentText = Add<Text>(e.Sns, "SnsCommentText");
+				Under(e, e.Sns, "SnsCommentText");
 				e.Offer = Popup(c, "Offer").gameObject;
 				e.GetSharePointPanel = SharePanel(c);
 				break;
@@ -294,8 +300,6 @@ public static class SceneTable
 				Object.Destroy(c);
 				return false;
 		}
-		// the ad manager prefab every scene holds (a singleton kept across scenes)
-		Keep<AdGenerationManager>(AdManager);
 		return true;
 	}
 
@@ -362,6 +366,17 @@ public static class SceneTable
 		return Obj(name, parent, false);
 	}
 
+	// the named inspector fields of a component as children of a panel (a GameObject, or one holding the field's component)
+	static void Under(Component owner, GameObject panel, params string[] fields)
+	{
+		foreach (string field in fields)
+		{
+			FieldInfo f = owner.GetType().GetField(field);
+			GameObject go = Obj(field, panel);
+			f.SetValue(owner, f.FieldType == typeof(GameObject) ? go : (object)go.AddComponent(f.FieldType));
+		}
+	}
+
 	// a hidden popup whose PanelController animates the panel itself
 	static PanelController Popup(GameObject parent, string name)
 	{
@@ -401,16 +416,21 @@ public static class SceneTable
 	{
 		Match m = c.AddComponent<Match>();
 		m._MatchType = type;
+		m.BeforeMatch = Obj("BeforeMatch", c);
+		Under(m, m.BeforeMatch, "MyTeamName", "EnemyTeamName", "EnemyComment", "EnemyImage");
 		m.MatchStartConfirmPanel = Hidden(c, "MatchStartConfirmPanel");
 		m.MatchObj = Hidden(c, "MatchObj");
+		Under(m, m.MatchObj, "MatchMyTeamNameText", "MatchEnemyTeamName", "MatchTotalScore1Obj", "MatchTotalScore2Obj", "SkillText");
 		// the running totals are read back as numbers
-		m.MatchTotalScore1Obj = Add<Text>(m.MatchObj, "MatchTotalScore1Obj").gameObject;
-		m.MatchTotalScore1Obj.GetComponent<Text>().text = "0";
-		m.MatchTotalScore2Obj = Add<Text>(m.MatchObj, "MatchTotalScore2Obj").gameObject;
-		m.MatchTotalScore2Obj.GetComponent<Text>().text = "0";
+		m.MatchTotalScore1Obj.AddComponent<Text>().text = "0";
+		m.MatchTotalScore2Obj.AddComponent<Text>().text = "0";
 		m.MatchResult = Hidden(c, "MatchResult");
+		Under(m, m.MatchResult, "ResultMyTeamName", "MyTeamScoreText", "ResultHyphenText", "EnemyTeamScoreText", "ResultEnemyTeamName",
+			"ResultTotalScore1Obj", "ResultTotalScore2Obj", "ResultImageObj", "ResultText");
 		m.SNS = Hidden(c, "SNS");
+		Under(m, m.SNS, "SNSHeadText", "SNSCommentText");
 		m.NewspaperPanel = Hidden(c, "NewspaperPanel");
+		Under(m, m.NewspaperPanel, "NewspaperTitle", "NewspaperEnemyImage", "NewspaperEnemyComment", "NewspaperPoint");
 		GameObject boards = Obj("ScoreBoards", c);
 		m.ScoreBoard1 = Hidden(boards, "ScoreBoard1");
 		m.ScoreBoard2 = Hidden(boards, "ScoreBoard2");
