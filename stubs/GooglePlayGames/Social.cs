@@ -40,6 +40,7 @@ namespace UnityEngine
 		{
 			public void Authenticate(Action<bool> callback)
 			{
+				Console.WriteLine("[sign-in] signed in as the local user");
 				callback(true);
 			}
 		}

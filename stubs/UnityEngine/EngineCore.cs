@@ -27,6 +27,9 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
+			// as on quit: enabled behaviours get OnDisable, so handlers they hung on static events come off
+			foreach (MonoBehaviour mb in behaviours.ToArray())
+				if (mb.live && !mb.destroyed) { mb.live = false; Call(mb, HooksOf(mb.GetType()).OnDisable); }
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;

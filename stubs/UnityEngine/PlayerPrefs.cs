@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: PlayerPrefs, kept in playerprefs.json in Application.persistentDataPath.
+// Stand-in for the Unity engine: PlayerPrefs, kept in memory and written to playerprefs.json in Application.persistentDataPath by Save().
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -35,7 +35,6 @@ namespace UnityEngine
 		static void Set(string key, string type, string value)
 		{
 			Data[key] = new[] { type, value };
-			Save();
 		}
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
@@ -51,7 +50,7 @@ namespace UnityEngine
 
 		public static bool HasKey(string key) { return Data.ContainsKey(key); }
 
-		public static void DeleteKey(string key) { if (Data.Remove(key)) Save(); }
+		public static void DeleteKey(string key) { Data.Remove(key); }
 
 		public static void DeleteAll() { Data.Clear(); Save(); }
 

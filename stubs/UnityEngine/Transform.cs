@@ -11,7 +11,12 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get; set; }
-		public Vector3 position { get { return localPosition; } set { localPosition = value; } }
+		// the world position: the parents' positions plus this one's (no scale or rotation)
+		public Vector3 position
+		{
+			get { Vector3 p = localPosition; for (Transform t = parentTransform; t != null; t = t.parentTransform) p = new Vector3(p.x + t.localPosition.x, p.y + t.localPosition.y, p.z + t.localPosition.z); return p; }
+			set { Vector3 o = parentTransform == null ? Vector3.zero : parentTransform.position; localPosition = new Vector3(value.x - o.x, value.y - o.y, value.z - o.z); }
+		}
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 		public Quaternion rotation { get; set; } = new Quaternion(0, 0, 0, 1);
 
@@ -69,7 +74,8 @@ namespace UnityEngine
 
 	public sealed class RectTransform : Transform
 	{
-		public Vector2 anchoredPosition { get; set; }
+		// anchors and pivot at the parent's centre: the anchored position is the local position
+		public Vector2 anchoredPosition { get { return new Vector2(localPosition.x, localPosition.y); } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 		public Vector2 offsetMax { get; set; }
 		public Vector2 offsetMin { get; set; }
 		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);

@@ -38,6 +38,8 @@ public static class UnityPlayer
 			if (echo) Console.WriteLine("> " + line);
 			Console.Write(Run(line));
 		}
+		// the engine writes PlayerPrefs on quit
+		PlayerPrefs.Save();
 		return 0;
 	}
 
