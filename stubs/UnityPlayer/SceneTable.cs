@@ -16,6 +16,8 @@ public static class SceneTable
 		// the ad manager prefab every scene holds (a singleton kept across scenes); it starts before the scene's controllers
 		Keep<AdGenerationManager>(AdManager);
 		GameObject c = new GameObject("Canvas");
+		// a screen-space canvas: its centre is the screen's centre (where the player's clicks land)
+		c.transform.position = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		switch (sceneName)
 		{
 			case "S0_Logo":
@@ -43,6 +45,10 @@ public static class SceneTable
 				t.RankingButton = Add<Button>(c, "RankingButton");
 				t.RankingButton.interactable = false;
 				t.googleAnalytics = Add<GoogleAnalyticsV3>(null, "GAv3");
+				// the debug build's button to S99: only its handler (the debug screen's own set-up and fields stay off here)
+				var debug = Add<DebugController>(c, "DebugButton");
+				debug.enabled = false;
+				debug.Input1 = debug.Input2 = Unset<InputField>();
 				break;
 			}
 			case "S2_Opening":
@@ -80,20 +86,43 @@ public static class SceneTable
 				m.TipsDetail = Obj("TipsDetail", tips.gameObject);
 				Under(tips, m.TipsTitle, "TitleText", "TitleText2");
 				Under(tips, m.TipsDetail, "DetailText");
-				MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.MainScene, true, true, true);
+				var f = MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.MainScene, true, true, true);
+				// the order-editing buttons: each runs the hub's handler, then the roster panel's handler of the same name
+				Wire(m.TacticsPanel, "OrderChangeButton", m.OnClick_OrderChangeButton, f.OnClick_OrderChangeButton);
+				m.TacticsOrderChangerButtonList = new List<Button>
+				{
+					Wire(m.TacticsPanel2, "BattingOrderChangeButton", m.OnClick_BattingOrderChangeButton, f.OnClick_BattingOrderChangeButton),
+					Wire(m.TacticsPanel2, "DefenseChangeButton", m.OnClick_DefenseChangeButton, f.OnClick_DefenseChangeButton),
+					Wire(m.TacticsPanel2, "MemberChangeButton", m.OnClick_MemberChangeButton, f.OnClick_MemberChangeButton),
+				};
+				Wire(m.TacticsPanel2, "MemberChangeAcceptButton", m.OnClick_MemberChangeAcceptButton, f.OnClick_MemberChangeAcceptButton);
+				Wire(m.TacticsPanel2, "ResetMemberChangeButton", m.OnClick_ResetMemberChangeButton, f.OnClick_ResetMemberChangeButton);
+				Wire(m.TacticsPanel2, "OrderChangeBackButton", m.OnClick_OrderChangeBackButton, f.OnClick_OrderChangeBackButton);
+				Wire(m.TacticsPanel2, "AutoSortButton", m.OnClick_AutoSortButton);
+				Wire(m.AutoSortInfomationPanel, "YesButton", m.OnClick_AutoSortInfomationYes, f.OnClick_AutoSortInfomationYes);
+				Wire(m.AutoSortInfomationPanel, "NoButton", m.OnClick_AutoSortInfomationNo);
 				Add<TeamPowerController>(c, "TeamPower");
 				Add<TutorialPanelController>(c, "TutorialPanel");
-				Add<ClubroomTimer>(c, "ClubroomButton");
-				Add<MovieTimer>(c, "MovieButton");
+				// the clubroom and movie buttons run the hub's handlers; their timers open and close them
+				var room = Add<ClubroomTimer>(c, "ClubroomButton");
+				room.EnterClubroomButton = Wire(room.gameObject, "EnterClubroomButton", m.OnClick_ClubroomButton);
+				var movie = Add<MovieTimer>(c, "MovieButton");
+				movie.MovieButton = Wire(movie.gameObject, "MovieButton", m.OnClick_MovieButton);
 				Add<HeaderController>(c, "Header");
 				Add<StaminaPanelController>(c, "StaminaPanel");
 				Add<TapjoyManager>(c, "TapjoyManager");
 				break;
 			}
 			case "S5_Training":
+			{
+				var t = c.AddComponent<TrainingController>();
 				c.AddComponent<TrainingNextScenesProcess>();
-				// TrainingController goes here: the lead adds c.AddComponent<TrainingController>() and its inspector values
+				t.ResultPanel = Hidden(c, "ResultPanel");
+				Under(t, t.ResultPanel, "ResultText");
+				t.NoStaminaPanel = Hidden(c, "NoStaminaPanel");
+				Under(t, t.NoStaminaPanel, "NoStaminaText");
 				break;
+			}
 			case "S6_Event":
 				c.AddComponent<EventController>();
 				Story(c);
@@ -122,23 +151,37 @@ public static class SceneTable
 			{
 				var s = c.AddComponent<ScoutController>();
 				// one tab per ScoutType (Member, StarMember, Coach, Manager), each holding the parent of its rows
+				GameObject tabs = Obj("Tabs", c);
 				s.FieldList = new List<GameObject>();
 				s.ParentList = new List<RectTransform>();
 				foreach (string tab in new[] { "Member", "StarMember", "Coach", "Manager" })
 				{
-					GameObject field = Obj(tab + "Field", c);
+					GameObject field = Obj(tab + "Field", tabs);
 					s.FieldList.Add(field);
 					s.ParentList.Add(Add<RectTransform>(field, "List"));
 				}
+				Under(s, s.FieldList[1], "TicketHavingCountText", "StarMemberCountText");
 				s.ConfirmPanel = Hidden(c, "ConfirmPanel");
 				s.NoTicketPanel = Hidden(c, "NoTicketPanel");
 				s.StarMemberFullInfomationPanel = Hidden(c, "StarMemberFullInfomationPanel");
 				// shown by a scout's result
 				s.MainButton = Hidden(c, "MainButton");
-				s.LotteryConfirmButton = Hidden(c, "LotteryConfirmButton");
-				s.ResultStarMemberCountField = Hidden(c, "ResultStarMemberCountField");
-				s.ResultCoachSelectButton = Hidden(c, "ResultCoachSelectButton");
-				s.ResultManagerSelectButton = Hidden(c, "ResultManagerSelectButton");
+				GameObject lottery = Hidden(c, "Lottery");
+				Under(s, lottery, "LotteryImageObject");
+				s.LotteryConfirmButton = Hidden(lottery, "LotteryConfirmButton");
+				GameObject result = Hidden(c, "Result");
+				Under(s, result, "ResulText");
+				s.ResultStarMemberCountField = Hidden(result, "ResultStarMemberCountField");
+				Under(s, s.ResultStarMemberCountField, "ResultStarMemberCountText");
+				s.ResultCoachSelectButton = Hidden(result, "ResultCoachSelectButton");
+				s.ResultManagerSelectButton = Hidden(result, "ResultManagerSelectButton");
+				// a scout hides the tabs and the confirm panel (a star draw plays the lottery, then shows the result); Back on the result shows the tabs again
+				s.DeactiveObject1 = new List<GameObject> { tabs, s.ConfirmPanel };
+				s.ActiveObject1 = new List<GameObject> { lottery };
+				s.DeactiveObject2 = new List<GameObject> { lottery };
+				s.ActiveObject2 = new List<GameObject> { result };
+				s.DeactiveObject3 = new List<GameObject> { result };
+				s.ActiveObject3 = new List<GameObject> { tabs };
 				s.headerController = Add<HeaderController>(c, "Header");
 				Keep<StoreController>(null);
 				break;
@@ -185,6 +228,11 @@ public static class SceneTable
 				o.headerController = o.Head.AddComponent<HeaderController>();
 				o.StaminaPanel = Hidden(c, "StaminaPanel");
 				Add<TapjoyManager>(c, "TapjoyManager");
+				// the sound switches: the one that would change the setting can be pressed
+				o.BgmOnButton = Wire(c, "BgmOnButton", o.OnClick_BgmOnButton);
+				o.BgmOffButton = Wire(c, "BgmOffButton", o.OnClick_BgmOffButton);
+				o.SeOnButton = Wire(c, "SeOnButton", o.OnClick_SeOnButton);
+				o.SeOffButton = Wire(c, "SeOffButton", o.OnClick_SeOffButton);
 				break;
 			}
 			case "S17_Collection":
@@ -220,7 +268,21 @@ public static class SceneTable
 				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
 				m.DuplicateMemberPanel = Hidden(c, "DuplicateMemberPanel");
 				Under(m, m.DuplicateMemberPanel, "DuplicateMemberTitleText");
-				MemberField(c, MemberFieldController.TeamType.MyTeam, MemberFieldController.SceneType.MyTeamScene, true, false, false);
+				var f = MemberField(c, MemberFieldController.TeamType.MyTeam, MemberFieldController.SceneType.MyTeamScene, true, false, false);
+				// the order-editing buttons: each runs the screen's handler, then the roster panel's handler of the same name
+				m.OrderChangeButton = Wire(c, "OrderChangeButton", m.OnClick_OrderChangeButton, f.OnClick_OrderChangeButton).gameObject;
+				m.TacticsOrderChangerButtonList = new List<Button>
+				{
+					Wire(m.TacticsPanel, "BattingOrderChangeButton", m.OnClick_BattingOrderChangeButton, f.OnClick_BattingOrderChangeButton),
+					Wire(m.TacticsPanel, "DefenseChangeButton", m.OnClick_DefenseChangeButton, f.OnClick_DefenseChangeButton),
+					Wire(m.TacticsPanel, "MemberChangeButton", m.OnClick_MemberChangeButton, f.OnClick_MemberChangeButton),
+				};
+				Wire(m.TacticsPanel, "MemberChangeAcceptButton", m.OnClick_MemberChangeAcceptButton, f.OnClick_MemberChangeAcceptButton);
+				Wire(m.TacticsPanel, "ResetMemberChangeButton", m.OnClick_ResetMemberChangeButton, f.OnClick_ResetMemberChangeButton);
+				Wire(m.TacticsPanel, "OrderChangeBackButton", m.OnClick_OrderChangeBackButton, f.OnClick_OrderChangeBackButton);
+				Wire(m.TacticsPanel, "AutoSortButton", m.OnClick_AutoSortButton);
+				Wire(m.AutoSortInfomationPanel, "YesButton", m.OnClick_AutoSortInfomationYes, f.OnClick_AutoSortInfomationYes);
+				Wire(m.AutoSortInfomationPanel, "NoButton", m.OnClick_AutoSortInfomationNo);
 				Add<TeamPowerController>(c, "TeamPower");
 				break;
 			}
@@ -315,6 +377,8 @@ public static class SceneTable
 			case "DeleteDuplicateMemberController.AbilityImageList":
 			case "ScoutController.AbilityImageList":
 				return 9;
+			case "TrainingController.TrainingTextList":
+				return 6;
 			case "ExpExchangeController.FieldList":
 			case "MyTeamDetails.FieldList":
 				return 8;
@@ -336,8 +400,8 @@ public static class SceneTable
 			case "DeleteDuplicateMemberController.MemberGameObjectList":
 			case "ScoutController.CoachDetailTextList":
 			case "ScoutController.ManagerDetailTextList":
-				return 2;
 			case "TutorialController.TutorialImageList":
+				return 2;
 			case "FrameController.FrameSpriteList":
 				return 1;
 			default:
@@ -375,6 +439,14 @@ public static class SceneTable
 			GameObject go = Obj(field, panel);
 			f.SetValue(owner, f.FieldType == typeof(GameObject) ? go : (object)go.AddComponent(f.FieldType));
 		}
+	}
+
+	// a button wired in the scene to one or more handlers, run in order when pressed
+	static Button Wire(GameObject parent, string name, params UnityEngine.Events.UnityAction[] calls)
+	{
+		Button b = Add<Button>(parent, name);
+		foreach (UnityEngine.Events.UnityAction call in calls) b.onClick.AddListener(call);
+		return b;
 	}
 
 	// a hidden popup whose PanelController animates the panel itself
