@@ -1564,7 +1564,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		{
 			TutorialUnlockList.Add(list16[i]);
 		}
-		// Entries are appended to the existing list, which is not recreated first.
+		ItemPopupTimeList			= new List<DateTime?>();
 		for(int itemPopupTimeCount = PlayerPrefs.GetInt(keyItemPopupTimeCount, 0), i = 0; i < itemPopupTimeCount; i++)	// アイテム説明ポップアップ表示時刻リスト
 		{
 			ItemPopupTimeList.Add(GameDataUtil.LoadDateTimeData(keyItemPopupTimeList + i));

@@ -113,6 +113,9 @@ public class TitleController : MonoBehaviour {
 			// 同意画面出力
 			PolicyPanel.SetActive(true);
 		} else {
+			// 再起動直後でもキャンペーンを表示できるよう先に設定
+			setTodayCampaign();
+
 			// ログインボーナスのチェック
 			checkLoginBonus();
 
