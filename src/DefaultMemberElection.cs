@@ -45,10 +45,10 @@ public class DefaultMemberElection
             }
             else
             {
-                // A campaign with an end day stays eligible only while ElapsedDay lies within
-                // [DayStart, DayEnd], both ends inclusive.
-                if (camMember.DayStart > SingletonMonoBehaviour<GameData>.Instance.ElapsedDay
-                    || camMember.DayEnd < SingletonMonoBehaviour<GameData>.Instance.ElapsedDay)
+                // A campaign with an end day stays eligible only while today's campaign day
+                // (ElapsedDay + 1) lies within [DayStart, DayEnd], both ends inclusive.
+                if (camMember.DayStart > SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1
+                    || camMember.DayEnd < SingletonMonoBehaviour<GameData>.Instance.ElapsedDay + 1)
                 {
                 	removeCampaignMemberIdList.Add(camMember.MemberId);
                 }

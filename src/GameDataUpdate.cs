@@ -398,15 +398,17 @@ public static class GameDataUpdate {
 				if(
 					 !SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Contains(memberId) && !SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Contains(memberId)
 				){
+					bool isScoutMember = false;
 					foreach( MemberData scoutMember in SingletonMonoBehaviour<GameData>.Instance.ScoutList ){
-						// This returns from the whole method, not just the inner loop. Campaign
-						// ids after one that is already on the scout list are not considered in
-						// this call.
+						// A campaign id already on the scout list is skipped; the ids after it are
+						// still considered.
 						if( SingletonMonoBehaviour<DbData>.Instance.getMember(scoutMember.SerialId).MemberId == memberId ){
-							return;
+							isScoutMember = true;
 						}
 					}
-					SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Add( memberId );
+					if( !isScoutMember ){
+						SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Add( memberId );
+					}
 				}
 			}
 		}
