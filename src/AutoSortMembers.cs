@@ -500,7 +500,7 @@ public class AutoSortMembers {
 				break;
 			case 3:
 				loop = 0;
-				foreach(MemberData memberData in subList) {
+				foreach(MemberData memberData in subList.ToArray()) {
 					if (memberData.Grade == 3) {
 						// A departing starter at Position 0 is replaced by the first reliever, who
 						// inherits that position. The reliever's slot is filled from tier 1, and

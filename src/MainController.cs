@@ -239,6 +239,12 @@ public class MainController : MonoBehaviour
 	{
 		if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == (int)Constants.Scene.S4_OwnTeam_Management)
 		{
+			// トレーニング成功時、強化した能力を光らせる
+			if (SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess)
+			{
+				this.setEffect();
+			}
+
 			// 成長結果表示処理（一つでも結果があった場合）
 			if (0 < SingletonMonoBehaviour<GameData>.Instance.RotInfomationList.Count
 			    || 0 < SingletonMonoBehaviour<GameData>.Instance.RotInfomation2List.Count

@@ -116,9 +116,7 @@ public class RandomEvent
                     correctValue += (float)(luckPoint - 100) / 100;
                     break;
                 case 1:
-                    // This indexes ManagerSkillList twice, unlike the coach line, which goes
-                    // through CoachList.
-                    luckPoint = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<GameData>.Instance.Manager - 1].SkillId - 1].LuckPoint;
+                    luckPoint = SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList[SingletonMonoBehaviour<DbData>.Instance.ManagerList[SingletonMonoBehaviour<GameData>.Instance.Manager - 1].SkillId - 1].LuckPoint;
                     correctValue += (float)(luckPoint - 100) / 100;
                     break;
             }

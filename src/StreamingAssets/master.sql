@@ -1086,31 +1086,31 @@ INSERT INTO m_defense_levelup_point (serial_id, f, e, d, c, b, a, s) VALUES
 	(6, 30, 50, 80, 120, 160, 200, 300),
 	(7, 30, 50, 80, 120, 160, 200, 300);
 
--- 練習: training_id 1..6 (ノック, 守備, 走塁, 打撃, 遠投, 投球) x training_level 1..20 = 120 行, serial_id = (id - 1) * 20 + level.
--- 能力の上がり幅 (REAL) と度合い (INTEGER) は、その練習が鍛える能力だけ 0 以外.
+-- 練習: training_id 1..6 (打撃, 守備, 走りこみ, 座学, 遠投, ピッチング) x training_level 1..20 = 120 行, serial_id = (id - 1) * 20 + level.
+-- 能力の上がり幅 (REAL) と度合い (INTEGER, 上がる確率 %) は、その練習が鍛える 3 つの能力だけ 0 以外 (練習画面は上がった数 0..3 で失敗..超大成功).
 WITH RECURSIVE tt(t) AS (SELECT 1 UNION ALL SELECT t + 1 FROM tt WHERE t < 6),
 ll(l) AS (SELECT 1 UNION ALL SELECT l + 1 FROM ll WHERE l < 20)
 INSERT INTO m_training (serial_id, training_id, name, training_level, meet, power, run, throw, defence, speed, controll, stamina, breaking_ball, meet_degree, power_degree, run_degree, throw_degree, defence_degree, speed_degree, controll_degree, stamina_degree, breaking_ball_degree)
 SELECT (t - 1) * 20 + l, t,
-	CASE t WHEN 1 THEN 'ノック練習' WHEN 2 THEN '守備練習' WHEN 3 THEN '走塁練習' WHEN 4 THEN '打撃練習' WHEN 5 THEN '遠投練習' WHEN 6 THEN '投球練習' END,
+	CASE t WHEN 1 THEN '打撃' WHEN 2 THEN '守備' WHEN 3 THEN '走りこみ' WHEN 4 THEN '座学' WHEN 5 THEN '遠投' WHEN 6 THEN 'ピッチング' END,
 	l,
-	CASE WHEN t = 4 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 4 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 3 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t IN (1, 5) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t IN (1, 2) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (1, 4) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (1, 3) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (1, 2, 3) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (2, 5) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (2, 4) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (5, 6) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (4, 6) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
+	CASE WHEN t IN (3, 5) THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
 	CASE WHEN t = 6 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 6 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 6 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 6 THEN ROUND(0.5 + 0.05 * l, 2) ELSE 0 END,
-	CASE WHEN t = 4 THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t = 4 THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t = 3 THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t IN (1, 5) THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t IN (1, 2) THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t = 6 THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t = 6 THEN 50 + 2 * l ELSE 0 END,
-	CASE WHEN t = 6 THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (1, 4) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (1, 3) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (1, 2, 3) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (2, 5) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (2, 4) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (5, 6) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (4, 6) THEN 50 + 2 * l ELSE 0 END,
+	CASE WHEN t IN (3, 5) THEN 50 + 2 * l ELSE 0 END,
 	CASE WHEN t = 6 THEN 50 + 2 * l ELSE 0 END
 FROM tt, ll ORDER BY t, l;
 
