@@ -212,7 +212,7 @@ public class CoachSelectController : MonoBehaviour
 				frame.color = new Color (frame.color.r, frame.color.g, frame.color.b, 255);
 
 				// 特性ロード
-				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [selectIndex - 1];
+				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [SingletonMonoBehaviour<DbData>.Instance.CoachList [selectIndex - 1].SkillId - 1];
 				AbilityText.text = coachSkillEntity.Comment;
 
 				// 性格ロード
@@ -224,7 +224,7 @@ public class CoachSelectController : MonoBehaviour
 				frame.color = new Color (frame.color.r, frame.color.g, frame.color.b, 255);
 
 				// 特性ロード
-				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [selectIndex - 1];
+				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [SingletonMonoBehaviour<DbData>.Instance.CoachList [selectIndex - 1].SkillId - 1];
 				AbilityText.text = coachSkillEntity.Comment;
 				
 				// 性格ロード
@@ -284,7 +284,7 @@ public class CoachSelectController : MonoBehaviour
 				SingletonMonoBehaviour<GameData>.Instance.Coach = selectIndex;
 
 				// 特性ロード
-				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [selectIndex - 1];
+				CoachSkillEntity coachSkillEntity = SingletonMonoBehaviour<DbData>.Instance.CoachSkillList [SingletonMonoBehaviour<DbData>.Instance.CoachList [selectIndex - 1].SkillId - 1];
 				AbilityText.text = coachSkillEntity.Comment;
 				
 				// 性格ロード

@@ -182,7 +182,7 @@ public class ManagerSelectController : MonoBehaviour {
 				frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 255);
 
 				// 説明文変更
-				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList [selectIndex - 1];
+				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList [DbData.Instance.ManagerList [selectIndex - 1].SkillId - 1];
 				AbilityText.text = skillEntity.Comment;
 				PersonalityText.text = DbData.Instance.ManagerList [selectIndex - 1].Personality;
 
@@ -191,7 +191,7 @@ public class ManagerSelectController : MonoBehaviour {
 				frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 255);
 
 				// 説明文変更
-				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList [selectIndex - 1];
+				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList [DbData.Instance.ManagerList [selectIndex - 1].SkillId - 1];
 				AbilityText.text = skillEntity.Comment;
 				PersonalityText.text = DbData.Instance.ManagerList [selectIndex - 1].Personality;
 
@@ -250,7 +250,7 @@ public class ManagerSelectController : MonoBehaviour {
 				GameData.Instance.Manager = selectIndex;
 
 				// 説明文変更
-				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList[selectIndex - 1];
+				ManagerSkillEntity skillEntity = DbData.Instance.ManagerSkillList[DbData.Instance.ManagerList[selectIndex - 1].SkillId - 1];
 				AbilityText.text = skillEntity.Comment;
 				PersonalityText.text = DbData.Instance.ManagerList[selectIndex - 1].Personality;
 
