@@ -108,7 +108,7 @@ public class ContributeController : MonoBehaviour {
           resultList = new List<string>();
           int currentBuilding = 0;
 
-          foreach (int level in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList)
+          foreach (int level in new List<int>(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList))
           {
                if(level < 20){
                     int ascent;
