@@ -227,7 +227,7 @@ public class DraftController : MonoBehaviour
                 foreach (MemberData myTemaMember in memberDataList)
                 {
                     MemberEntity tmpMember = SingletonMonoBehaviour<DbData>.Instance.getMember(myTemaMember.SerialId);
-                    if (tmpMember.MemberId == SingletonMonoBehaviour<DbData>.Instance.MemberList[draftMemberData.SerialId].MemberId) {
+                    if (tmpMember.MemberId == SingletonMonoBehaviour<DbData>.Instance.getMember(draftMemberData.SerialId).MemberId) {
                         // The matching list and slot are kept here for
                         // OnClick_UpdateMemberButtonYes. They are also stored in GameData for the
                         // duplicate-member scene.

@@ -359,7 +359,7 @@ public class EndingController : MonoBehaviour
         setBonusTrainingLevel(ev);
 
         //ログインボーナスによるゲームポイント倍率適用
-        double bonusRate = SingletonMonoBehaviour<GameData>.Instance.ElapsedDay < SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<GameData>.Instance.ElapsedDay].BonusRateMinigame : SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1].BonusRateMinigame;
+        double bonusRate = SingletonMonoBehaviour<GameData>.Instance.ElapsedDay < SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count ? SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<GameData>.Instance.ElapsedDay].BonusRateEnding : SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1].BonusRateEnding;
         // The multiplier applies to points only, not to tickets, and the text below shows the
         // multiplied value.
         bonusPoint = (int) (bonusPoint * bonusRate);
@@ -892,14 +892,14 @@ public class EndingController : MonoBehaviour
     }
 
     /// <summary>
-    /// Points and tickets are added to saved totals straight away. Points survive into the next
-    /// round because Update adds SnsBonusPoint, which is kept apart from Point.
+    /// Tickets are added to the saved total straight away. Points go to SnsBonusPoint, kept apart
+    /// from Point, and survive into the next round because Update adds SnsBonusPoint.
     /// </summary>
     void setSnsShareReward()
     {
         //SNSシェア獲得ポイント
         int snsSharePoint = GameReward.GetSnsSharePoint();
-        SingletonMonoBehaviour<GameData>.Instance.Point += snsSharePoint;
+        SingletonMonoBehaviour<GameData>.Instance.SnsBonusPoint += snsSharePoint;
 
         //SNSシェア獲得チケット
         int snsShareTicket = GameReward.GetSnsShareTicket();
