@@ -11,15 +11,6 @@ using Xunit;
 /// </summary>
 public class ClubroomTests
 {
-	// 新しいゲームを始めてメイン画面まで
-	static void ToMain()
-	{
-		Play.Boot();
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-			"tap OnClick_StartWithThisMemberButton", "tap OnClick_Member 1", "tap OnClick_YesButton");
-		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
-	}
-
 	static T Find<T>() where T : UnityEngine.Object
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();
@@ -28,7 +19,7 @@ public class ClubroomTests
 	[Fact]
 	public void ClubroomRoundTurnsTapsIntoGainsAndClosesTheRoomForAWhile()
 	{
-		ToMain();
+		Play.NewGame();
 		GameData data = Play.Data;
 		data.CurrentStamina = data.MaxStamina - 50;
 		int point = data.Point, stamina = data.CurrentStamina, levels = data.TrainingLevelList.Sum();
@@ -67,7 +58,7 @@ public class ClubroomTests
 	[Fact]
 	public void CollectionShowsUnlockedTilesLocksTheRestAndReturns()
 	{
-		ToMain();
+		Play.NewGame();
 		GameData data = Play.Data;
 		data.TitleCollectionList[0] = true;
 		Play.Do("tap OnClick_OthersButton", "tap OnClick_CollectionButton");
@@ -103,7 +94,7 @@ public class ClubroomTests
 	public void TutorialsPageThroughUnlockAndListTheirGroups()
 	{
 		// 1 周目はターン 1 のチュートリアルがメイン画面に出る
-		ToMain();
+		Play.NewGame();
 		GameData data = Play.Data;
 		Play.Do("tap OnClick_NextButton 0", "tap OnClick_PrevButton 1");
 		Assert.False(data.TutorialUnlockList[0]);
@@ -140,7 +131,7 @@ public class ClubroomTests
 	[Fact]
 	public void TipsRotateOnTheMainScreenEveryTenSeconds()
 	{
-		ToMain();
+		Play.NewGame();
 		TipsController tips = Find<TipsController>();
 		TipsEntity next = DbData.Instance.TipsList.First(t => t.Title != tips.TitleText2.text);
 		Play.Data.UseTipsList = new List<TipsEntity> { next };

@@ -26,6 +26,17 @@ public static class Play
 		return UnityPlayer.Show();
 	}
 
+	// 規約に同意し、新しくはじめて初期メンバーを決め、メイン画面まで
+	public static string NewGame(string dir = null)
+	{
+		dir = dir ?? NewDataDir();
+		Boot(dir);
+		Do("tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
+			"tap OnClick_StartWithThisMemberButton", "tap OnClick_Member 1", "tap OnClick_YesButton");
+		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
+		return dir;
+	}
+
 	// 操作を順に行い、最後の出力を返す
 	public static string Do(params string[] commands)
 	{

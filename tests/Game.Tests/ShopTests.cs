@@ -11,15 +11,6 @@ using Xunit;
 /// </summary>
 public class ShopTests
 {
-	// 新しいゲームを始めてメイン画面まで
-	static void ToMain(string dir = null)
-	{
-		Play.Boot(dir);
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-			"tap OnClick_StartWithThisMemberButton", "tap OnClick_Member 1", "tap OnClick_YesButton");
-		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
-	}
-
 	static void Purchase(string id)
 	{
 		StoreEvents.OnMarketPurchase(new PurchasableVirtualItem(id), "", new Dictionary<string, string>());
@@ -28,7 +19,7 @@ public class ShopTests
 	[Fact]
 	public void ShopPurchasesAreUnpaidUntilTheStoreReportsAPurchase()
 	{
-		ToMain();
+		Play.NewGame();
 		GameData data = Play.Data;
 		data.TrainingLevelList[0] = 19;
 		data.TrainingLevelList[1] = 20;
@@ -68,7 +59,7 @@ public class ShopTests
 	[Fact]
 	public void RewardVideoAddsPointsAndFreshnessAndRestartsTheTimer()
 	{
-		ToMain();
+		Play.NewGame();
 		GameData data = Play.Data;
 		data.CurrentStamina = data.MaxStamina - 40;
 		int point = data.Point;

@@ -12,15 +12,6 @@ public class TeamTests
 	static GameData Data { get { return Play.Data; } }
 	static DbData Db { get { return SingletonMonoBehaviour<DbData>.Instance; } }
 
-	// 新しいゲームを始めてメイン画面まで
-	static void ToMain()
-	{
-		Play.Boot();
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-			"tap OnClick_StartWithThisMemberButton", "tap OnClick_Member 1", "tap OnClick_YesButton");
-		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
-	}
-
 	// ターンを進めてスカウト候補を出す
 	static void PassTurnsUntilScouts(int count)
 	{
@@ -35,7 +26,7 @@ public class TeamTests
 	[Fact]
 	public void LineupSwapsSavesUndoesAndAutoSorts()
 	{
-		ToMain();
+		Play.NewGame();
 		int first = Data.FielderList[0].SerialId, third = Data.FielderList[2].SerialId;
 		int thirdPosition = Data.FielderList[2].Position;
 		Play.Do("tap OnClick_TacticsButton", "press Canvas/TacticsPanel/OrderChangeButton",
@@ -75,7 +66,7 @@ public class TeamTests
 	[Fact]
 	public void DevelopBreaksLimitRaisesDefenceCuresRotAndBuysNothingUnpaid()
 	{
-		ToMain();
+		Play.NewGame();
 		MemberData member = Data.FielderList[0];
 		MemberEntity entity = Db.getMember(member.SerialId);
 		// ミートとパワーが限界に届いた、くさりかけの選手。ポイントは 1 段目の限界突破 1 回分と少し
@@ -128,7 +119,7 @@ public class TeamTests
 	[Fact]
 	public void ScoutHiresForPointsAndDrawsAStarWithATicket()
 	{
-		ToMain();
+		Play.NewGame();
 		PassTurnsUntilScouts(2);
 		MemberData candidate = Data.ScoutList[0];
 		int scouts = Data.ScoutList.Count;
@@ -171,7 +162,7 @@ public class TeamTests
 	[Fact]
 	public void CoachAndManagerAreHiredThenAppointedShowingTheirOwnSkill()
 	{
-		ToMain();
+		Play.NewGame();
 		// 2 人目のコーチと 3 人目のマネージャーが勧誘できるターン。スキルは枠番号と別の番号
 		Data.CoachScoutList[1] = true;
 		Data.ManagerScoutList[2] = true;
@@ -204,7 +195,7 @@ public class TeamTests
 	[Fact]
 	public void ReleasingKeepsTheRecruitAndEmptiesTheReleaseList()
 	{
-		ToMain();
+		Play.NewGame();
 		PassTurnsUntilScouts(1);
 		// 控え 2 が満員 (9 人)
 		var used = new HashSet<int>(Data.FielderList.Concat(Data.PitcherList).Concat(Data.SubMember1List).Concat(Data.ScoutList).Select(m => Db.getMember(m.SerialId).MemberId));

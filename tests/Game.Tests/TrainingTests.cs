@@ -16,11 +16,8 @@ public class TrainingTests
 	// 新しくはじめて、チュートリアルを閉じたメイン画面（ターン1）まで
 	static string BootToMain()
 	{
-		string dir = Play.NewDataDir();
-		Play.Boot(dir);
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-			"tap OnClick_StartWithThisMemberButton", "tap OnClick_Member 1", "tap OnClick_YesButton", "tap OnClick_TutorialCloseButton");
-		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
+		string dir = Play.NewGame();
+		Play.Do("tap OnClick_TutorialCloseButton");
 		return dir;
 	}
 
