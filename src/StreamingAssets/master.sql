@@ -808,32 +808,13 @@ SELECT n, printf('指導術%02d', n), 20 + (n % 5) * 10, 100, 100, 100, 100 + (n
 	printf('コーチ%02dの指導で、選手の力が引き出される。', n)
 FROM s;
 
--- マネージャー: 36 人, serial_id 1..36, skill_id = serial_id. 1 人目は最初から在籍 (unlock_turn 0), ほかは 7 ターンごとに解放.
-WITH RECURSIVE s(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM s WHERE n < 36)
-INSERT INTO m_manager (serial_id, name, name2, skill_id, unlock_turn, price, picture_id, personality)
-SELECT n, printf('マネージャー%02d', n), printf('マネージャー%02d', n), n, (n - 1) * 7, 1 + (n - 1) % 10, printf('manager_%02d', n),
-	CASE n % 4 WHEN 0 THEN '厳しいけれど面倒見のいい指導者。' WHEN 1 THEN '理論派で、データを大切にする。' WHEN 2 THEN '明るい声でチームを盛り上げる。' ELSE '基本を何より大事にする職人肌。' END
-FROM s;
+-- マネージャー: コーチと同じ並び (36 人, skill_id = serial_id, 7 ターンごとに解放), 名前だけ変える.
+INSERT INTO m_manager SELECT * FROM m_coach;
+UPDATE m_manager SET name = printf('マネージャー%02d', serial_id), name2 = printf('マネージャー%02d', serial_id), picture_id = printf('manager_%02d', serial_id);
 
--- マネージャーのスキル: 36 行. 能力倍率は % (100 が変化なし), rot_rate と luck_point も 100 が標準.
-WITH RECURSIVE s(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM s WHERE n < 36)
-INSERT INTO m_manager_skill (skill_id, name, trigger_percentage, top_group, middle_group, last_group, growth_speed, rot_rate, luck_point, meet, power, run, throw, defensive, speed, control, stamina, slider, curve, fork, sinker, shoot, comment)
-SELECT n, printf('采配術%02d', n), 20 + (n % 5) * 10, 100, 100, 100, 100 + (n % 3) * 10, 100 - (n % 5) * 5, 100 + (n % 4) * 5,
-	100 + CASE WHEN n % 13 = 0 THEN 15 WHEN (n + 5) % 13 = 0 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 1 THEN 15 WHEN (n + 5) % 13 = 1 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 2 THEN 15 WHEN (n + 5) % 13 = 2 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 3 THEN 15 WHEN (n + 5) % 13 = 3 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 4 THEN 15 WHEN (n + 5) % 13 = 4 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 5 THEN 15 WHEN (n + 5) % 13 = 5 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 6 THEN 15 WHEN (n + 5) % 13 = 6 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 7 THEN 15 WHEN (n + 5) % 13 = 7 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 8 THEN 15 WHEN (n + 5) % 13 = 8 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 9 THEN 15 WHEN (n + 5) % 13 = 9 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 10 THEN 15 WHEN (n + 5) % 13 = 10 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 11 THEN 15 WHEN (n + 5) % 13 = 11 THEN 10 ELSE 0 END,
-	100 + CASE WHEN n % 13 = 12 THEN 15 WHEN (n + 5) % 13 = 12 THEN 10 ELSE 0 END,
-	printf('マネージャー%02dの指導で、選手の力が引き出される。', n)
-FROM s;
+-- マネージャーのスキル: コーチのスキルと同じ値, 名前と説明だけ変える.
+INSERT INTO m_manager_skill SELECT * FROM m_coach_skill;
+UPDATE m_manager_skill SET name = printf('采配術%02d', skill_id), comment = printf('マネージャー%02dの指導で、選手の力が引き出される。', skill_id);
 
 -- 試合イベントの対戦校: enemy_team_id 1..56 (= 試合イベントの enemy_team_id), team_id = m_enemy.team_id.
 -- point1..4 は 大勝 / 勝ち / 負け / 大敗 のポイント.
