@@ -891,6 +891,11 @@ public class GameData : SingletonMonoBehaviour<GameData>
 			if(ee.EnemyTeamId != null){
 				PlayerPrefs.SetInt(keyEventList + index10 + "_6", (int)ee.EnemyTeamId);										// イベント履歴リスト
 			}
+			if(ee.MatchAttribute != null){
+				PlayerPrefs.SetInt(keyEventList + index10 + "_10", (int)ee.MatchAttribute);									// イベント履歴リスト
+			}else{
+				PlayerPrefs.DeleteKey(keyEventList + index10 + "_10");
+			}
 			if(ee.EventName != null)
 			{
 				// Free text is stored as Base64 of its UTF-8 bytes, so any characters survive
@@ -1590,6 +1595,10 @@ public class GameData : SingletonMonoBehaviour<GameData>
 			// A missing optional value reads as 0, so a null saved earlier comes back as 0.
 			ee.JudgeTurn				= PlayerPrefs.GetInt(keyEventList + index13 + "_5", 0);
 			ee.EnemyTeamId			= PlayerPrefs.GetInt(keyEventList + index13 + "_6", 0);
+			if(PlayerPrefs.HasKey(keyEventList + index13 + "_10"))
+			{
+				ee.MatchAttribute		= PlayerPrefs.GetInt(keyEventList + index13 + "_10");
+			}
 			// With no stored string, the text read here is passed to the Base64 decode.
 			if(PlayerPrefs.GetString(keyEventList + index13 + "_7") != null)
 			{

@@ -173,6 +173,24 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void ATournamentMatchContinuedAfterARestartKeepsItsAttributeAndCountsItsWin()
+	{
+		string dir = PlayRun();
+		// 地方大会の試合があるターン 15 に練習して試合画面へ進み、そこで終了して再起動、続きから
+		Play.Data.Turn = 15;
+		Play.Do("tap OnClick_TrainingButton", "tap OnClick_TrainingMenuButton 0", "tap OnClick_NextButton");
+		Assert.Equal("S12_Match", UnityPlayer.CurrentScene);
+		Boot(dir);
+		Play.Do("tap OnClick_ContinueButton");
+		Assert.Equal("S12_Match", UnityPlayer.CurrentScene);
+		Assert.Equal((int?)1, Play.Data.EventList[0].MatchAttribute);
+
+		// 勝てば地方大会の勝利に数える
+		Play.Do("tap OnClick_MatchStartButton", "tap OnClick_MatchStartConfirmYesButton");
+		Assert.Equal(Play.Data.IsMatchWin ? 1 : 0, Play.Data.LastScoreAchievementList[1]);
+	}
+
+	[Fact]
 	public void EverythingSavedIsLoadedBackTheSame()
 	{
 		string dir = PlayRun();
