@@ -38,6 +38,8 @@ public class LogoController : MonoBehaviour
 
         //データをロードする
         SingletonMonoBehaviour<GameData>.Instance.Load();
+        //保存したBGM・SEの設定を音量に反映する
+        SingletonMonoBehaviour<SoundManager>.Instance.LoadVolume();
     }
 
     // Update is called once per frame

@@ -169,6 +169,9 @@ public class MainController : MonoBehaviour
 			this._TeamPowerController.DisplayTeamPower(0);
 		}
 
+		// 現在鮮度表示
+		this.CurrentStaminaText.text = SingletonMonoBehaviour<GameData>.Instance.CurrentStamina.ToString();
+
 		//////////////////////////////////////////////////////////////////////////
 		// メンバーフィールド初期表示
 		this._MemberfieldController.DisplayStart();
@@ -1007,6 +1010,8 @@ public class MainController : MonoBehaviour
 
 		// ポイント表示用ヘッダーメニュー更新
 		this._HeaderController.DisplayPoint();
+		// 現在鮮度表示更新
+		this.CurrentStaminaText.text = SingletonMonoBehaviour<GameData>.Instance.CurrentStamina.ToString();
 	}
 
 	/// <summary>

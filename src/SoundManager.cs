@@ -62,6 +62,19 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 	}
 
 	/// <summary>
+	/// 保存した BGM・効果音のオン/オフを音量にする (初プレイは設定がまだ無いので初期値のまま)
+	/// </summary>
+	public void LoadVolume()
+	{
+		if (SingletonMonoBehaviour<GameData>.Instance.IsFirstPlay)
+		{
+			return;
+		}
+		bgmVolume = SingletonMonoBehaviour<GameData>.Instance.PlayBGM ? 0.8f : 0.0f;
+		seVolume = SingletonMonoBehaviour<GameData>.Instance.PlaySE ? 1.0f : 0.0f;
+	}
+
+	/// <summary>
 	/// 効果音を鳴らす
 	/// </summary>
 	public void PlaySE(string seName, float delay = 0f)

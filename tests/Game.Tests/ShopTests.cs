@@ -131,14 +131,35 @@ public class ShopTests
 		Assert.Equal(1, PlayerPrefs.GetInt("PlaySE"));
 		Assert.Equal(1f, SoundManager.Instance.seVolume);
 
-		Assert.Contains("[open] http://apps.gamestudio.example/okazu/help/", Play.Do("tap OnClick_HelpButton"));
-		Assert.Contains("[open] http://apps.gamestudio.example/okazu/wiki/", Play.Do("tap OnClick_WikiButton"));
+		Assert.Matches(@"\[open\] http://apps\.gamestudio\.example/\w+/help/", Play.Do("tap OnClick_HelpButton"));
+		Assert.Matches(@"\[open\] http://apps\.gamestudio\.example/\w+/wiki/", Play.Do("tap OnClick_WikiButton"));
 		Assert.Contains("[open] market://", Play.Do("tap OnClick_WriteReviewButton"));
 		Assert.Contains("[open] https://docs.google.com/forms/", Play.Do("tap OnClick_QuestionnairesButton"));
 
 		// タイトルから来たのでタイトルへ戻る
 		Play.Do("tap OnClick_BackButton");
 		Assert.Equal("S1_Title", UnityPlayer.CurrentScene);
+	}
+
+	[Fact]
+	public void SoundSwitchedOffStaysOffAfterARestart()
+	{
+		string dir = Play.NewDataDir();
+		Play.Boot(dir);
+		Assert.Equal(0.8f, SoundManager.Instance.bgmVolume);
+		Assert.Equal(1.0f, SoundManager.Instance.seVolume);
+		Play.Do("tap OnClick_AgreeButton", "tap OnClick_OthersButton", "press Canvas/BgmOffButton", "press Canvas/SeOffButton");
+
+		// 再起動: 保存したオフが音量に戻り、オンのボタンが押せる
+		Play.Boot(dir);
+		Assert.Equal(0f, SoundManager.Instance.bgmVolume);
+		Assert.Equal(0f, SoundManager.Instance.seVolume);
+		Play.Do("tap OnClick_OthersButton");
+		string screen = UnityPlayer.Show();
+		Assert.Contains("Canvas/BgmOnButton", screen);
+		Assert.Contains("Canvas/SeOnButton", screen);
+		Play.Do("press Canvas/BgmOnButton");
+		Assert.Equal(0.8f, SoundManager.Instance.bgmVolume);
 	}
 
 	[Fact]

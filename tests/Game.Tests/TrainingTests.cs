@@ -106,6 +106,22 @@ public class TrainingTests
 	}
 
 	[Fact]
+	public void MainScreenShowsTheFreshnessAfterTrainingAndAfterTheFreshnessVideo()
+	{
+		BootToMain();
+		Assert.Equal("20", Text("Canvas/CurrentStaminaText"));
+		// 練習で 2 減り、大成功以上なら結果のとおり 1 戻る
+		string result = Train(0);
+		Play.Do("tap OnClick_NextButton");
+		ClickToMain();
+		Assert.Equal(result.Contains("鮮度が1回復！") ? "19" : "18", Text("Canvas/CurrentStaminaText"));
+		// 鮮度回復の動画 (30 回復、上限 20) を見ると、メイン画面のまま回復した値になる
+		Play.Do("tap OnClick_StaminaMovieButton", "tap OnClick_StaminaMovieButtonYes");
+		Assert.Equal("20", Text("Canvas/CurrentStaminaText"));
+		Assert.Equal(20, Data.CurrentStamina);
+	}
+
+	[Fact]
 	public void TooLittleFreshnessRefusesTrainingAndBackReturnsToMain()
 	{
 		BootToMain();
