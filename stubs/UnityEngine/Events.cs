@@ -14,7 +14,7 @@ namespace UnityEngine.Events
 
 	public class UnityEvent : UnityEventBase
 	{
-		readonly List<UnityAction> calls = new List<UnityAction>();
+		internal readonly List<UnityAction> calls = new List<UnityAction>();
 
 		internal override int ListenerCount { get { return calls.Count; } }
 

@@ -10,9 +10,13 @@ public static class SceneTable
 	// the DB definition XML under Resources/ (no extension), assigned to S98's DbFile
 	const string DbDefinitionPath = "DbDefinition";
 
+	// the panels of the scene that start hidden and that the game opens (the player shows them when they open or close)
+	public static readonly List<GameObject> Panels = new List<GameObject>();
+
 	// builds the scene's objects; the runtime auto-wires and wakes them after this returns
 	public static bool Build(string sceneName)
 	{
+		Panels.Clear();
 		// the ad manager prefab every scene holds (a singleton kept across scenes); it starts before the scene's controllers
 		Keep<AdGenerationManager>(AdManager);
 		GameObject c = new GameObject("Canvas");
@@ -34,15 +38,22 @@ public static class SceneTable
 				c.AddComponent<EventNextScenesProcess>();
 				c.AddComponent<MatchNextScenesProcess>();
 				t.Confirm = Hidden(c, "Confirm");
+				Buttons(t.Confirm, t, "OnClick_YesButton", "OnClick_NoButton");
 				t.PolicyPanel = Hidden(c, "PolicyPanel");
+				Buttons(t.PolicyPanel, t, "OnClick_AgreeButton", "OnClick_DisagreeButton", "OnClick_PolicyButton");
 				t.NeedAgreePanel = Hidden(c, "NeedAgreePanel");
+				Buttons(t.NeedAgreePanel, t, "OnClick_BackButton");
 				t.NewMember = Hidden(c, "NewMember");
 				t.LoginBonusPanel = Popup(c, "LoginBonusPanel").gameObject;
+				Buttons(t.LoginBonusPanel, t, "OnClick_LoginBonusConfirmButton");
 				t.CampaignPanel = Popup(c, "CampaignPanel").gameObject;
+				Buttons(t.CampaignPanel, t, "OnClick_CampaignConfirmButton", "OnClick_PastCampaignButton");
 				t.TitleCompleteRewardPanel = Popup(c, "TitleCompleteRewardPanel").gameObject;
+				Buttons(t.TitleCompleteRewardPanel, t, "OnClick_GetCollectionCompleteReward");
 				Under(t, t.CampaignPanel, "CampaignText", "CampaignScrollView");
+				t.ContinueButton = Wire(c, "ContinueButton", t.OnClick_ContinueButton);
 				// enabled only when the sign-in succeeds
-				t.RankingButton = Add<Button>(c, "RankingButton");
+				t.RankingButton = Wire(c, "RankingButton", t.OnClick_RankingButton);
 				t.RankingButton.interactable = false;
 				t.googleAnalytics = Add<GoogleAnalyticsV3>(null, "GAv3");
 				// the debug build's button to S99: only its handler (the debug screen's own set-up and fields stay off here)
@@ -52,14 +63,24 @@ public static class SceneTable
 				break;
 			}
 			case "S2_Opening":
-				c.AddComponent<OpeningController>();
+			{
+				var o = c.AddComponent<OpeningController>();
+				o.SkipButton = Wire(c, "SkipButton", o.OnClick_SkipButton);
 				Story(c);
 				break;
+			}
 			case "S3_DefaultMember":
 			{
 				var d = c.AddComponent<DefaultMemberController>();
+				d.Buttons = Obj("Buttons", c);
+				d.MemberResetButton = Wire(d.Buttons, "MemberResetButton", d.OnClick_MemberResetButton);
+				Buttons(d.Buttons, d, "OnClick_StartWithThisMemberButton");
 				d.AcceptPanel = Hidden(c, "AcceptPanel");
+				d.AcceptYesButton = Wire(d.AcceptPanel, "YesButton", d.OnClick_YesButton);
+				d.AcceptNoButton = Wire(d.AcceptPanel, "NoButton", d.OnClick_NoButton);
 				d.TutorialPanel = Hidden(c, "TutorialPanel");
+				d.TutorialYesButton = Wire(d.TutorialPanel, "TutorialYes", d.OnClick_TutorialYes);
+				Buttons(d.TutorialPanel, d, "OnClick_TutorialNo");
 				MemberField(c, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.DefaultMemberScene, true, true, true);
 				Add<TeamPowerController>(c, "TeamPower");
 				break;
@@ -69,16 +90,25 @@ public static class SceneTable
 				var m = c.AddComponent<MainController>();
 				m.InfomationPanel = Hidden(c, "InfomationPanel");
 				Under(m, m.InfomationPanel, "InfomationText");
+				Buttons(m.InfomationPanel, m, "OnClick_RotInfomationButton");
 				m.MoviePanel = Hidden(c, "MoviePanel");
 				Under(m, m.MoviePanel, "MovieText");
+				Buttons(m.MoviePanel, m, "OnClick_MovieButtonYes", "OnClick_MovieButtonNo");
 				m.MoviePanel2 = Hidden(c, "MoviePanel2");
 				Under(m, m.MoviePanel2, "MovieText2");
+				Buttons(m.MoviePanel2, m, "OnClick_StaminaMovieButtonYes", "OnClick_StaminaMovieButtonNo");
 				m.MovieRewardResultPanel = Hidden(c, "MovieRewardResultPanel");
+				Buttons(m.MovieRewardResultPanel, m, "OnClick_MovieRewardResultCloseButton");
 				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
 				m.TacticsPanel = Hidden(c, "TacticsPanel");
+				Buttons(m.TacticsPanel, m, "OnClick_TacticsBackButton");
 				m.TacticsPanel2 = Hidden(c, "TacticsPanel2");
-				// the menu for a visit from the match screen
+				// the menu, and the one for a visit from the match screen, which hides the other
+				m.MenuPanel = Obj("MenuPanel", c);
+				Buttons(m.MenuPanel, m, "OnClick_TrainingButton", "OnClick_ScoutButton", "OnClick_ContributeButton", "OnClick_OthersButton",
+					"OnClick_CoachSelectButton", "OnClick_ManagerSelectButton", "OnClick_TacticsButton", "OnClick_HintButton");
 				m.Menu2Pacel = Hidden(c, "Menu2Pacel");
+				Buttons(m.Menu2Pacel, m, "OnClick_TacticsButton", "OnClick_BackButton");
 				m.NewMember = Hidden(c, "NewMember");
 				var tips = Add<TipsController>(c, "Tips");
 				tips.gameObject.AddComponent<Animator>();
@@ -119,6 +149,7 @@ public static class SceneTable
 				c.AddComponent<TrainingNextScenesProcess>();
 				t.ResultPanel = Hidden(c, "ResultPanel");
 				Under(t, t.ResultPanel, "ResultText");
+				Buttons(t.ResultPanel, t, "OnClick_NextButton");
 				t.NoStaminaPanel = Hidden(c, "NoStaminaPanel");
 				Under(t, t.NoStaminaPanel, "NoStaminaText");
 				break;
@@ -131,22 +162,48 @@ public static class SceneTable
 			case "S7_ExpExchange":
 			{
 				var e = c.AddComponent<ExpExchangeController>();
+				// each row's button breaks the limit of its own stat (rows 1..8)
+				e.FieldList = new List<GameObject>();
+				for (int i = 0; i < 8; i++)
+				{
+					int row = i + 1;
+					e.FieldList.Add(Obj("FieldList" + i, c));
+					Wire(e.FieldList[i], "Button", () => e.OnClick_ExpExchangeButton(row));
+				}
 				e.Infomation = Hidden(c, "Infomation");
 				Under(e, e.Infomation, "InfomationTextObj");
+				Buttons(e.Infomation, e, "OnClick_InfomationOKButton");
+				e.UseSeasoningButtonObj = Wire(c, "UseSeasoningButtonObj", e.OnClick_UseSeasoningButton).gameObject;
+				e.UsePreservativeButtonObj = Wire(c, "UsePreservativeButtonObj", e.OnClick_UsePreservativeButton).gameObject;
+				// the seasoning is the store's pack 3
 				e.ConfirmSeasoningObj = Hidden(c, "ConfirmSeasoningObj");
+				Wire(e.ConfirmSeasoningObj, "BuyItem", () => e.OnClick_BuyItem(3));
+				Buttons(e.ConfirmSeasoningObj, e, "OnClick_SeasoningNoButton");
 				e.ConfirmPreservativeObj = Hidden(c, "ConfirmPreservativeObj");
+				Buttons(e.ConfirmPreservativeObj, e, "OnClick_PreservativeYesButton", "OnClick_PreservativeNoButton");
 				e.NoPointInfomationPanel = Hidden(c, "NoPointInfomationPanel");
+				Buttons(e.NoPointInfomationPanel, e, "OnClick_NoPointInfomationPanelOk");
 				Add<TeamPowerController>(c, "TeamPower");
 				Add<HeaderController>(c, "Header");
 				Keep<StoreController>(null);
 				break;
 			}
 			case "S8_CoachSelect":
-				c.AddComponent<CoachSelectController>().ConfirmPanel = Hidden(c, "ConfirmPanel");
+			{
+				var s = c.AddComponent<CoachSelectController>();
+				s.CoachSelectButton = Wire(c, "CoachSelectButton", s.OnClick_CoachSelectButton);
+				s.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				Buttons(s.ConfirmPanel, s, "OnClick_ConfirmPanelYes", "OnClick_ConfirmPanelNo");
 				break;
+			}
 			case "S9_ManagerSelect":
-				c.AddComponent<ManagerSelectController>().ConfirmPanel = Hidden(c, "ConfirmPanel");
+			{
+				var s = c.AddComponent<ManagerSelectController>();
+				s.ManagerSelectButton = Wire(c, "ManagerSelectButton", s.OnClick_ManagerSelectButton);
+				s.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				Buttons(s.ConfirmPanel, s, "OnClick_ConfirmPanelYes", "OnClick_ConfirmPanelNo");
 				break;
+			}
 			case "S10_Scout":
 			{
 				var s = c.AddComponent<ScoutController>();
@@ -161,20 +218,32 @@ public static class SceneTable
 					s.ParentList.Add(Add<RectTransform>(field, "List"));
 				}
 				Under(s, s.FieldList[1], "TicketHavingCountText", "StarMemberCountText");
+				Buttons(s.FieldList[1], s, "OnClick_LotteryTicketButton", "OnClick_LotteryPaymentButton");
+				// the staff tabs' buttons that recruit the selected coach or manager: enabled by a selection
+				s.CoachScoutButton = Wire(s.FieldList[2], "CoachScoutButton", s.OnClick_ScoutStaffButton);
+				s.ManagerScoutButton = Wire(s.FieldList[3], "ManagerScoutButton", s.OnClick_ScoutStaffButton);
+				s.CoachScoutButton.interactable = s.ManagerScoutButton.interactable = false;
 				s.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				Buttons(s.ConfirmPanel, s, "OnClick_ScoutConfirmPanelYes", "OnClick_ScoutConfirmPanelNo");
 				s.NoTicketPanel = Hidden(c, "NoTicketPanel");
+				Buttons(s.NoTicketPanel, s, "OnClick_NoTicketPanelConfirmButton");
 				s.StarMemberFullInfomationPanel = Hidden(c, "StarMemberFullInfomationPanel");
+				Buttons(s.StarMemberFullInfomationPanel, s, "OnClick_StarMemberFullInfomationOk");
 				// shown by a scout's result
 				s.MainButton = Hidden(c, "MainButton");
+				s.MainButton.AddComponent<Button>().onClick.AddListener(s.OnClick_MainButton);
 				GameObject lottery = Hidden(c, "Lottery");
 				Under(s, lottery, "LotteryImageObject");
 				s.LotteryConfirmButton = Hidden(lottery, "LotteryConfirmButton");
+				s.LotteryConfirmButton.AddComponent<Button>().onClick.AddListener(s.OnClick_LotteryPanelConfirmButton);
 				GameObject result = Hidden(c, "Result");
 				Under(s, result, "ResulText");
 				s.ResultStarMemberCountField = Hidden(result, "ResultStarMemberCountField");
 				Under(s, s.ResultStarMemberCountField, "ResultStarMemberCountText");
 				s.ResultCoachSelectButton = Hidden(result, "ResultCoachSelectButton");
+				s.ResultCoachSelectButton.AddComponent<Button>().onClick.AddListener(s.OnClick_ResultCoachSelectButton);
 				s.ResultManagerSelectButton = Hidden(result, "ResultManagerSelectButton");
+				s.ResultManagerSelectButton.AddComponent<Button>().onClick.AddListener(s.OnClick_ResultManagerSelectButton);
 				// a scout hides the tabs and the confirm panel (a star draw plays the lottery, then shows the result); Back on the result shows the tabs again
 				s.DeactiveObject1 = new List<GameObject> { tabs, s.ConfirmPanel };
 				s.ActiveObject1 = new List<GameObject> { lottery };
@@ -187,9 +256,17 @@ public static class SceneTable
 				break;
 			}
 			case "S11_Contribute":
-				c.AddComponent<ContributeController>().Result = Hidden(c, "Result");
+			{
+				// the buy buttons, each with its store pack (0 sponsor, 1 facility, 4 freshness)
+				var s = c.AddComponent<ContributeController>();
+				s.FacilityButton = Wire(c, "FacilityButton", () => s.OnClick_FacilityButton(1));
+				s.FreezingButton = Wire(c, "FreezingButton", () => s.OnClick_FreezingButton(4));
+				s.SponsorButton = Wire(c, "SponsorButton", () => s.OnClick_SponsorButton(0));
+				s.Result = Hidden(c, "Result");
+				Buttons(s.Result, s, "OnClick_ResultButon");
 				Keep<StoreController>(null);
 				break;
+			}
 			case "S12_Match":
 				c.AddComponent<MatchController>();
 				MatchScreen(c, Match.MatchType.Enemy);
@@ -208,10 +285,13 @@ public static class SceneTable
 				MemberField(d.MainField, MemberFieldController.TeamType.MainTeam, MemberFieldController.SceneType.DraftScene, true, true, true);
 				d.Selected = Hidden(c, "Selected");
 				d.Confirm = Hidden(c, "Confirm");
+				Buttons(d.Confirm, d, "OnClick_YesButton", "OnClick_NoButton");
 				d.InfomationPanel = Hidden(c, "InfomationPanel");
 				d.ConfirmUpdateMemberObj = Hidden(c, "ConfirmUpdateMemberObj");
+				Buttons(d.ConfirmUpdateMemberObj, d, "OnClick_UpdateMemberButtonYes", "OnClick_UpdateMemberButtonNo");
 				d.ResultInfomationObj = Hidden(c, "ResultInfomationObj");
 				Under(d, d.ResultInfomationObj, "ResultInfomationText");
+				Buttons(d.ResultInfomationObj, d, "OnClick_ResultInfomationYes");
 				break;
 			}
 			case "S15_DeleteMember":
@@ -228,6 +308,8 @@ public static class SceneTable
 				o.headerController = o.Head.AddComponent<HeaderController>();
 				o.StaminaPanel = Hidden(c, "StaminaPanel");
 				Add<TapjoyManager>(c, "TapjoyManager");
+				o.TitleButton = Wire(c, "TitleButton", o.OnClick_TitleButton).gameObject;
+				o.TutorialButton = Wire(c, "TutorialButton", o.OnClick_TutorialButton);
 				// the sound switches: the one that would change the setting can be pressed
 				o.BgmOnButton = Wire(c, "BgmOnButton", o.OnClick_BgmOnButton);
 				o.BgmOffButton = Wire(c, "BgmOffButton", o.OnClick_BgmOffButton);
@@ -240,6 +322,8 @@ public static class SceneTable
 				var col = c.AddComponent<CollectionController>();
 				col.Head = Hidden(c, "Head");
 				col.StaminaPanel = Hidden(c, "StaminaPanel");
+				col.BackToMainButton = Wire(c, "BackToMainButton", col.OnClick_BackToMainButton).gameObject;
+				col.BackToTitleButton = Wire(c, "BackToTitleButton", col.OnClick_BackToTitleButton).gameObject;
 				// each tab's panel holds its grid
 				col.MemberField = Obj("MemberField", col.Member = Obj("Member", c));
 				col.CoachField = Obj("CoachField", col.Coach = Obj("Coach", c));
@@ -250,8 +334,11 @@ public static class SceneTable
 			case "S18_Clubroom":
 			{
 				var r = c.AddComponent<ClubroomController>();
+				r.TutorialPanel = Obj("TutorialPanel", c);
+				Buttons(r.TutorialPanel, r, "OnClick_StartButton");
 				r.ResultPanel = Hidden(c, "ResultPanel");
 				Under(r, r.ResultPanel, "ResultText");
+				Buttons(r.ResultPanel, r, "OnClick_ResultButton");
 				break;
 			}
 			case "S19_TutorialList":
@@ -268,6 +355,7 @@ public static class SceneTable
 				m.AutoSortInfomationPanel = Hidden(c, "AutoSortInfomationPanel");
 				m.DuplicateMemberPanel = Hidden(c, "DuplicateMemberPanel");
 				Under(m, m.DuplicateMemberPanel, "DuplicateMemberTitleText");
+				Buttons(m.DuplicateMemberPanel, m, "OnClick_DuplicateMemberOkButton");
 				var f = MemberField(c, MemberFieldController.TeamType.MyTeam, MemberFieldController.SceneType.MyTeamScene, true, false, false);
 				// the order-editing buttons: each runs the screen's handler, then the roster panel's handler of the same name
 				m.OrderChangeButton = Wire(c, "OrderChangeButton", m.OnClick_OrderChangeButton, f.OnClick_OrderChangeButton).gameObject;
@@ -292,7 +380,12 @@ public static class SceneTable
 				Story(c);
 				e.Sns = Hidden(c, "Sns");
 				Under(e, e.Sns, "SnsCommentText");
+				e.FacebookButton = Wire(e.Sns, "FacebookButton", e.OnClick_FacebookButton);
+				e.TwitterButton = Wire(e.Sns, "TwitterButton", e.OnClick_TwitterButton);
+				e.LineButton = Wire(e.Sns, "LineButton", e.OnClick_LineButton);
+				Buttons(e.Sns, e, "OnClick_CloseSNSButton");
 				e.Offer = Popup(c, "Offer").gameObject;
+				Buttons(e.Offer, e, "OnClick_OfferButton", "OnClick_CloseOfferButton");
 				e.GetSharePointPanel = SharePanel(c);
 				break;
 			}
@@ -305,19 +398,30 @@ public static class SceneTable
 				var t = c.AddComponent<TutorialController>();
 				t.MainScenesName = "S4_Main";
 				t.OthersScenesName = "S16_Others";
+				t.PrevButton = Wire(c, "PrevButton", t.OnClick_PrevButton);
 				break;
 			}
 			case "S24_CpuTeamSelect":
-				c.AddComponent<CpuTeamSelectController>().ResultPanel = Hidden(c, "ResultPanel");
+			{
+				var s = c.AddComponent<CpuTeamSelectController>();
+				s.StaminaMaxButton = Wire(c, "StaminaMaxButton", () => s.OnClick_StaminaMaxButton(4));
+				s.ResultPanel = Hidden(c, "ResultPanel");
+				Buttons(s.ResultPanel, s, "OnClick_ResultButon");
 				Keep<StoreController>(null);
 				break;
+			}
 			case "S25_CpuTeam":
 			{
 				var t = c.AddComponent<CpuTeamController>();
 				t.MatchConfirmPanel = Hidden(c, "MatchConfirmPanel");
+				Buttons(t.MatchConfirmPanel, t, "OnClick_MatchConfirmButtonYes", "OnClick_MatchConfirmButtonNo");
 				t.NoStaminaPanel = Hidden(c, "NoStaminaPanel");
+				Buttons(t.NoStaminaPanel, t, "OnClick_NoStaminaPanelButton");
 				t.CantMatchPanel = Hidden(c, "CantMatchPanel");
+				Buttons(t.CantMatchPanel, t, "OnClick_CantMatchPanelButton");
 				t.ResultPanel = Hidden(c, "ResultPanel");
+				Buttons(t.ResultPanel, t, "OnClick_ResultButon");
+				t.StaminaMaxButton = Wire(c, "StaminaMaxButton", () => t.OnClick_StaminaMaxButton(4));
 				MemberField(c, MemberFieldController.TeamType.CpuTeam, MemberFieldController.SceneType.CpuScene, false, false, false);
 				Add<TeamPowerController>(c, "TeamPower");
 				Add<HeaderController>(c, "Header");
@@ -333,7 +437,9 @@ public static class SceneTable
 			{
 				var d = c.AddComponent<DeleteDuplicateMemberController>();
 				d.ConfirmPanel = Hidden(c, "ConfirmPanel");
+				Buttons(d.ConfirmPanel, d, "OnClick_ConfirmPanelYes", "OnClick_ConfirmPanelNo");
 				d.ResultPanel = Hidden(c, "ResultPanel");
+				Buttons(d.ResultPanel, d, "OnClick_ResultPanelOk");
 				break;
 			}
 			case "S98_DbDataEdit":
@@ -427,7 +533,9 @@ public static class SceneTable
 	// a panel the code opens itself: it starts hidden
 	static GameObject Hidden(GameObject parent, string name)
 	{
-		return Obj(name, parent, false);
+		GameObject panel = Obj(name, parent, false);
+		Panels.Add(panel);
+		return panel;
 	}
 
 	// the named inspector fields of a component as children of a panel (a GameObject, or one holding the field's component)
@@ -447,6 +555,13 @@ public static class SceneTable
 		Button b = Add<Button>(parent, name);
 		foreach (UnityEngine.Events.UnityAction call in calls) b.onClick.AddListener(call);
 		return b;
+	}
+
+	// buttons wired in the scene to the owner's handlers, each a child of the panel named after its handler
+	static void Buttons(GameObject panel, Component owner, params string[] handlers)
+	{
+		foreach (string handler in handlers)
+			Wire(panel, handler.Replace("OnClick_", ""), (UnityEngine.Events.UnityAction)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), owner, handler));
 	}
 
 	// a hidden popup whose PanelController animates the panel itself
@@ -490,19 +605,31 @@ public static class SceneTable
 		m._MatchType = type;
 		m.BeforeMatch = Obj("BeforeMatch", c);
 		Under(m, m.BeforeMatch, "MyTeamName", "EnemyTeamName", "EnemyComment", "EnemyImage");
+		m.MatchButton = Wire(m.BeforeMatch, "MatchButton", m.OnClick_MatchStartButton);
+		m.OrderSettingButton = Wire(m.BeforeMatch, "OrderSettingButton", m.OnClick_OrderSettingButton);
+		m.EnemyTeamButton = Wire(m.BeforeMatch, "EnemyTeamButton", m.OnClick_EnemyTeamButton);
 		m.MatchStartConfirmPanel = Hidden(c, "MatchStartConfirmPanel");
+		Buttons(m.MatchStartConfirmPanel, m, "OnClick_MatchStartConfirmYesButton", "OnClick_MatchStartConfirmNoButton");
 		m.MatchObj = Hidden(c, "MatchObj");
 		Under(m, m.MatchObj, "MatchMyTeamNameText", "MatchEnemyTeamName", "MatchTotalScore1Obj", "MatchTotalScore2Obj", "SkillText");
+		m.NextButton = Wire(m.MatchObj, "NextButton", m.OnCilck_SkipButton);
+		m.FastButton = Wire(m.MatchObj, "FastButton", m.OnClick_FastButton);
 		// the running totals are read back as numbers
 		m.MatchTotalScore1Obj.AddComponent<Text>().text = "0";
 		m.MatchTotalScore2Obj.AddComponent<Text>().text = "0";
 		m.MatchResult = Hidden(c, "MatchResult");
 		Under(m, m.MatchResult, "ResultMyTeamName", "MyTeamScoreText", "ResultHyphenText", "EnemyTeamScoreText", "ResultEnemyTeamName",
 			"ResultTotalScore1Obj", "ResultTotalScore2Obj", "ResultImageObj", "ResultText");
+		m.NextSceneButton = Wire(m.MatchResult, "NextSceneButton", m.OnClick_NextSceneButton);
 		m.SNS = Hidden(c, "SNS");
 		Under(m, m.SNS, "SNSHeadText", "SNSCommentText");
+		m.FacebookButton = Wire(m.SNS, "FacebookButton", m.OnClick_FacebookButton);
+		m.TwitterButton = Wire(m.SNS, "TwitterButton", m.OnClick_TwitterButton);
+		m.LineButton = Wire(m.SNS, "LineButton", m.OnClick_LineButton);
+		Buttons(m.SNS, m, "OnClick_CloseSNSButton");
 		m.NewspaperPanel = Hidden(c, "NewspaperPanel");
 		Under(m, m.NewspaperPanel, "NewspaperTitle", "NewspaperEnemyImage", "NewspaperEnemyComment", "NewspaperPoint");
+		m.NewspaperButton = Wire(m.NewspaperPanel, "NewspaperButton", m.OnClick_NewspaperButton);
 		GameObject boards = Obj("ScoreBoards", c);
 		m.ScoreBoard1 = Hidden(boards, "ScoreBoard1");
 		m.ScoreBoard2 = Hidden(boards, "ScoreBoard2");

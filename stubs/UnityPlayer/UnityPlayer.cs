@@ -90,11 +90,19 @@ public static class UnityPlayer
 		}
 	}
 
-	// calls the public method NAME on the first active component (the scene's first, then the kept ones) that has it
+	// calls the public method NAME on the first active component (the scene's first, then the kept ones) that has it;
+	// where a button of the scene runs that handler with those arguments, the tap goes through that button as press does
 	public static string Tap(string method, params string[] args)
 	{
 		return Command(() =>
 		{
+			List<Button> buttons = ButtonsFor(method, args);
+			if (buttons.Count > 0)
+			{
+				PressButton(buttons.FirstOrDefault(b => b.gameObject.activeInHierarchy && b.interactable) ?? buttons[0]);
+				return;
+			}
+			if (ButtonsFor(method, null).Count > 0) { Console.WriteLine("[press] no button runs " + string.Join(" ", args.Prepend(method))); return; }
 			foreach (MonoBehaviour mb in Behaviours(true))
 			{
 				foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
@@ -125,10 +133,68 @@ public static class UnityPlayer
 			GameObject go = FindPath(path);
 			Button button = go == null ? null : go.components.OfType<Button>().FirstOrDefault(b => b);
 			if (button == null) { Console.WriteLine("[error] no button at " + path); return; }
-			if (!go.activeInHierarchy) { Console.WriteLine("[error] " + path + " is not active"); return; }
-			if (!button.interactable) { Console.WriteLine("[press] " + path + " is not interactable"); return; }
-			button.onClick.Invoke();
+			PressButton(button);
 		});
+	}
+
+	// a hidden or disabled button says so, and nothing runs
+	static void PressButton(Button button)
+	{
+		string path = PathOf(button.gameObject);
+		if (!button.gameObject.activeInHierarchy) Console.WriteLine("[press] " + path + " is not shown");
+		else if (!button.interactable) Console.WriteLine("[press] " + path + " is not interactable");
+		else button.onClick.Invoke();
+	}
+
+	// the buttons of the scene, shown or not, that run this handler with these arguments (null: with any)
+	static List<Button> ButtonsFor(string method, string[] args)
+	{
+		string wanted = args == null ? null : string.Join(" ", args);
+		List<Button> list = new List<Button>();
+		foreach (GameObject go in EngineCore.objects.ToArray())
+			if (go.InScene)
+				foreach (Button b in go.components.OfType<Button>())
+					if (!b.destroyed && b.onClick.calls.Any(call => HandlerOf(call, out object[] a)?.Name == method
+						&& (wanted == null || string.Join(" ", a.Select(v => System.Convert.ToString(v, CultureInfo.InvariantCulture))) == wanted))) list.Add(b);
+		return list;
+	}
+
+	// the handler a listener runs and its arguments: a method group names it; a lambda calls one handler
+	// (or a delegate it captured) with the values it captured
+	static MethodInfo HandlerOf(Delegate call, out object[] args)
+	{
+		args = new object[0];
+		MethodInfo m = call.Method;
+		if (!m.Name.StartsWith("<")) return m;
+		try
+		{
+			byte[] il = m.GetMethodBody().GetILAsByteArray();
+			Stack<object> stack = new Stack<object>();
+			for (int i = 0; i < il.Length;)
+			{
+				byte op = il[i++];
+				if (op == 0x00) continue;                                    // nop
+				if (op == 0x02) { stack.Push(call.Target); continue; }      // ldarg.0
+				if (op >= 0x15 && op <= 0x1E) { stack.Push(op - 0x16); continue; } // ldc.i4.m1 .. ldc.i4.8
+				if (op == 0x1F) { stack.Push((int)(sbyte)il[i++]); continue; }      // ldc.i4.s
+				if (op != 0x20 && op != 0x72 && op != 0x7B && op != 0x28 && op != 0x6F) return null;
+				int token = BitConverter.ToInt32(il, i);
+				i += 4;
+				if (op == 0x20) stack.Push(token);                            // ldc.i4
+				else if (op == 0x72) stack.Push(m.Module.ResolveString(token)); // ldstr
+				else if (op == 0x7B) stack.Push(m.Module.ResolveField(token).GetValue(stack.Pop())); // ldfld
+				else                                                          // call, callvirt
+				{
+					MethodInfo called = (MethodInfo)m.Module.ResolveMethod(token);
+					args = new object[called.GetParameters().Length];
+					for (int a = args.Length - 1; a >= 0; a--) args[a] = stack.Pop();
+					object target = called.IsStatic ? null : stack.Pop();
+					return target is Delegate inner && called.Name == "Invoke" ? inner.Method : called;
+				}
+			}
+		}
+		catch (Exception) { }
+		return null;
 	}
 
 	// sets the InputField's text at that object path and runs its end-of-edit listeners
@@ -165,10 +231,11 @@ public static class UnityPlayer
 		{
 			int loads = EngineCore.loadCount;
 			List<KeyValuePair<string, string>> before = Texts();
+			List<string> panels = OpenPanels();
 			int frames = (int)Math.Round(seconds * 60);
 			for (int i = 0; i < frames; i++) EngineCore.Frame();
 			EngineCore.ProcessPendingLoad();
-			Changes(loads, before);
+			Changes(loads, before, panels);
 		});
 	}
 
@@ -206,6 +273,8 @@ public static class UnityPlayer
 				if (c is InputField f && !f.destroyed) fields.Add(PathOf(go) + " [" + f.text + "]");
 			}
 		if (buttons.Count > 0) sb.AppendLine("press: " + string.Join(", ", buttons.Distinct()));
+		List<string> open = OpenPanels();
+		if (open.Count > 0) sb.AppendLine("open: " + string.Join(", ", open));
 		if (fields.Count > 0) sb.AppendLine("type: " + string.Join(", ", fields));
 		return sb.ToString();
 	}
@@ -217,10 +286,11 @@ public static class UnityPlayer
 		{
 			int loads = EngineCore.loadCount;
 			List<KeyValuePair<string, string>> before = Texts();
+			List<string> panels = OpenPanels();
 			try { action(); }
 			catch (Exception e) { EngineCore.Report(e); }
 			Settle();
-			Changes(loads, before);
+			Changes(loads, before, panels);
 		});
 	}
 
@@ -239,11 +309,14 @@ public static class UnityPlayer
 		}
 	}
 
-	static void Changes(int loads, List<KeyValuePair<string, string>> before)
+	static void Changes(int loads, List<KeyValuePair<string, string>> before, List<string> panelsBefore)
 	{
 		if (EngineCore.loadCount != loads) { Console.Write(ShowText()); return; }
 		List<KeyValuePair<string, string>> after = Texts();
+		List<string> panels = OpenPanels();
 		int printed = 0;
+		foreach (string path in panels.Except(panelsBefore)) { Console.WriteLine(path + ": (open)"); printed++; }
+		foreach (string path in panelsBefore.Except(panels)) { Console.WriteLine(path + ": (closed)"); printed++; }
 		foreach (KeyValuePair<string, string> t in after.Except(before)) { Console.WriteLine(t.Key + ": " + t.Value); printed++; }
 		foreach (string path in before.Select(t => t.Key).Except(after.Select(t => t.Key))) { Console.WriteLine(path + ": (gone)"); printed++; }
 		if (printed == 0) Console.WriteLine("(no change)");
@@ -293,6 +366,12 @@ public static class UnityPlayer
 		foreach (GameObject go in objects)
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour mb && !mb.destroyed && EngineCore.IsGameType(mb.GetType())) yield return mb;
+	}
+
+	// the panels that the scene starts hidden and the game opens: the open ones
+	static List<string> OpenPanels()
+	{
+		return SceneTable.Panels.Where(p => p && p.activeInHierarchy).Select(PathOf).ToList();
 	}
 
 	static List<KeyValuePair<string, string>> Texts()

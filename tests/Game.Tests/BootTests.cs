@@ -12,4 +12,13 @@ public class BootTests
 		Assert.True(title.PolicyPanel.activeSelf);
 		Assert.False(title.ContinueButton.interactable);
 	}
+
+	[Fact]
+	public void PanelsWithoutTextAreSeenWhenTheyOpenAndClose()
+	{
+		Assert.Contains("open: Canvas/PolicyPanel", Play.Boot());
+		string output = Play.Do("tap OnClick_DisagreeButton");
+		Assert.Contains("Canvas/NeedAgreePanel: (open)", output);
+		Assert.Contains("Canvas/PolicyPanel: (closed)", output);
+	}
 }

@@ -51,7 +51,7 @@ public class ClubroomTests
 		Assert.True(GameDataUtil.LoadDateTimeData("FirstEnterClubroomTime") >= entered);
 
 		// 20 秒経つまでは入れない
-		Assert.Contains("not interactable", Play.Do("press Canvas/ClubroomButton/EnterClubroomButton"));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/ClubroomButton/EnterClubroomButton"));
 		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
 	}
 
@@ -72,7 +72,7 @@ public class ClubroomTests
 		Transform field = collection.MemberField.transform;
 		Assert.Equal(members[(open - 1) * 5].Name, field.Find(open + "/Name").GetComponent<Text>().text);
 		Assert.Equal("Sprites/Common/Icon/icon_lock", field.Find(locked + "/BackImage/Image").GetComponent<Image>().sprite.name);
-		Assert.Contains("not interactable", Play.Do("press Canvas/Member/MemberField/" + locked));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/Member/MemberField/" + locked));
 		Play.Do("press Canvas/Member/MemberField/" + open);
 		Assert.Equal(members[(open - 1) * 5].Personality, collection.DetailText.text);
 
@@ -106,7 +106,7 @@ public class ClubroomTests
 		TutorialListController list = Find<TutorialListController>();
 		Assert.Equal("その1：はじめに", list.ContentParent.Find("Tutorial1/Title").GetComponent<Text>().text);
 		Assert.Equal("その2：？？？？？？", list.ContentParent.Find("Tutorial2/Title").GetComponent<Text>().text);
-		Assert.Contains("not interactable", Play.Do("press Canvas/ContentParent/Tutorial2"));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/ContentParent/Tutorial2"));
 		Play.Do("press Canvas/ContentParent/Tutorial1");
 		Assert.True(list.DetailPanel.activeSelf);
 		Play.Do("tap OnClick_CloseButton 0");

@@ -19,7 +19,7 @@ public class EndgameTests
 	{
 		string dir = Play.NewDataDir();
 		Play.Boot(dir);
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton", "tap OnClick_CampaignConfirmButton");
+		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton");
 		return dir;
 	}
 
@@ -221,7 +221,7 @@ public class EndgameTests
 		Assert.Equal("S24_CpuTeamSelect", UnityPlayer.CurrentScene);
 		Assert.Equal("レベル 1 ：" + Db.CpuTeamDetailList[0].Name, TextAt("Canvas/CpuParent/Cpu1/Frame/Title"));
 		Assert.Equal("レベル 2 ：？？？？？？", TextAt("Canvas/CpuParent/Cpu2/Frame/Title"));
-		Play.Do("press Canvas/CpuParent/Cpu2/Frame");
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/CpuParent/Cpu2/Frame"));
 		Assert.Equal("S24_CpuTeamSelect", UnityPlayer.CurrentScene);
 
 		int stamina = Data.CurrentStamina;
@@ -231,7 +231,7 @@ public class EndgameTests
 		Assert.InRange((DateTime.Now - Data.FirstMatchTime.Value).TotalSeconds, 0, 60);
 		bool won = PlayCpuMatch();
 		Assert.Equal(won, Data.CpuMatchUnlockList[1]);
-		Play.Do("tap OnClick_NextSceneButton", "tap OnClick_NewspaperButton");
+		Play.Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton", "tap OnClick_NewspaperButton");
 		Assert.Equal("S24_CpuTeamSelect", UnityPlayer.CurrentScene);
 		Assert.Equal(won, TextAt("Canvas/CpuParent/Cpu2/Frame/Title") == "レベル 2 ：" + Db.CpuTeamDetailList[1].Name);
 
@@ -268,7 +268,7 @@ public class EndgameTests
 			Assert.Equal(won, Data.CpuMatchUnlockList[5]);
 			Assert.Equal(won, Data.IsGetCpuMatchWinReward5);
 			Assert.Equal(won ? 1 : 0, Data.MyTeamSubMember2List.Count(m => m.SerialId == 1177));
-			Play.Do("tap OnClick_NextSceneButton", "tap OnClick_NewspaperButton");
+			Play.Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton", "tap OnClick_NewspaperButton");
 			Assert.Equal("S24_CpuTeamSelect", UnityPlayer.CurrentScene);
 		}
 	}

@@ -13,7 +13,7 @@ public class MatchTests
 	{
 		string dir = Play.NewDataDir();
 		Play.Boot(dir);
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton", "tap OnClick_CampaignConfirmButton",
+		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton",
 			"tap OnClick_NewGameButton", "tap OnClick_SkipButton", "tap OnClick_StartWithThisMemberButton",
 			"press Canvas/MemberField/MemberGameObjectList3", "tap OnClick_YesButton");
 		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
@@ -74,7 +74,7 @@ public class MatchTests
 		// 強いチームで序盤の弱い相手に: 勝ち負けが決まり、次のターンのメインへ
 		Match match = BootToMatch(15, 3.0);
 		bool won = PlayToResult(match);
-		Play.Do("tap OnClick_NextSceneButton");
+		Play.Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton");
 		Assert.Equal(match.MyTeamScoreText.text + " - " + match.EnemyTeamScoreText.text, match.NewspaperPoint.text);
 		Play.Do("wait 3", "tap OnClick_NewspaperButton");
 		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
@@ -85,7 +85,7 @@ public class MatchTests
 		// そのままのチームで最後の夏の決勝に: 結果のイベントへ、その後はドラフト
 		match = BootToMatch(267);
 		won = PlayToResult(match);
-		Play.Do("tap OnClick_NextSceneButton", "wait 3", "tap OnClick_NewspaperButton");
+		Play.Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton", "wait 3", "tap OnClick_NewspaperButton");
 		Assert.Equal("S6_Event", UnityPlayer.CurrentScene);
 		Assert.Equal(267, Play.Data.Turn);
 		Assert.Equal(won, Play.Data.MatchResultList[55]);
@@ -114,7 +114,8 @@ public class MatchTests
 		Play.Do("tap OnClick_OrderSettingButton");
 		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
 		Assert.True(Object.FindObjectOfType<MainController>().Menu2Pacel.activeSelf);
-		Play.Do("tap OnClick_TacticsButton", "tap OnClick_AutoSortButton", "tap OnClick_AutoSortInfomationYes");
+		Play.Do("tap OnClick_TacticsButton", "tap OnClick_OrderChangeButton", "tap OnClick_AutoSortButton", "tap OnClick_AutoSortInfomationYes",
+			"tap OnClick_MemberChangeAcceptButton");
 		string power = TextAt("Canvas/TeamPower/TeamPowerValue");
 		Play.Do("tap OnClick_BackButton");
 		Assert.Equal("S12_Match", UnityPlayer.CurrentScene);
@@ -138,7 +139,11 @@ public class MatchTests
 		Assert.False(match.TwitterButton.interactable);
 		Assert.True(data.TitleCollectionList[6]);
 		Assert.Equal(reward + "ポイントを獲得！", TextAt("Canvas/GetSharePointPanel/PointText"));
-		Play.Do("tap OnClick_ConfirmButton", "tap OnClick_LineButton", "tap OnClick_ConfirmButton", "tap OnClick_FacebookButton");
+		// 使ったボタンはもう押せない: 2回目のタップは何も与えない
+		Play.Do("tap OnClick_ConfirmButton");
+		Assert.Contains("Canvas/SNS/TwitterButton is not interactable", UnityPlayer.Run("tap OnClick_TwitterButton"));
+		Assert.Equal(point + reward, data.Point);
+		Play.Do("tap OnClick_LineButton", "tap OnClick_ConfirmButton", "tap OnClick_FacebookButton");
 		Assert.Equal(point + 3 * reward, PlayerPrefs.GetInt("Point"));
 		Assert.Equal(ticket + 3, data.Ticket);
 		Assert.False(match.SNS.activeSelf);

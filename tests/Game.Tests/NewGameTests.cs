@@ -13,7 +13,7 @@ public class NewGameTests
 	static void BootToTitle()
 	{
 		Play.Boot();
-		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton", "tap OnClick_CampaignConfirmButton");
+		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton");
 	}
 
 	static void BootToDefaultMember()

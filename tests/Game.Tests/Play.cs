@@ -45,6 +45,7 @@ public static class Play
 		{
 			output = UnityPlayer.Run(command);
 			Assert.DoesNotContain("[error]", output);
+			Assert.DoesNotContain("[press]", output);
 		}
 		return output;
 	}

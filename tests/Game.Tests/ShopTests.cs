@@ -79,7 +79,7 @@ public class ShopTests
 		Assert.Equal(data.MaxStamina - 10, PlayerPrefs.GetInt("CurrentStamina"));
 		Assert.True((DateTime.Now - GameDataUtil.LoadDateTimeData("PreShowMovieTime").Value).TotalMinutes < 1);
 		Assert.StartsWith("あと ", UnityEngine.Object.FindObjectOfType<MovieTimer>().MoviewText.text);
-		Assert.Contains("not interactable", Play.Do("press Canvas/MovieButton/MovieButton"));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/MovieButton/MovieButton"));
 
 		// 鮮度回復の動画
 		Assert.Contains("[video] stamina", Play.Do("tap OnClick_MovieRewardResultCloseButton", "tap OnClick_StaminaMovieButton", "tap OnClick_StaminaMovieButtonYes"));
@@ -105,6 +105,8 @@ public class ShopTests
 		Play.Do("tap OnClick_AgreeButton");
 		Play.Data.IsContinue = true;
 		Play.Data.CurrentScenesId = ScenesId.Ending;
+		Play.Data.Save();
+		Play.Boot(dir);
 		Play.Data.Debug_LastScore = true;
 		Play.Data.Debug_LastScoreNum = 4321;
 		Play.Do("tap OnClick_ContinueButton");
@@ -121,7 +123,7 @@ public class ShopTests
 		Play.Do("tap OnClick_AgreeButton", "tap OnClick_OthersButton");
 		Assert.Equal("S16_Others", UnityPlayer.CurrentScene);
 
-		Assert.Contains("not interactable", Play.Do("press Canvas/BgmOnButton"));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/BgmOnButton"));
 		Play.Do("press Canvas/BgmOffButton", "press Canvas/SeOffButton");
 		Assert.Equal(0, PlayerPrefs.GetInt("PlayBGM"));
 		Assert.Equal(0, PlayerPrefs.GetInt("PlaySE"));

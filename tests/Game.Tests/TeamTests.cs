@@ -138,7 +138,7 @@ public class TeamTests
 
 		// ポイント不足の候補は押せない
 		Play.Do("tap OnClick_BackButton");
-		Assert.Contains("not interactable", Play.Do("press Canvas/Tabs/MemberField/List/1"));
+		Assert.Contains("not interactable", UnityPlayer.Run("press Canvas/Tabs/MemberField/List/1"));
 		Assert.False(Find<ScoutController>().ConfirmPanel.activeSelf);
 		Assert.Equal(scouts - 1, Data.ScoutList.Count);
 

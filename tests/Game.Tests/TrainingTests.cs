@@ -136,7 +136,7 @@ public class TrainingTests
 		Assert.Equal(point, Data.Point);
 
 		// 練習していないので次へは進めず、戻るとメイン画面のまま同じターン
-		Play.Do("tap OnClick_NextButton");
+		Assert.Contains("is not shown", UnityPlayer.Run("tap OnClick_NextButton"));
 		Assert.Equal("S5_Training", UnityPlayer.CurrentScene);
 		Play.Do("tap OnClick_BackButton");
 		Assert.Equal("S4_Main", UnityPlayer.CurrentScene);
