@@ -441,10 +441,11 @@ public class CollectionController : MonoBehaviour
                     image = TitleField.transform.FindChild(preSelectCharaIndex.ToString() + "/Frame").gameObject.GetComponent<Image>();
                     break;
             }
-            // The frame is hidden and its sprite dropped. The selection fields are kept, so the
-            // next unSelectChara call is harmless.
+            // The frame is hidden, its sprite dropped and the selection fields cleared.
             image.color = new Color(image.color.r, image.color.g, image.color.b, 0f);
             image.sprite = null;
+            preSelectCharaType = null;
+            preSelectCharaIndex = null;
         }
     }
 
@@ -464,8 +465,7 @@ public class CollectionController : MonoBehaviour
         Manager.SetActive(false);
         Title.SetActive(false);
 
-        // The tab switch clears the highlight and detail text. The stored selection is kept, so
-        // pressing the same tile again later is ignored by OnClick_Member.
+        // The tab switch clears the highlight, the stored selection and the detail text.
         DetailText.text = string.Empty;
     }
 

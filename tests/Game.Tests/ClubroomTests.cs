@@ -83,6 +83,9 @@ public class ClubroomTests
 		Assert.True(collection.Title.activeSelf);
 		Assert.False(collection.Coach.activeSelf);
 		Assert.Equal("", collection.DetailText.text);
+		// タブを戻して同じ監督をもう一度押すと、また詳細が出る
+		Play.Do("tap OnClick_CoachButton", "press Canvas/Coach/CoachField/" + coach);
+		Assert.Equal(DbData.Instance.CoachList[coach - 1].Personality, collection.DetailText.text);
 
 		Play.Do("tap OnClick_BackButton");
 		Assert.Equal("S16_Others", UnityPlayer.CurrentScene);
