@@ -98,7 +98,7 @@ public class DraftController : MonoBehaviour
         if (Input.GetMouseButtonDown(0)) {
             // The pick is only committed after all story text is shown. Clearing selectFlg makes
             // this happen once per pick.
-            if (setFlg && textController.IsCompleteDisplayAllTexts && selectFlg) {
+            if (setFlg && (textController == null || textController.IsCompleteDisplayAllTexts) && selectFlg) {
                 if (Input.GetMouseButtonDown(0)) {
                     SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0f);
                     selectFlg = false;
