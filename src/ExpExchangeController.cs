@@ -394,7 +394,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.Pitcher;
 					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
 				} else {
-					UpdateMemberPosition [1]--;
+					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
 				}
 			} else {
 				UpdateMemberPosition [1]--;
@@ -412,7 +412,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.SubFielder1;
 					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
 				} else {
-					UpdateMemberPosition [1]--;
+					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
 				}
 			} else {
 				UpdateMemberPosition [1]--;
@@ -430,7 +430,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.SubFielder2;
 					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
 				} else {
-					UpdateMemberPosition [1]--;
+					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
 				}
 			} else {
 				UpdateMemberPosition [1]--;
@@ -448,7 +448,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.Fielder;
 					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
 				} else {
-					UpdateMemberPosition [1]--;
+					UpdateMemberPosition [1] = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
 				}
 			} else {
 				UpdateMemberPosition [1]--;
@@ -493,7 +493,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.SubFielder2;
 					UpdateMemberPosition [1] = 1;
 				} else {
-					UpdateMemberPosition [1]++;
+					UpdateMemberPosition [1] = 1;
 				}
 			} else {
 				UpdateMemberPosition [1]++;
@@ -511,7 +511,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.Fielder;
 					UpdateMemberPosition [1] = 1;
 				} else {
-					UpdateMemberPosition [1]++;
+					UpdateMemberPosition [1] = 1;
 				}
 			} else {
 				UpdateMemberPosition [1]++;
@@ -529,7 +529,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.Pitcher;
 					UpdateMemberPosition [1] = 1;
 				} else {
-					UpdateMemberPosition [1]++;
+					UpdateMemberPosition [1] = 1;
 				}
 			} else {
 				UpdateMemberPosition [1]++;
@@ -547,7 +547,7 @@ public class ExpExchangeController : MonoBehaviour {
 					UpdateMemberPosition [0] = (int)ConstValue.TrainingMember.SubFielder1;
 					UpdateMemberPosition [1] = 1;
 				} else {
-					UpdateMemberPosition [1]++;
+					UpdateMemberPosition [1] = 1;
 				}
 			} else {
 				UpdateMemberPosition [1]++;
