@@ -472,8 +472,8 @@ public static class GameDataCalculate
     {
         double power = 0;
         // Status 5 is converted by SpeedToSgValue first. The three doubled terms plus five single
-        // ones give a divisor of 10, and the result is capped at 100.
-        power = (((GameDataDisplay.SpeedToSgValue(member.StatusList[5]) + member.StatusList[6] + member.StatusList[7]) * 2) + member.StatusList[8] + member.StatusList[9] + member.StatusList[10] + member.StatusList[11] + member.StatusList[12]) / 10;
+        // ones give a divisor of 11, and the result is capped at 100.
+        power = (((GameDataDisplay.SpeedToSgValue(member.StatusList[5]) + member.StatusList[6] + member.StatusList[7]) * 2) + member.StatusList[8] + member.StatusList[9] + member.StatusList[10] + member.StatusList[11] + member.StatusList[12]) / 11;
         //戦力が100を超えていたら、100に丸める
         if (100 < power)
         {

@@ -73,12 +73,16 @@ public class TeamTests
 		member.StatusList[(int)MemberEntity.StatusType.Meet] = entity.NextLimit(MemberEntity.StatusType.Meet, 0);
 		member.StatusList[(int)MemberEntity.StatusType.Power] = entity.NextLimit(MemberEntity.StatusType.Power, 0);
 		member.Rot = 1;
+		// 球速 120 (評価 50) と投手能力がすべて 50 なら、投手の総合力も 50
+		member.StatusList[5] = 120;
+		for (int i = 6; i <= 12; i++) member.StatusList[i] = 50;
 		Data.Point = Db.LimitBreakPointList[0].First + 50;
 		Data.Save();
 
 		string screen = Play.Do("tap OnClick_Member 1");
 		Assert.Equal("S7_ExpExchange", UnityPlayer.CurrentScene);
 		Assert.Contains("MemberName: " + entity.Name, screen);
+		Assert.Equal(GameDataDisplay.ValueToColorValue(GameDataDisplay.DisplayValueType.TotalPower, 50), Find<ExpExchangeController>().PitcherPowerAbilityValueText.text);
 		Play.Do("tap OnClick_ExpExchangeButton 1");
 		Assert.True(member.LimitterStatusList[0]);
 		Assert.Equal(50, Data.Point);
