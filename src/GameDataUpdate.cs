@@ -654,6 +654,7 @@ public static class GameDataUpdate {
 			if( deleteList.Count != 0 ){
 				for( int j=deleteList.Count-1; 0<=j; j-- ){
 					SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove( SingletonMonoBehaviour<GameData>.Instance.ScoutList[ deleteList[j] ] );
+					SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt( deleteList[j] );
 				}
 			}
 		}
