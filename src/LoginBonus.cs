@@ -45,9 +45,9 @@ public class LoginBonus
                 {
                     loginBonusEntity = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1];
                 }
-                // Facility alone does not count as a bonus here, so a day with only a training
-                // level is reported as nothing to give.
-                if (loginBonusEntity.AddPoint != 0 || loginBonusEntity.AddTicket != 0)
+                // Facility alone counts as a bonus here, so a day with only a training
+                // level is reported as something to give.
+                if (loginBonusEntity.AddPoint != 0 || loginBonusEntity.AddTicket != 0 || loginBonusEntity.Facility != 0)
                 {
                     return true;
                 }
@@ -70,7 +70,7 @@ public class LoginBonus
             if (SingletonMonoBehaviour<GameData>.Instance.ElapsedDay < SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count)
             {
                 var loginBonusEntity = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<GameData>.Instance.ElapsedDay];
-                if (loginBonusEntity.AddPoint != 0 || loginBonusEntity.AddTicket != 0)
+                if (loginBonusEntity.AddPoint != 0 || loginBonusEntity.AddTicket != 0 || loginBonusEntity.Facility != 0)
                 {
                     return true;
                 }

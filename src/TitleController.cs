@@ -645,8 +645,8 @@ public class TitleController : MonoBehaviour {
 			} else {
 				entityLoginBonus = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1];
 			}
-			// A bonus entry with zero points and zero tickets shows no bonus panel.
-			if (0 != entityLoginBonus.AddPoint || 0 != entityLoginBonus.AddTicket) {
+			// A bonus entry with zero points, tickets and training level shows no bonus panel.
+			if (0 != entityLoginBonus.AddPoint || 0 != entityLoginBonus.AddTicket || 0 != entityLoginBonus.Facility) {
 				// ログイン画面表示
 				LoginBonusPanel.SetActive(true);
 				List<string> text = lb.AddLoginBonus();
