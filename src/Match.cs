@@ -331,9 +331,8 @@ public class Match : MonoBehaviour
 			{
 				foreach (EventEntity current in list)
 				{
-					// HasValue is read after .Value, so an event without an enemy id throws here
-					// instead of being skipped.
-					if (current.EnemyTeamId.Value != 0 && current.EnemyTeamId.HasValue)
+					// HasValue is read before .Value, so an event without an enemy id is skipped.
+					if (current.EnemyTeamId.HasValue && current.EnemyTeamId.Value != 0)
 					{
 						EnemyComment.text = current.Message;
 						enemyTeamId = current.EnemyTeamId.Value;
@@ -2397,14 +2396,14 @@ public class Match : MonoBehaviour
 
 	/// <summary>
 	/// Sums the catcher's (Position 0) stat × 6, the first pitcher's × 2, and the second and third
-	/// pitchers' × 1. Even values read the player's lists and odd values read the enemy's. Only the
+	/// pitchers' × 1. Odd values read the player's lists and even values read the enemy's. Only the
 	/// enemy side guards against fewer than 3 pitchers.
 	/// </summary>
 	private double getTotalControl(int value)
 	{
 		double num = 0.0;
 		int i = value % 2;
-		if (i != 1)
+		if (i == 1)
 		{
 			foreach (MemberData current in myTeamFielderList)
 			{
@@ -2448,7 +2447,7 @@ public class Match : MonoBehaviour
 	{
 		double num = 0.0;
 		int i = value % 2;
-		if (i != 1)
+		if (i == 1)
 		{
 			foreach (MemberData current in myTeamFielderList)
 			{
@@ -2542,9 +2541,9 @@ public class Match : MonoBehaviour
 		int num3 = (value - 1) / 2;
 		switch (num3)
 		{
-		case 7:
+		case 6:
 			return result / 4;
-		case 8:
+		case 7:
 			return result / 2;
 		default:
 			return result;
