@@ -1821,13 +1821,15 @@ public class MemberFieldController : MonoBehaviour {
 
                             SetMemberData();
 
-                            switch (_SceneType) {
-                                case SceneType.MyTeamScene:
-                                    _TeamPowerController.DisplayTeamPower(TeamPowerController.DisplayType.MyTeamScene);
-                                    break;
-                                default:
-                                    _TeamPowerController.DisplayTeamPower(TeamPowerController.DisplayType.MainScene);
-                                    break;
+                            if (_TeamPowerController != null) {
+                                switch (_SceneType) {
+                                    case SceneType.MyTeamScene:
+                                        _TeamPowerController.DisplayTeamPower(TeamPowerController.DisplayType.MyTeamScene);
+                                        break;
+                                    default:
+                                        _TeamPowerController.DisplayTeamPower(TeamPowerController.DisplayType.MainScene);
+                                        break;
+                                }
                             }
 
                             DisplayTeamPowerChangeValue();
