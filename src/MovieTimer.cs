@@ -83,9 +83,8 @@ public class MovieTimer : MonoBehaviour {
 
 		case CountDownType.Turn:
 		{
-			// Unlike Start, a negative count here unlocks the button; a count of zero still shows
-			// "0 turns" and stays locked.
-			if(GameData.Instance.ShowMovieRemainTurn < 0) {
+			// Unlike Start, a count of zero or below here unlocks the button.
+			if(GameData.Instance.ShowMovieRemainTurn <= 0) {
 				if(!this.MovieButton.interactable) {
 					this.MovieButton.interactable = true;
 				}
