@@ -189,9 +189,9 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 1;
 						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count;
 					} else {
-						// Reached only when every other list is empty; position drops to 0, which
-						// the lookup in SetUpdateMember cannot index.
-						TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
+						// Reached only when every other list is empty; position wraps to the last
+						// member of the current list.
+						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
@@ -211,7 +211,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 2;
 						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
+						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
@@ -231,7 +231,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 3;
 						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
+						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
@@ -251,7 +251,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 0;
 						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
+						TargetMemberPosition[1] = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] - 1;
@@ -289,9 +289,9 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 3;
 						TargetMemberPosition[1] = 1;
 					} else {
-						// Reached only when every other list is empty; position goes one past the
-						// end of the current list.
-						TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
+						// Reached only when every other list is empty; position wraps to the
+						// start of the current list.
+						TargetMemberPosition[1] = 1;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
@@ -311,7 +311,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 0;
 						TargetMemberPosition[1] = 1;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
+						TargetMemberPosition[1] = 1;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
@@ -331,7 +331,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 1;
 						TargetMemberPosition[1] = 1;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
+						TargetMemberPosition[1] = 1;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
@@ -351,7 +351,7 @@ public class MyTeamDetails : MonoBehaviour
 						TargetMemberPosition[0] = 2;
 						TargetMemberPosition[1] = 1;
 					} else {
-						TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
+						TargetMemberPosition[1] = 1;
 					}
 				} else {
 					TargetMemberPosition[1] = TargetMemberPosition[1] + 1;
