@@ -156,7 +156,7 @@ public class EndingController : MonoBehaviour
             // Every step needs the ending text fully shown: the first click opens the share panel,
             // and later clicks leave only after the share panel and the offer dialog are both
             // closed.
-            if (Input.GetMouseButtonDown(0) && textController.IsCompleteDisplayAllTexts)
+            if (Input.GetMouseButtonDown(0) && (textController == null || textController.IsCompleteDisplayAllTexts))
             {
                 if (snsSetFlg == false)
                 {
@@ -427,7 +427,7 @@ public class EndingController : MonoBehaviour
         }
 
         // Set even when no event rows exist; then textController stays null and the first click in
-        // Update throws.
+        // Update opens the share panel.
         setFlg = true;
     }
 

@@ -52,8 +52,8 @@ public class EventController : MonoBehaviour
         else
         {
             eventList = SingletonMonoBehaviour<GameData>.Instance.EventList;
-            // With an empty list, textController stays unassigned and Update would fail on its
-            // first access.
+            // With an empty list, textController stays unassigned and Update takes the click at
+            // once.
             if (0 < eventList.Count)
             {
                 var scenario = new List<string>();
@@ -89,7 +89,7 @@ public class EventController : MonoBehaviour
     {
         // lockFlg makes the click act only once, so NextScenesProcess cannot run twice before the
         // scene finishes loading.
-        if (textController.IsCompleteDisplayAllTexts && Input.GetMouseButtonDown(0) && !lockFlg)
+        if ((textController == null || textController.IsCompleteDisplayAllTexts) && Input.GetMouseButtonDown(0) && !lockFlg)
         {
             lockFlg = true;
             gameObject.GetComponent<EventNextScenesProcess>().NextScenesProcess();

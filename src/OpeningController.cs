@@ -38,7 +38,7 @@ public class OpeningController : MonoBehaviour
 
 	void Update()
 	{
-		if (textController.IsCompleteDisplayAllTexts)
+		if (textController == null || textController.IsCompleteDisplayAllTexts)
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
