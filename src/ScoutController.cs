@@ -1321,7 +1321,7 @@ public class ScoutController : MonoBehaviour {
 
 				// ScoutMemberElapsedTurnList is kept parallel to ScoutList and must lose the same
 				// position.
-				SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList[currentScoutIndex -1]);
+				SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(currentScoutIndex -1);
 
 				break;
 			}
