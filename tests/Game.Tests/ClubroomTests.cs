@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// 部室ミニゲーム・図鑑・チュートリアル・Tips (issue 11)
+/// 部室ミニゲーム・図鑑・チュートリアル・Tips
 /// </summary>
 public class ClubroomTests
 {

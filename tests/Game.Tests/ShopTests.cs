@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// ショップ・動画報酬・サインインとランキング・その他設定 (issue 10)
+/// ショップ・動画報酬・サインインとランキング・その他設定
 /// </summary>
 public class ShopTests
 {
