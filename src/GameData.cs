@@ -574,24 +574,24 @@ public class GameData : SingletonMonoBehaviour<GameData>
 				PlayerPrefs.SetInt(listKey + i + "_2", tmpMemList[i].Position);
 				PlayerPrefs.SetInt(listKey + i + "_3", tmpMemList[i].Grade);
 				PlayerPrefs.SetInt(listKey + i + "_4", tmpMemList[i].Rot);
-				for(var num = 0; num < 20; num++)
+				for(var status = 0; status < 20; status++)
 				{
-					PlayerPrefs.SetString(listKey + i + "_" + (num + 5), Convert.ToString(tmpMemList[i].StatusList[num]));
+					PlayerPrefs.SetString(listKey + i + "_" + (status + 5), Convert.ToString(tmpMemList[i].StatusList[status]));
 				}
 				// Limiter flags are split at 32: flags 0-31 go to _26, and flags 32 onward go to
 				// _27. Load reads back 32 + 20 = 52 flags, so members are expected to carry 52.
-				List<bool> list = new List<bool>();
-				for(var num = 0; num < 32; num++)
+				List<bool> limitterFlags = new List<bool>();
+				for(var flagIndex = 0; flagIndex < 32; flagIndex++)
 				{
-					list.Add(tmpMemList[i].LimitterStatusList[num]);
+					limitterFlags.Add(tmpMemList[i].LimitterStatusList[flagIndex]);
 				}
-				List<bool> list2 = new List<bool>();
-				for(var num = 32; num < tmpMemList[i].LimitterStatusList.Count; num++)
+				List<bool> limitterFlagsFrom32 = new List<bool>();
+				for(var flagIndex = 32; flagIndex < tmpMemList[i].LimitterStatusList.Count; flagIndex++)
 				{
-					list2.Add(tmpMemList[i].LimitterStatusList[num]);
+					limitterFlagsFrom32.Add(tmpMemList[i].LimitterStatusList[flagIndex]);
 				}
-				GameDataUtil.SaveBoolList(listKey + i + "_26", list);
-				GameDataUtil.SaveBoolList(listKey + i + "_27", list2);
+				GameDataUtil.SaveBoolList(listKey + i + "_26", limitterFlags);
+				GameDataUtil.SaveBoolList(listKey + i + "_27", limitterFlagsFrom32);
 			}
 		}
 		// A single value each, not lists.
@@ -608,74 +608,74 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		// Bool lists are saved in chunks of 32 under key + chunk number. For example, 36 flags
 		// become chunk 0 (32 flags) and chunk 1 (4 flags). Load reads a fixed number of chunks per
 		// list, so the chunk size must stay 32 in both places.
-		List<bool> list3 = new List<bool>();
-		int index2 = 0;
-		foreach(bool item in CycleCoachList)
+		List<bool> cycleCoachChunk = new List<bool>();
+		int cycleCoachChunkIndex = 0;
+		foreach(bool cycleCoachFlag in CycleCoachList)
 		{
-			list3.Add(item);
-			if(32 == list3.Count)
+			cycleCoachChunk.Add(cycleCoachFlag);
+			if(32 == cycleCoachChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyCycleCoachList + index2, list3);
-				list3 = new List<bool>();
-				index2++;
+				GameDataUtil.SaveBoolList(keyCycleCoachList + cycleCoachChunkIndex, cycleCoachChunk);
+				cycleCoachChunk = new List<bool>();
+				cycleCoachChunkIndex++;
 			}
 		}
 		// Writes the last partial chunk. An empty list writes nothing, and Load then sees no saved
 		// chunk for that key.
-		if(0 < list3.Count)
+		if(0 < cycleCoachChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyCycleCoachList + index2, list3);
+			GameDataUtil.SaveBoolList(keyCycleCoachList + cycleCoachChunkIndex, cycleCoachChunk);
 		}
-		List<bool> list4 = new List<bool>();
-		int index3 = 0;
-		foreach(bool item2 in CycleManagerList)
+		List<bool> cycleManagerChunk = new List<bool>();
+		int cycleManagerChunkIndex = 0;
+		foreach(bool cycleManagerFlag in CycleManagerList)
 		{
-			list4.Add(item2);
-			if(32 == list4.Count)
+			cycleManagerChunk.Add(cycleManagerFlag);
+			if(32 == cycleManagerChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyCycleManagerList + index3, list4);
-				list4 = new List<bool>();
-				index3++;
+				GameDataUtil.SaveBoolList(keyCycleManagerList + cycleManagerChunkIndex, cycleManagerChunk);
+				cycleManagerChunk = new List<bool>();
+				cycleManagerChunkIndex++;
 			}
 		}
-		if(0 < list4.Count)
+		if(0 < cycleManagerChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyCycleManagerList + index3, list4);
+			GameDataUtil.SaveBoolList(keyCycleManagerList + cycleManagerChunkIndex, cycleManagerChunk);
 		}
 		// Repeats the scout count already written in the roster loop (case 4), with the same
 		// value.
 		PlayerPrefs.SetInt(keyScoutCount, ScoutList.Count);												// スカウト人数
-		List<bool> list5 = new List<bool>();
-		int index4 = 0;
-		foreach(bool item3 in CoachScoutList)
+		List<bool> coachScoutChunk = new List<bool>();
+		int coachScoutChunkIndex = 0;
+		foreach(bool coachScoutFlag in CoachScoutList)
 		{
-			list5.Add(item3);
-			if(32 == list5.Count)
+			coachScoutChunk.Add(coachScoutFlag);
+			if(32 == coachScoutChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyCoachScoutList + index4, list5);
-				list5 = new List<bool>();
-				index4++;
+				GameDataUtil.SaveBoolList(keyCoachScoutList + coachScoutChunkIndex, coachScoutChunk);
+				coachScoutChunk = new List<bool>();
+				coachScoutChunkIndex++;
 			}
 		}
-		if(0 < list5.Count)
+		if(0 < coachScoutChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyCoachScoutList + index4, list5);
+			GameDataUtil.SaveBoolList(keyCoachScoutList + coachScoutChunkIndex, coachScoutChunk);
 		}
-		List<bool> list6 = new List<bool>();
-		int index5 = 0;
-		foreach(bool item4 in ManagerScoutList)
+		List<bool> managerScoutChunk = new List<bool>();
+		int managerScoutChunkIndex = 0;
+		foreach(bool managerScoutFlag in ManagerScoutList)
 		{
-			list6.Add(item4);
-			if(32 == list6.Count)
+			managerScoutChunk.Add(managerScoutFlag);
+			if(32 == managerScoutChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyManagerScoutList + index5, list6);
-				list6 = new List<bool>();
-				index5++;
+				GameDataUtil.SaveBoolList(keyManagerScoutList + managerScoutChunkIndex, managerScoutChunk);
+				managerScoutChunk = new List<bool>();
+				managerScoutChunkIndex++;
 			}
 		}
-		if(0 < list6.Count)
+		if(0 < managerScoutChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyManagerScoutList + index5, list6);
+			GameDataUtil.SaveBoolList(keyManagerScoutList + managerScoutChunkIndex, managerScoutChunk);
 		}
 
 		PlayerPrefs.SetInt(keySponser, Sponser == true? 1: 0);											// スポンサー
@@ -685,53 +685,53 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		PlayerPrefs.SetInt(keySNSShareCount, SNSShareCount);											// SNSシェアカウント
 		// The member collection uses the same 32-flag chunks. Load expects 346 flags, which is
 		// ceil(346 / 32) = 11 chunks, 0 to 10.
-		List<bool> list7 = new List<bool>();
-		int index6 = 0;
-		foreach(bool item5 in MemberCollectionList)
+		List<bool> memberCollectionChunk = new List<bool>();
+		int memberCollectionChunkIndex = 0;
+		foreach(bool memberCollectionFlag in MemberCollectionList)
 		{
-			list7.Add(item5);
-			if(32 == list7.Count)
+			memberCollectionChunk.Add(memberCollectionFlag);
+			if(32 == memberCollectionChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyMemberCollectionList + index6, list7);
-				list7 = new List<bool>();
-				index6++;
+				GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionChunkIndex, memberCollectionChunk);
+				memberCollectionChunk = new List<bool>();
+				memberCollectionChunkIndex++;
 			}
 		}
-		if(0 < list7.Count)
+		if(0 < memberCollectionChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyMemberCollectionList + index6, list7);
+			GameDataUtil.SaveBoolList(keyMemberCollectionList + memberCollectionChunkIndex, memberCollectionChunk);
 		}
-		List<bool> list8 = new List<bool>();
-		int index7 = 0;
-		foreach(bool item6 in CoachCollectionList)
+		List<bool> coachCollectionChunk = new List<bool>();
+		int coachCollectionChunkIndex = 0;
+		foreach(bool coachCollectionFlag in CoachCollectionList)
 		{
-			list8.Add(item6);
-			if(32 == list8.Count)
+			coachCollectionChunk.Add(coachCollectionFlag);
+			if(32 == coachCollectionChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyCoachCollectionList + index7, list8);
-				list8 = new List<bool>();
-				index7++;
+				GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionChunkIndex, coachCollectionChunk);
+				coachCollectionChunk = new List<bool>();
+				coachCollectionChunkIndex++;
 			}
 		}
-		if(0 < list8.Count)
+		if(0 < coachCollectionChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyCoachCollectionList + index7, list8);
+			GameDataUtil.SaveBoolList(keyCoachCollectionList + coachCollectionChunkIndex, coachCollectionChunk);
 		}
-		List<bool> list9 = new List<bool>();
-		int index8 = 0;
-		foreach(bool item7 in ManagerCollectionList)
+		List<bool> managerCollectionChunk = new List<bool>();
+		int managerCollectionChunkIndex = 0;
+		foreach(bool managerCollectionFlag in ManagerCollectionList)
 		{
-			list9.Add(item7);
-			if(32 == list9.Count)
+			managerCollectionChunk.Add(managerCollectionFlag);
+			if(32 == managerCollectionChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyManagerCollectionList + index8, list9);
-				list9 = new List<bool>();
-				index8++;
+				GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionChunkIndex, managerCollectionChunk);
+				managerCollectionChunk = new List<bool>();
+				managerCollectionChunkIndex++;
 			}
 		}
-		if(0 < list9.Count)
+		if(0 < managerCollectionChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyManagerCollectionList + index8, list9);
+			GameDataUtil.SaveBoolList(keyManagerCollectionList + managerCollectionChunkIndex, managerCollectionChunk);
 		}
 		// Saved unchunked. Load keeps exactly 16 entries.
 		GameDataUtil.SaveBoolList(keyTitleCollectionList, TitleCollectionList);											// タイトルコレクション
@@ -746,59 +746,59 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		// The my-team lists use a shorter layout than the roster: _1 serial, _2 position, _3.._22
 		// the 20 status values, then _26 and _27 for the limiter flags. Grade and rot are not
 		// stored for these.
-		for(var index9 = 0; index9 < 4; index9++)
+		for(var myTeamListIndex = 0; myTeamListIndex < 4; myTeamListIndex++)
 		{
-			string countKey3;
-			string listKey3;
+			string myTeamCountKey;
+			string myTeamListKey;
 			List<MemberData> tmpMemList;
-			switch (index9)
+			switch (myTeamListIndex)
 			{
 			case 0:
-				countKey3	= keyMyTeamFielderCount;
-				listKey3	= keyMyTeamFielderList;
+				myTeamCountKey	= keyMyTeamFielderCount;
+				myTeamListKey	= keyMyTeamFielderList;
 				tmpMemList	= MyTeamFielderList;
 				break;
 			case 1:
-				countKey3	= keyMyTeamPitcherCount;
-				listKey3	= keyMyTeamPitcherList;
+				myTeamCountKey	= keyMyTeamPitcherCount;
+				myTeamListKey	= keyMyTeamPitcherList;
 				tmpMemList	= MyTeamPitcherList;
 				break;
 			case 2:
-				countKey3	= keyMyTeamSubMember1Count;
-				listKey3	= keyMyTeamSubMember1List;
+				myTeamCountKey	= keyMyTeamSubMember1Count;
+				myTeamListKey	= keyMyTeamSubMember1List;
 				tmpMemList	= MyTeamSubMember1List;
 				break;
 			case 3:
-				countKey3	= keyMyTeamSubMember2Count;
-				listKey3	= keyMyTeamSubMember2List;
+				myTeamCountKey	= keyMyTeamSubMember2Count;
+				myTeamListKey	= keyMyTeamSubMember2List;
 				tmpMemList	= MyTeamSubMember2List;
 				break;
 			default:
 				continue;
 			}
-			PlayerPrefs.SetInt(countKey3, tmpMemList.Count);
+			PlayerPrefs.SetInt(myTeamCountKey, tmpMemList.Count);
 			for(var i = 0; i < tmpMemList.Count; i++)
 			{
-				PlayerPrefs.SetInt(listKey3 + i + "_1", tmpMemList[i].SerialId);
-				PlayerPrefs.SetInt(listKey3 + i + "_2", tmpMemList[i].Position);
-				for(var num = 0; num < 20; num++)
+				PlayerPrefs.SetInt(myTeamListKey + i + "_1", tmpMemList[i].SerialId);
+				PlayerPrefs.SetInt(myTeamListKey + i + "_2", tmpMemList[i].Position);
+				for(var status = 0; status < 20; status++)
 				{
 					// Status values start at suffix _3 here. Load must use the same offset, or the
 					// stats shift by two.
-					PlayerPrefs.SetString(listKey3 + i + "_" + (num + 3), Convert.ToString(tmpMemList[i].StatusList[num]));
+					PlayerPrefs.SetString(myTeamListKey + i + "_" + (status + 3), Convert.ToString(tmpMemList[i].StatusList[status]));
 				}
-				List<bool> list = new List<bool>();
-				for(var num = 0; num < 32; num++)
+				List<bool> limitterFlags = new List<bool>();
+				for(var flagIndex = 0; flagIndex < 32; flagIndex++)
 				{
-					list.Add(tmpMemList[i].LimitterStatusList[num]);
+					limitterFlags.Add(tmpMemList[i].LimitterStatusList[flagIndex]);
 				}
-				List<bool> list10 = new List<bool>();
-				for(var num = 32; num < tmpMemList[i].LimitterStatusList.Count; num++)
+				List<bool> limitterFlagsFrom32 = new List<bool>();
+				for(var flagIndex = 32; flagIndex < tmpMemList[i].LimitterStatusList.Count; flagIndex++)
 				{
-					list10.Add(tmpMemList[i].LimitterStatusList[num]);
+					limitterFlagsFrom32.Add(tmpMemList[i].LimitterStatusList[flagIndex]);
 				}
-				GameDataUtil.SaveBoolList(listKey3 + i + "_26", list);
-				GameDataUtil.SaveBoolList(listKey3 + i + "_27", list10);
+				GameDataUtil.SaveBoolList(myTeamListKey + i + "_26", limitterFlags);
+				GameDataUtil.SaveBoolList(myTeamListKey + i + "_27", limitterFlagsFrom32);
 			}
 		}
 		// Stored as text, because PlayerPrefs has no double type.
@@ -878,59 +878,59 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		// Each event is stored under EventList + index + "_n". Suffixes _5 and _6 are written only
 		// when the nullable value is present. On Load a missing value reads back as 0, not null.
 		PlayerPrefs.SetInt(keyEventListCount, EventList.Count);																// イベント履歴リストの要素数
-		var index10 = 0;
+		var eventIndex = 0;
 		foreach(EventEntity ee in EventList)
 		{
-			PlayerPrefs.SetInt(keyEventList + index10 + "_1", ee.SerialId);													// イベント履歴リスト
-			PlayerPrefs.SetInt(keyEventList + index10 + "_2", ee.HappenTurn);												// イベント履歴リスト
-			PlayerPrefs.SetInt(keyEventList + index10 + "_3", ee.EventId);													// イベント履歴リスト
-			PlayerPrefs.SetInt(keyEventList + index10 + "_4", ee.Condition);												// イベント履歴リスト
+			PlayerPrefs.SetInt(keyEventList + eventIndex + "_1", ee.SerialId);													// イベント履歴リスト
+			PlayerPrefs.SetInt(keyEventList + eventIndex + "_2", ee.HappenTurn);												// イベント履歴リスト
+			PlayerPrefs.SetInt(keyEventList + eventIndex + "_3", ee.EventId);													// イベント履歴リスト
+			PlayerPrefs.SetInt(keyEventList + eventIndex + "_4", ee.Condition);												// イベント履歴リスト
 			if(ee.JudgeTurn != null){
-				PlayerPrefs.SetInt(keyEventList + index10 + "_5", (int)ee.JudgeTurn);										// イベント履歴リスト
+				PlayerPrefs.SetInt(keyEventList + eventIndex + "_5", (int)ee.JudgeTurn);										// イベント履歴リスト
 			}
 			if(ee.EnemyTeamId != null){
-				PlayerPrefs.SetInt(keyEventList + index10 + "_6", (int)ee.EnemyTeamId);										// イベント履歴リスト
+				PlayerPrefs.SetInt(keyEventList + eventIndex + "_6", (int)ee.EnemyTeamId);										// イベント履歴リスト
 			}
 			if(ee.MatchAttribute != null){
-				PlayerPrefs.SetInt(keyEventList + index10 + "_10", (int)ee.MatchAttribute);									// イベント履歴リスト
+				PlayerPrefs.SetInt(keyEventList + eventIndex + "_10", (int)ee.MatchAttribute);									// イベント履歴リスト
 			}else{
-				PlayerPrefs.DeleteKey(keyEventList + index10 + "_10");
+				PlayerPrefs.DeleteKey(keyEventList + eventIndex + "_10");
 			}
 			if(ee.EventName != null)
 			{
 				// Free text is stored as Base64 of its UTF-8 bytes, so any characters survive
 				// storage as a plain string. Load reverses this with FromBase64String and UTF-8
 				// decoding.
-				PlayerPrefs.SetString(keyEventList + index10 + "_7", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.EventName)));						// イベント履歴リスト
+				PlayerPrefs.SetString(keyEventList + eventIndex + "_7", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.EventName)));						// イベント履歴リスト
 			}
 			if(ee.Message != null)
 			{
-				PlayerPrefs.SetString(keyEventList + index10 + "_8", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.Message)));						// イベント履歴リスト
+				PlayerPrefs.SetString(keyEventList + eventIndex + "_8", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.Message)));						// イベント履歴リスト
 			}
 			if(ee.PictureId != null)
 			{
-				PlayerPrefs.SetString(keyEventList + index10 + "_9", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.PictureId)));					// イベント履歴リスト
+				PlayerPrefs.SetString(keyEventList + eventIndex + "_9", Convert.ToBase64String(Encoding.GetEncoding("UTF-8").GetBytes(ee.PictureId)));					// イベント履歴リスト
 			}
-			index10++;
+			eventIndex++;
 		}
 
 		// Match results are chunked by 32 like the other flag lists. With 56 match turns this
 		// writes chunks 0 and 1.
-		List<bool> list11 = new List<bool>();
-		int index11 = 0;
-		foreach(bool item8 in MatchResultList)
+		List<bool> matchResultChunk = new List<bool>();
+		int matchResultChunkIndex = 0;
+		foreach(bool matchResultFlag in MatchResultList)
 		{
-			list11.Add(item8);
-			if(32 == list11.Count)
+			matchResultChunk.Add(matchResultFlag);
+			if(32 == matchResultChunk.Count)
 			{
-				GameDataUtil.SaveBoolList(keyMatchResultList + index11, list11);
-				list11 = new List<bool>();
-				index11++;
+				GameDataUtil.SaveBoolList(keyMatchResultList + matchResultChunkIndex, matchResultChunk);
+				matchResultChunk = new List<bool>();
+				matchResultChunkIndex++;
 			}
 		}
-		if(0 < list11.Count)
+		if(0 < matchResultChunk.Count)
 		{
-			GameDataUtil.SaveBoolList(keyMatchResultList + index11, list11);
+			GameDataUtil.SaveBoolList(keyMatchResultList + matchResultChunkIndex, matchResultChunk);
 		}
 		PlayerPrefs.SetInt(keyLoginBonusFacilityPoint, LoginBonusFacilityPoint);											// ログインボーナス設備改修ポイント
 		PlayerPrefs.SetInt(keyLoginBonusPoint, LoginBonusPoint);															// ログインボーナスポイント
@@ -942,9 +942,9 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		// Exactly six values, in the order defence, baserunning, bunt, batting, fastball, breaking
 		// ball. The list must hold at least six entries, or the indexing throws. The key is a
 		// literal with the same prefix as keyBonusTrainingLevelUpPointList.
-		for(var index12 = 0; index12 < 6; index12++)
+		for(var trainingType = 0; trainingType < 6; trainingType++)
 		{
-			PlayerPrefs.SetInt("BonusTrainingLevelUpPointList_" + index12, BonusTrainingLevelUpPointList[index12]);		// （守備、走塁、バント、打撃、ストレート、変化球）
+			PlayerPrefs.SetInt("BonusTrainingLevelUpPointList_" + trainingType, BonusTrainingLevelUpPointList[trainingType]);		// （守備、走塁、バント、打撃、ストレート、変化球）
 		}
 		PlayerPrefs.SetInt(keyUsedMemberIdCount, UsedMemberIdList.Count);													// 登場済み選手カウント
 		for(var i = 0; i < UsedMemberIdList.Count; i++)
@@ -1060,19 +1060,19 @@ public class GameData : SingletonMonoBehaviour<GameData>
 				// after a load.
 				memberData.PreRot		= PlayerPrefs.GetInt(listKey + i + "_4", 0);
 				memberData.Rot			= PlayerPrefs.GetInt(listKey + i + "_4", 0);
-				for(var num = 0; num < 20; num++)
+				for(var status = 0; status < 20; status++)
 				{
-					memberData.StatusList.Add(Convert.ToDouble(PlayerPrefs.GetString(listKey + i + "_" + (num + 5), "0")));
+					memberData.StatusList.Add(Convert.ToDouble(PlayerPrefs.GetString(listKey + i + "_" + (status + 5), "0")));
 				}
 
 				// Flags 0-31 come from _26. The next 20 are taken from _27 and appended, giving 52
 				// limiter flags per member.
 				memberData.LimitterStatusList = GameDataUtil.LoadBoolList(listKey + i + "_26");
-				for(var num = 0; num < 20; num++)
+				for(var flagIndex = 0; flagIndex < 20; flagIndex++)
 				{
 					// Reloads the _27 list on every pass, 20 reads per member, and uses only the
-					// value at index num.
-					memberData.LimitterStatusList.Add(GameDataUtil.LoadBoolList(listKey + i + "_27")[num]);
+					// value at index flagIndex.
+					memberData.LimitterStatusList.Add(GameDataUtil.LoadBoolList(listKey + i + "_27")[flagIndex]);
 				}
 				memberList.Add(memberData);
 			}
@@ -1117,72 +1117,72 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		StarMemberScoutCount = PlayerPrefs.GetInt(keyStarMemberScoutCount, 0);						// スター補強カウント
 		// Reads ceil(36 / 32.0) = 2 chunks, then keeps the first 36 flags. A save with more flags
 		// is cut to 36.
-		var num2 = 0;
-		List<bool> list = new List<bool>();
+		var cycleCoachChunkIndex = 0;
+		List<bool> cycleCoachFlags = new List<bool>();
 		for(var i = 0; i < Math.Ceiling(36 / 32.0); i++)											//	ローテ用コーチリスト生成
 		{
-			var num3 = GameDataUtil.LoadBoolList(keyCycleCoachList + num2);
-			foreach(var item in num3)
+			var cycleCoachChunk = GameDataUtil.LoadBoolList(keyCycleCoachList + cycleCoachChunkIndex);
+			foreach(var cycleCoachFlag in cycleCoachChunk)
 			{
-				list.Add(item);
+				cycleCoachFlags.Add(cycleCoachFlag);
 			}
-			num2++;
+			cycleCoachChunkIndex++;
 		}
 		CycleCoachList = new List<bool>();
 		for(var i = 0; i < 36; i++)
 		{
-			CycleCoachList.Add(list[i]);
+			CycleCoachList.Add(cycleCoachFlags[i]);
 		}
 
-		var num4 = 0;
-		List<bool> list2 = new List<bool>();
+		var cycleManagerChunkIndex = 0;
+		List<bool> cycleManagerFlags = new List<bool>();
 		for(var j = 0; j < Math.Ceiling(36 / 32.0); j++)											//	ローテ用監督リスト生成
 		{
-			var list3 = GameDataUtil.LoadBoolList(keyCycleManagerList + num4);
-			foreach(var item2 in list3)
+			var cycleManagerChunk = GameDataUtil.LoadBoolList(keyCycleManagerList + cycleManagerChunkIndex);
+			foreach(var cycleManagerFlag in cycleManagerChunk)
 			{
-				list2.Add(item2);
+				cycleManagerFlags.Add(cycleManagerFlag);
 			}
-			num4++;
+			cycleManagerChunkIndex++;
 		}
 		CycleManagerList = new List<bool>();
 		for(var k = 0; k < 36; k++)
 		{
-			CycleManagerList.Add(list2[k]);
+			CycleManagerList.Add(cycleManagerFlags[k]);
 		}
 
-		var num5 = 0;
-		List<bool> list4 = new List<bool>();
+		var coachScoutChunkIndex = 0;
+		List<bool> coachScoutFlags = new List<bool>();
 		for(var i = 0; i < Math.Ceiling(36 / 32.0); i++)											// スカウトコーチリスト生成
 		{
-			var list5 = GameDataUtil.LoadBoolList(keyCoachScoutList + num5);
-			foreach(var item3 in list5)
+			var coachScoutChunk = GameDataUtil.LoadBoolList(keyCoachScoutList + coachScoutChunkIndex);
+			foreach(var coachScoutFlag in coachScoutChunk)
 			{
-				list4.Add(item3);
+				coachScoutFlags.Add(coachScoutFlag);
 			}
-			num5++;
+			coachScoutChunkIndex++;
 		}
 		CoachScoutList = new List<bool>();
 		for(var i = 0; i < 36; i++)
 		{
-			CoachScoutList.Add(list4[i]);
+			CoachScoutList.Add(coachScoutFlags[i]);
 		}
 
-		var num6 = 0;
-		List<bool> list6 = new List<bool>();
+		var managerScoutChunkIndex = 0;
+		List<bool> managerScoutFlags = new List<bool>();
 		for(var j = 0; j < Math.Ceiling(36 / 32.0); j++)											// スカウト監督リスト生成
 		{
-			var list7 = GameDataUtil.LoadBoolList(keyManagerScoutList + num6);
-			foreach(var item4 in list7)
+			var managerScoutChunk = GameDataUtil.LoadBoolList(keyManagerScoutList + managerScoutChunkIndex);
+			foreach(var managerScoutFlag in managerScoutChunk)
 			{
-				list6.Add(item4);
+				managerScoutFlags.Add(managerScoutFlag);
 			}
-			num6++;
+			managerScoutChunkIndex++;
 		}
 		ManagerScoutList = new List<bool>();
 		for(var k = 0; k < 36; k++)
 		{
-			ManagerScoutList.Add(list6[k]);
+			ManagerScoutList.Add(managerScoutFlags[k]);
 		}
 
 		if(0 == PlayerPrefs.GetInt(keySponser))														// スポンサー
@@ -1195,71 +1195,71 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		}
 
 		// Only the first MatchTitleList.Count entries are kept, one per title match.
-		var list8 = GameDataUtil.LoadBoolList(keyMatchEventResult);					// 試合結果
+		var matchEventResultFlags = GameDataUtil.LoadBoolList(keyMatchEventResult);					// 試合結果
 		MatchEventResultList = new List<bool>();
 		for(var l = 0; l < MatchTitleList.Count; l++)
 		{
-			MatchEventResultList.Add(list8[l]);
+			MatchEventResultList.Add(matchEventResultFlags[l]);
 		}
 		SNSShareCount		= PlayerPrefs.GetInt(keySNSShareCount, 0);								// SNSシェアカウント
-		var num7			= 0;
-		var list9 			= new List<bool>();
+		var memberCollectionChunkIndex			= 0;
+		var memberCollectionFlags 			= new List<bool>();
 		// ceil(346 / 32.0) = 11 chunks, giving 352 flags, of which the first 346 are kept.
 		for(var i = 0; i < Math.Ceiling(346 / 32.0); i++)											// 選手コレクションリスト生成
 		{
-			var list10 	= GameDataUtil.LoadBoolList(keyMemberCollectionList + num7);				// プレイヤープレファレンスに値がなければ初期値falseを返却
-			foreach(var item5 in list10)
+			var memberCollectionChunk 	= GameDataUtil.LoadBoolList(keyMemberCollectionList + memberCollectionChunkIndex);				// プレイヤープレファレンスに値がなければ初期値falseを返却
+			foreach(var memberCollectionFlag in memberCollectionChunk)
 			{
-				list9.Add(item5);
+				memberCollectionFlags.Add(memberCollectionFlag);
 			}
-			num7++;
+			memberCollectionChunkIndex++;
 		}
 		MemberCollectionList = new List<bool>();
 		for(var i = 0; i < 346; i++)
 		{
-			MemberCollectionList.Add(list9[i]);
+			MemberCollectionList.Add(memberCollectionFlags[i]);
 		}
 
-		var num8 = 0;
-		List<bool> list11 = new List<bool>();
+		var coachCollectionChunkIndex = 0;
+		List<bool> coachCollectionFlags = new List<bool>();
 		for(var i = 0; i < Math.Ceiling(36 / 32.0); i++)											// コーチコレクションリスト生成
 		{
-			var list12 = GameDataUtil.LoadBoolList(keyCoachCollectionList + num8);
-			foreach(var item6 in list12)
+			var coachCollectionChunk = GameDataUtil.LoadBoolList(keyCoachCollectionList + coachCollectionChunkIndex);
+			foreach(var coachCollectionFlag in coachCollectionChunk)
 			{
-				list11.Add(item6);
+				coachCollectionFlags.Add(coachCollectionFlag);
 			}
-			num8++;
+			coachCollectionChunkIndex++;
 		}
 		CoachCollectionList = new List<bool>();
 		for(var i = 0; i < 36; i++)
 		{
-			CoachCollectionList.Add(list11[i]);
+			CoachCollectionList.Add(coachCollectionFlags[i]);
 		}
 
-		var num9 = 0;
-		List<bool> list13 = new List<bool>();
+		var managerCollectionChunkIndex = 0;
+		List<bool> managerCollectionFlags = new List<bool>();
 		for(var i = 0; i < Math.Ceiling(36 / 32.0); i++)											// 監督コレクションリスト生成
 		{
-			var list14 = GameDataUtil.LoadBoolList(keyManagerCollectionList + num9);
-			foreach(var item7 in list14)
+			var managerCollectionChunk = GameDataUtil.LoadBoolList(keyManagerCollectionList + managerCollectionChunkIndex);
+			foreach(var managerCollectionFlag in managerCollectionChunk)
 			{
-				list13.Add(item7);
+				managerCollectionFlags.Add(managerCollectionFlag);
 			}
-			num9++;
+			managerCollectionChunkIndex++;
 		}
 		ManagerCollectionList = new List<bool>();
 		for(var i = 0; i < 36; i++)
 		{
-			ManagerCollectionList.Add(list13[i]);
+			ManagerCollectionList.Add(managerCollectionFlags[i]);
 		}
 
 		TitleCollectionList = new List<bool>();																	// タイトルコレクションリスト生成
-		var list15 = GameDataUtil.LoadBoolList(keyTitleCollectionList);
+		var titleCollectionFlags = GameDataUtil.LoadBoolList(keyTitleCollectionList);
 		// The title collection is fixed at 16 flags.
 		for(var i = 0; i < 16; i++)
 		{
-			TitleCollectionList.Add(list15[i]);
+			TitleCollectionList.Add(titleCollectionFlags[i]);
 		}
 
 		TrainingLevelList = new List<int>();
@@ -1288,66 +1288,66 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		}
 
 		// Must mirror the my-team loop in Save, including the _3 status offset.
-		for(var index2 = 0; index2 < 4; index2++)
+		for(var myTeamListIndex = 0; myTeamListIndex < 4; myTeamListIndex++)
 		{
-			string	countKey2;
-			string	listKey2;
-			var	memberCount2	= 0;
-			MemberData	memberData2;
-			List<MemberData> memberList2 = new List<MemberData>();
-			switch (index2)
+			string	myTeamCountKey;
+			string	myTeamListKey;
+			var	myTeamMemberCount	= 0;
+			MemberData	myTeamMemberData;
+			List<MemberData> myTeamMemberList = new List<MemberData>();
+			switch (myTeamListIndex)
 			{
 			case 0:
-				countKey2	= keyMyTeamFielderCount;
-				listKey2	= keyMyTeamFielderList;
+				myTeamCountKey	= keyMyTeamFielderCount;
+				myTeamListKey	= keyMyTeamFielderList;
 				break;
 			case 1:
-				countKey2	= keyMyTeamPitcherCount;
-				listKey2	= keyMyTeamPitcherList;
+				myTeamCountKey	= keyMyTeamPitcherCount;
+				myTeamListKey	= keyMyTeamPitcherList;
 				break;
 			case 2:
-				countKey2	= keyMyTeamSubMember1Count;
-				listKey2	= keyMyTeamSubMember1List;
+				myTeamCountKey	= keyMyTeamSubMember1Count;
+				myTeamListKey	= keyMyTeamSubMember1List;
 				break;
 			case 3:
-				countKey2	= keyMyTeamSubMember2Count;
-				listKey2	= keyMyTeamSubMember2List;
+				myTeamCountKey	= keyMyTeamSubMember2Count;
+				myTeamListKey	= keyMyTeamSubMember2List;
 				break;
 			default:
 				continue;
 			}
-			memberCount2	= PlayerPrefs.GetInt(countKey2, 0);
-			for(var i = 0; i < memberCount2; i++)
+			myTeamMemberCount	= PlayerPrefs.GetInt(myTeamCountKey, 0);
+			for(var i = 0; i < myTeamMemberCount; i++)
 			{
-				memberData2			= new MemberData();
-				memberData2.SerialId	= PlayerPrefs.GetInt(listKey2 + i + "_1", 0);
-				memberData2.Position	= PlayerPrefs.GetInt(listKey2 + i + "_2", 0);
-				for(var num = 0; num < 20; num++)
+				myTeamMemberData			= new MemberData();
+				myTeamMemberData.SerialId	= PlayerPrefs.GetInt(myTeamListKey + i + "_1", 0);
+				myTeamMemberData.Position	= PlayerPrefs.GetInt(myTeamListKey + i + "_2", 0);
+				for(var status = 0; status < 20; status++)
 				{
-					// The offset num + 3 matches the write in Save.
-					memberData2.StatusList.Add(Convert.ToDouble(PlayerPrefs.GetString(listKey2 + i + "_" + (num + 3), "0")));
+					// The offset status + 3 matches the write in Save.
+					myTeamMemberData.StatusList.Add(Convert.ToDouble(PlayerPrefs.GetString(myTeamListKey + i + "_" + (status + 3), "0")));
 				}
-				memberData2.LimitterStatusList = GameDataUtil.LoadBoolList(listKey2 + i + "_26");
+				myTeamMemberData.LimitterStatusList = GameDataUtil.LoadBoolList(myTeamListKey + i + "_26");
 
-				for(var num = 0; num < 20; num++)
+				for(var flagIndex = 0; flagIndex < 20; flagIndex++)
 				{
-					memberData2.LimitterStatusList.Add(GameDataUtil.LoadBoolList(listKey2 + i + "_27")[num]);
+					myTeamMemberData.LimitterStatusList.Add(GameDataUtil.LoadBoolList(myTeamListKey + i + "_27")[flagIndex]);
 				}
-				memberList2.Add(memberData2);
+				myTeamMemberList.Add(myTeamMemberData);
 			}
-			switch (index2)
+			switch (myTeamListIndex)
 			{
 			case 0:
-				MyTeamFielderList	= memberList2;
+				MyTeamFielderList	= myTeamMemberList;
 				break;
 			case 1:
-				MyTeamPitcherList	= memberList2;
+				MyTeamPitcherList	= myTeamMemberList;
 				break;
 			case 2:
-				MyTeamSubMember1List	= memberList2;
+				MyTeamSubMember1List	= myTeamMemberList;
 				break;
 			case 3:
-				MyTeamSubMember2List	= memberList2;
+				MyTeamSubMember2List	= myTeamMemberList;
 				break;
 			default:
 				break;
@@ -1562,12 +1562,12 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		{
 			ShowTutorial			= true;
 		}
-		var list16					= GameDataUtil.LoadBoolList(keyTutorialUnlockList);				// チュートリアル開放フラグリスト
+		var tutorialUnlockFlags					= GameDataUtil.LoadBoolList(keyTutorialUnlockList);				// チュートリアル開放フラグリスト
 		TutorialUnlockList			= new List<bool>();
 		// The tutorial unlock list is fixed at 9 flags.
 		for(var i = 0; i < 9; i++)
 		{
-			TutorialUnlockList.Add(list16[i]);
+			TutorialUnlockList.Add(tutorialUnlockFlags[i]);
 		}
 		ItemPopupTimeList			= new List<DateTime?>();
 		for(int itemPopupTimeCount = PlayerPrefs.GetInt(keyItemPopupTimeCount, 0), i = 0; i < itemPopupTimeCount; i++)	// アイテム説明ポップアップ表示時刻リスト
@@ -1583,68 +1583,68 @@ public class GameData : SingletonMonoBehaviour<GameData>
 			IsGotoDraftScene		= true;
 		}
 		var eventListCount			= PlayerPrefs.GetInt(keyEventListCount, 0);						// イベント履歴リストの要素数
-		var index13					= 0;
+		var eventIndex					= 0;
 		EventList					= new List<EventEntity>();
 		for(var i = 0; i < eventListCount; i++)														// イベント履歴リスト
 		{
 			var ee					= new EventEntity();
-			ee.SerialId				= PlayerPrefs.GetInt(keyEventList + index13 + "_1", 0);
-			ee.HappenTurn			= PlayerPrefs.GetInt(keyEventList + index13 + "_2", 0);
-			ee.EventId				= PlayerPrefs.GetInt(keyEventList + index13 + "_3", 0);
-			ee.Condition				= PlayerPrefs.GetInt(keyEventList + index13 + "_4", 0);
+			ee.SerialId				= PlayerPrefs.GetInt(keyEventList + eventIndex + "_1", 0);
+			ee.HappenTurn			= PlayerPrefs.GetInt(keyEventList + eventIndex + "_2", 0);
+			ee.EventId				= PlayerPrefs.GetInt(keyEventList + eventIndex + "_3", 0);
+			ee.Condition				= PlayerPrefs.GetInt(keyEventList + eventIndex + "_4", 0);
 			// A missing optional value reads as 0, so a null saved earlier comes back as 0.
-			ee.JudgeTurn				= PlayerPrefs.GetInt(keyEventList + index13 + "_5", 0);
-			ee.EnemyTeamId			= PlayerPrefs.GetInt(keyEventList + index13 + "_6", 0);
-			if(PlayerPrefs.HasKey(keyEventList + index13 + "_10"))
+			ee.JudgeTurn				= PlayerPrefs.GetInt(keyEventList + eventIndex + "_5", 0);
+			ee.EnemyTeamId			= PlayerPrefs.GetInt(keyEventList + eventIndex + "_6", 0);
+			if(PlayerPrefs.HasKey(keyEventList + eventIndex + "_10"))
 			{
-				ee.MatchAttribute		= PlayerPrefs.GetInt(keyEventList + index13 + "_10");
+				ee.MatchAttribute		= PlayerPrefs.GetInt(keyEventList + eventIndex + "_10");
 			}
 			// With no stored string, the text read here is passed to the Base64 decode.
-			if(PlayerPrefs.GetString(keyEventList + index13 + "_7") != null)
+			if(PlayerPrefs.GetString(keyEventList + eventIndex + "_7") != null)
 			{
-				ee.EventName			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + index13 + "_7")));
+				ee.EventName			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + eventIndex + "_7")));
 			}
 			else
 			{
 				ee.EventName			= string.Empty;
 			}
-			if(PlayerPrefs.GetString(keyEventList + index13 + "_8") != null)
+			if(PlayerPrefs.GetString(keyEventList + eventIndex + "_8") != null)
 			{
-				ee.Message			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + index13 + "_8")));
+				ee.Message			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + eventIndex + "_8")));
 			}
 			else
 			{
 				ee.Message			= string.Empty;
 			}
-			if(PlayerPrefs.GetString(keyEventList + index13 + "_9") != null)
+			if(PlayerPrefs.GetString(keyEventList + eventIndex + "_9") != null)
 			{
-				ee.PictureId			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + index13 + "_9")));
+				ee.PictureId			= Encoding.GetEncoding("UTF-8").GetString(Convert.FromBase64String(PlayerPrefs.GetString(keyEventList + eventIndex + "_9")));
 			}
 			else
 			{
 				ee.PictureId			= string.Empty;
 			}
 			EventList.Add(ee);
-			index13++;
+			eventIndex++;
 		}
 
-		var num10 = 0;
-		List<bool> list17 = new List<bool>();															// 試合結果リスト生成
+		var matchResultChunkIndex = 0;
+		List<bool> matchResultFlags = new List<bool>();															// 試合結果リスト生成
 		// The chunk count is derived from the schedule length: ceil(56 / 32.0) = 2. Adding match
 		// turns changes how many flags are read back.
 		for(var i = 0; i < Math.Ceiling(MatchTurnList.Count / 32.0); i++)
 		{
-			var list18 = GameDataUtil.LoadBoolList(keyMatchResultList + num10);
-			foreach(var item8 in list18)
+			var matchResultChunk = GameDataUtil.LoadBoolList(keyMatchResultList + matchResultChunkIndex);
+			foreach(var matchResultFlag in matchResultChunk)
 			{
-				list17.Add(item8);
+				matchResultFlags.Add(matchResultFlag);
 			}
-			num10++;
+			matchResultChunkIndex++;
 		}
 		MatchResultList = new List<bool>();
 		for(var i = 0; i < MatchTurnList.Count; i++)
 		{
-			MatchResultList.Add(list17[i]);
+			MatchResultList.Add(matchResultFlags[i]);
 		}
 		LoginBonusFacilityPoint			= PlayerPrefs.GetInt(keyLoginBonusFacilityPoint, 0);					// ログインボーナス設備改修ポイント
 		LoginBonusPoint					= PlayerPrefs.GetInt(keyLoginBonusPoint, 0);							// ログインボーナスポイント
@@ -1680,12 +1680,12 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		{
 			IsSetFirstClubroomCount			= true;
 		}
-		var list19							= GameDataUtil.LoadBoolList(keyCpuMatchUnlockList);				// CPU戦開放状況
+		var cpuMatchUnlockFlags							= GameDataUtil.LoadBoolList(keyCpuMatchUnlockList);				// CPU戦開放状況
 		CpuMatchUnlockList					= new List<bool>();
 		// The CPU match unlock list is fixed at 9 flags.
 		for(var i = 0; i < 9; i++)
 		{
-			CpuMatchUnlockList.Add(list19[i]);
+			CpuMatchUnlockList.Add(cpuMatchUnlockFlags[i]);
 		}
 
 		BonusTrainingLevelUpPointList		= new List<int>();
