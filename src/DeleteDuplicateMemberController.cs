@@ -124,7 +124,7 @@ public class DeleteDuplicateMemberController : MonoBehaviour
         // The five lists are searched in a fixed order, and the first list that holds the MemberId
         // wins. If nothing matches, myTeamMemberListIndex and myteamMemberIndex keep their
         // previous values, which are 0 on a fresh object.
-        bool flag = false;
+        bool found = false;
         for (int i = 0; i < 5; i++)
         {
             List<MemberData> list = new List<MemberData>();
@@ -162,13 +162,13 @@ public class DeleteDuplicateMemberController : MonoBehaviour
                     {
                         myTeamMemberListIndex = i;
                         myteamMemberIndex = ima_list_index;
-                        flag = true;
+                        found = true;
                         break;
                     }
                     ima_list_index++;
                 }
             }
-            if (flag) break;
+            if (found) break;
         }
     }
 
