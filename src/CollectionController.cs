@@ -242,7 +242,7 @@ public class CollectionController : MonoBehaviour
     {
         // The last member slot (0-based 346, tile "347") is the reward entry. It is unlocked by
         // IsGetCollectionCompleteReward, not by MemberCollectionList, and shows member 1752.
-        if (type == DisplayType.Member && 346 <= index)
+        if (type == DisplayType.Member && ConstValue.MemberCount <= index)
         {
             //作者情報
             if (SingletonMonoBehaviour<GameData>.Instance.IsGetCollectionCompleteReward)
@@ -394,7 +394,7 @@ public class CollectionController : MonoBehaviour
         {
             case DisplayType.Member:
                 // Tile 347 is the reward slot, so its text comes from member 1752, as in setData.
-                if (346 < index)
+                if (ConstValue.MemberCount < index)
                 {
                     DetailText.text = SingletonMonoBehaviour<DbData>.Instance.getMember(1752).Personality;
                 }

@@ -1201,7 +1201,7 @@ public class DeleteMemberController : MonoBehaviour {
                 int tempTurn = SingletonMonoBehaviour<GameData>.Instance.Turn;
                 // Turn 277 goes to the event scene; otherwise the screen returns to scout or main
                 // depending on where it came from.
-                if (tempTurn == 277)
+                if (tempTurn == ConstValue.EndingTurn)
                 {
                     SceneUtil.SceneChange("S6_Event", string.Empty, 0.2f, Color.black);
                 }

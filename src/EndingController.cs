@@ -93,7 +93,7 @@ public class EndingController : MonoBehaviour
         SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = ScenesId.Ending;
         // Fixes the turn to the ending turn before saving, so a reload resumes here and the event
         // lookup in setData gets the ending script.
-        SingletonMonoBehaviour<GameData>.Instance.Turn = 277;
+        SingletonMonoBehaviour<GameData>.Instance.Turn = ConstValue.EndingTurn;
         SingletonMonoBehaviour<GameData>.Instance.Save();
         //==============================
         //称号解除確認

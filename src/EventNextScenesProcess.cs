@@ -23,15 +23,15 @@ public class EventNextScenesProcess : MonoBehaviour
             nextScenes = "S14_Draft";
 
             // 5月1日からのドラフトシーンへ変更
-            SingletonMonoBehaviour<GameData>.Instance.Turn = 276;
+            SingletonMonoBehaviour<GameData>.Instance.Turn = ConstValue.DraftTurn;
         }
         else {
             var isDecidedScene = false;
             switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
             {
                 // ターン開始前のスカウトイベント回収(ターンが進む前に発生)
-                case 112:
-                case 223:
+                case ConstValue.AddAprilMembersTurn1:
+                case ConstValue.AddAprilMembersTurn2:
                     // On turns 112 and 223 this runs twice: the first pass promotes members, adds
                     // April members and sets the flag; the second pass, after the scout event,
                     // only clears the flag and falls through to the normal flow below.
@@ -63,8 +63,8 @@ public class EventNextScenesProcess : MonoBehaviour
                     break;
                 // Turns 47 and 158 graduate third-year members and advance the turn before
                 // returning to the main scene.
-                case 47:
-                case 158:
+                case ConstValue.Leave3GradeMembersTurn1:
+                case ConstValue.Leave3GradeMembersTurn2:
                     // 3年生卒団
                     GameDataUpdate.LeaveGrade3Members();
 
@@ -74,7 +74,7 @@ public class EventNextScenesProcess : MonoBehaviour
                     isDecidedScene = true;
                     break;
                 // ドラフト
-                case 276:
+                case ConstValue.DraftTurn:
                     nextScenes = "S14_Draft";
                     isDecidedScene = true;
                     break;
@@ -127,8 +127,8 @@ public class EventNextScenesProcess : MonoBehaviour
                         switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
                         {
                             // スカウトイベントターンなので、選択後にイベント発生させる
-                            case 112:
-                            case 223:
+                            case ConstValue.AddAprilMembersTurn1:
+                            case ConstValue.AddAprilMembersTurn2:
                                 isScoutEvent = true;
                                 break;
                             default:

@@ -1205,7 +1205,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 		var memberCollectionChunkIndex			= 0;
 		var memberCollectionFlags 			= new List<bool>();
 		// ceil(346 / 32.0) = 11 chunks, giving 352 flags, of which the first 346 are kept.
-		for(var i = 0; i < Math.Ceiling(346 / 32.0); i++)											// 選手コレクションリスト生成
+		for(var i = 0; i < Math.Ceiling(ConstValue.MemberCount / 32.0); i++)											// 選手コレクションリスト生成
 		{
 			var memberCollectionChunk 	= GameDataUtil.LoadBoolList(keyMemberCollectionList + memberCollectionChunkIndex);				// プレイヤープレファレンスに値がなければ初期値falseを返却
 			foreach(var memberCollectionFlag in memberCollectionChunk)
@@ -1215,7 +1215,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 			memberCollectionChunkIndex++;
 		}
 		MemberCollectionList = new List<bool>();
-		for(var i = 0; i < 346; i++)
+		for(var i = 0; i < ConstValue.MemberCount; i++)
 		{
 			MemberCollectionList.Add(memberCollectionFlags[i]);
 		}
@@ -1755,11 +1755,11 @@ public class GameData : SingletonMonoBehaviour<GameData>
 	public string GetBgmByCurrentTurn()
 	{
 		// Reads the singleton instance, not this object's Turn.
-		if(GameData.Instance.Turn < 112)
+		if(GameData.Instance.Turn < ConstValue.SecondYearStartTurn)
 		{
 			return "bgm_main_1";
 		}
-		if(GameData.Instance.Turn < 223)
+		if(GameData.Instance.Turn < ConstValue.ThirdYearStartTurn)
 		{
 			return "bgm_main_2";
 		}

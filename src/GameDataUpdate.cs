@@ -158,7 +158,7 @@ public static class GameDataUpdate {
 				// qualifies only if every rarity with a nonzero lottery rate is a star member. The
 				// shuffled list must hold that many qualifying ids, or tmpMemberIdList[j] runs
 				// past its end.
-				while( useList.Count < (17 - SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount) ){
+				while( useList.Count < (ConstValue.StarMemberCount - SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount) ){
 					int rareMember = tmpMemberIdList[j];
 					
 					for( int k=0; k<5; k++ ){
@@ -247,8 +247,8 @@ public static class GameDataUpdate {
 						// Grade depends on the turn. Up to turn 112 it is always 1. Up to 223,
 						// Random.Range(1, 3) gives 1 or 2, because the upper bound of the int
 						// overload is exclusive. After that it gives 1 to 3.
-						if( SingletonMonoBehaviour<GameData>.Instance.Turn <= 112 ) memberGrade = 1;
-						else if( SingletonMonoBehaviour<GameData>.Instance.Turn <= 223 ) memberGrade = Random.Range(1, 3);
+						if( SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.SecondYearStartTurn ) memberGrade = 1;
+						else if( SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.ThirdYearStartTurn ) memberGrade = Random.Range(1, 3);
 						else memberGrade = Random.Range(1, 4);
 
 						int memberGradeLevel = 0;
@@ -282,7 +282,7 @@ public static class GameDataUpdate {
 						tmpMemberDataList.Add(tmpMemberData);
 						// 10 is the number of turns a new scout entry stays offered. It is stored
 						// at the same index as the player in tmpMemberDataList.
-						tmpMemberDataFromList.Add(10);		    	
+						tmpMemberDataFromList.Add(ConstValue.ScoutMemberElapsedTurn);		    	
 						SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Add(canAddMemberIdList[tmpCount]);
 						SingletonMonoBehaviour<GameData>.Instance.CycleMemberList.Remove(canAddMemberIdList[tmpCount]);
 						canAddMemberIdList.Remove(canAddMemberIdList[tmpCount]);
@@ -332,8 +332,8 @@ public static class GameDataUpdate {
 		}
 
 		int memberGrade;
-		if( SingletonMonoBehaviour<GameData>.Instance.Turn <= 112 ) memberGrade = 1;
-		else if( SingletonMonoBehaviour<GameData>.Instance.Turn <= 223 ) memberGrade = Random.Range(1, 3);
+		if( SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.SecondYearStartTurn ) memberGrade = 1;
+		else if( SingletonMonoBehaviour<GameData>.Instance.Turn <= ConstValue.ThirdYearStartTurn ) memberGrade = Random.Range(1, 3);
 		else memberGrade = Random.Range(1, 4);
 		
 		int memberGradeLevel = 0;
@@ -358,7 +358,7 @@ public static class GameDataUpdate {
 		tmpMemberData.Grade = memberGrade;
 		tmpMemberData.Position = 11;
 		tmpMemberDataList.Add(tmpMemberData);
-		tmpMemberDataFromList.Add(10);		    	
+		tmpMemberDataFromList.Add(ConstValue.ScoutMemberElapsedTurn);		    	
 		// The member id is looked up again from the SerialId of the created data. This works even
 		// when the data came from the saved team record.
 		SingletonMonoBehaviour<GameData>.Instance.UsedMemberIdList.Add(SingletonMonoBehaviour<DbData>.Instance.getMember(tmpMemberData.SerialId).MemberId);
@@ -498,7 +498,7 @@ public static class GameDataUpdate {
 			}
 			
 			int j = 0;
-			while( useList.Count < (17 - SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount) ){
+			while( useList.Count < (ConstValue.StarMemberCount - SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount) ){
 				int rareMember = tmpMemberIdList[j];
 				
 				for( int k=0; k<5; k++ ){
@@ -978,9 +978,9 @@ public static class GameDataUpdate {
 		SingletonMonoBehaviour<GameData>.Instance.Ticket = 10;
 		
 		List<MemberData> firstGetMemberTmpList = new List<MemberData>();
-		int firstMemberId = 1731;
+		int firstMemberId = ConstValue.DefaultMyTeamStartId;
 
-		int lastMemberId = 1747;
+		int lastMemberId = ConstValue.DefaultMyTeamEndId;
 
 		// Member rows 1731 to 1747 (indices 1730 to 1746) are the 17 starting players. The first 9
 		// become fielders, the next 3 pitchers, and the last 5 SubMember1.
@@ -1013,7 +1013,7 @@ public static class GameDataUpdate {
 		SingletonMonoBehaviour<GameData>.Instance.Turn = 0;
 		SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList = new List<bool>();
 		// The collection list holds one flag per member id, 346 in all.
-		for(int i=0; i<346; i++){
+		for(int i=0; i<ConstValue.MemberCount; i++){
 			SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList.Add(false);
 		}
 

@@ -102,8 +102,8 @@ public class MatchNextScenesProcess : MonoBehaviour {
                if(0 < acquireEventEntityList.Count){
                     SingletonMonoBehaviour<GameData>.Instance.EventList = acquireEventEntityList;
                     switch(SingletonMonoBehaviour<GameData>.Instance.Turn){
-                    case 112:
-                    case 223:
+                    case ConstValue.AddAprilMembersTurn1:
+                    case ConstValue.AddAprilMembersTurn2:
                          GameDataUpdate.PromotionMembers();
                          GameDataUpdate.AddAprilMembers();
                          SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = true;

@@ -1309,7 +1309,7 @@ public class ScoutController : MonoBehaviour {
 					ResultManagerSelectButton.SetActive (false);
 				}
 
-				ResultStarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () +  "  /  " + 17;
+				ResultStarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () +  "  /  " + ConstValue.StarMemberCount;
 
 				// 図鑑情報の更新
 				if (SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList [entity.MemberId - 1] == false) {
@@ -1356,14 +1356,14 @@ public class ScoutController : MonoBehaviour {
 
 				ResulText.text = entity.Name + " ( " + entity.GetRareName2() + " ) の勧誘に成功しました。";
 
-				ResultStarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + 17;
+				ResultStarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + ConstValue.StarMemberCount;
 
 				// 図鑑情報の更新
 				if (SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList [entity.MemberId - 1] == false) {
 					SingletonMonoBehaviour<GameData>.Instance.MemberCollectionList[entity.MemberId -1] = true;
 				}
 
-				StarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + 17;
+				StarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + ConstValue.StarMemberCount;
 
 				// スコアアチーブメント　スター選手を獲得したカウント
 				SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[5]++;
@@ -1824,7 +1824,7 @@ public class ScoutController : MonoBehaviour {
 		displayChangeButtonInteractable (currentScoutType);
 		displayChange (ScoutType.StarMember);// ボタンを設定したオブジェクトのリストの添え字が入力される
 
-		StarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + 17;
+		StarMemberCountText.text = "集めたスター選手　" + SingletonMonoBehaviour<GameData>.Instance.StarMemberScoutCount.ToString () + "  /  " + ConstValue.StarMemberCount;
 
 		TicketHavingCountText.text = "ちゅうせん券1枚消費（現在" + SingletonMonoBehaviour<GameData>.Instance.Ticket.ToString() + "枚所持）";
 

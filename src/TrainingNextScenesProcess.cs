@@ -75,8 +75,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
             switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
             {
                 // ターン開始前のスカウトイベント回収
-                case 112:
-                case 223:
+                case ConstValue.AddAprilMembersTurn1:
+                case ConstValue.AddAprilMembersTurn2:
                     if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                     {
                         SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
@@ -158,8 +158,8 @@ public class TrainingNextScenesProcess : MonoBehaviour
                 switch (SingletonMonoBehaviour<GameData>.Instance.Turn)
                 {
                     // ターン開始前のスカウトイベント回収
-                    case 112:
-                    case 223:
+                    case ConstValue.AddAprilMembersTurn1:
+                    case ConstValue.AddAprilMembersTurn2:
                         if (SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent)
                         {
                             SingletonMonoBehaviour<GameData>.Instance.IsScoutEvent = false;
