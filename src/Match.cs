@@ -326,17 +326,17 @@ public class Match : MonoBehaviour
 		{
 		case Match.MatchType.Enemy:
 		{
-			List<EventEntity> list = SingletonMonoBehaviour<GameData>.Instance.EventList;
-			if (list.Count > 0)
+			List<EventEntity> eventList = SingletonMonoBehaviour<GameData>.Instance.EventList;
+			if (eventList.Count > 0)
 			{
-				foreach (EventEntity current in list)
+				foreach (EventEntity eventEntity in eventList)
 				{
 					// HasValue is read before .Value, so an event without an enemy id is skipped.
-					if (current.EnemyTeamId.HasValue && current.EnemyTeamId.Value != 0)
+					if (eventEntity.EnemyTeamId.HasValue && eventEntity.EnemyTeamId.Value != 0)
 					{
-						EnemyComment.text = current.Message;
-						enemyTeamId = current.EnemyTeamId.Value;
-						enemyPicturePath = "Sprites/Common/Member/" + current.PictureId.ToString();
+						EnemyComment.text = eventEntity.Message;
+						enemyTeamId = eventEntity.EnemyTeamId.Value;
+						enemyPicturePath = "Sprites/Common/Member/" + eventEntity.PictureId.ToString();
 						EnemyImage.sprite = Resources.Load<Sprite>(enemyPicturePath);
 						// Assumes detail rows are stored in id order starting at 1.
 						enemyTeamData = SingletonMonoBehaviour<DbData>.Instance.EnemyTeamDetailList[enemyTeamId - 1];
@@ -355,28 +355,28 @@ public class Match : MonoBehaviour
 			List<EnemyEntity> enemyTeamList = SingletonMonoBehaviour<DbData>.Instance.getEnemyTeamList(enemyTeamData.TeamId);
 			SingletonMonoBehaviour<GameData>.Instance.EnemyTeamId = enemyTeamData.TeamId;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
-			int num = 0;
+			int addedMemberCount = 0;
 			// Batting order 1 to 9 fills the fielders, 10 to 12 the pitchers and 13 to 17 the
 			// subs. An order with no matching entity is simply skipped.
 			for (int i = 0; i < 17; i++)
 			{
-				foreach (EnemyEntity current2 in enemyTeamList)
+				foreach (EnemyEntity enemyEntity in enemyTeamList)
 				{
-					if (current2.BattingOrder == i + 1)
+					if (enemyEntity.BattingOrder == i + 1)
 					{
 						if (i < 9)
 						{
-							enemyTeamFielderList.Add(new MemberData(current2));
+							enemyTeamFielderList.Add(new MemberData(enemyEntity));
 						}
 						else if (i < 12)
 						{
-							enemyTeamPitcherList.Add(new MemberData(current2));
+							enemyTeamPitcherList.Add(new MemberData(enemyEntity));
 						}
 						else
 						{
-							enemyTeamSubList.Add(new MemberData(current2));
+							enemyTeamSubList.Add(new MemberData(enemyEntity));
 						}
-						num++;
+						addedMemberCount++;
 						break;
 					}
 				}
@@ -394,13 +394,13 @@ public class Match : MonoBehaviour
 			enemyTeamFielderList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.CpuFielderList);
 			enemyTeamPitcherList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.CpuPitcherList);
 			enemyTeamSubList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.CpuSubList);
-			foreach (CpuTeamDetailEntity current3 in SingletonMonoBehaviour<DbData>.Instance.CpuTeamDetailList)
+			foreach (CpuTeamDetailEntity cpuTeamDetail in SingletonMonoBehaviour<DbData>.Instance.CpuTeamDetailList)
 			{
-				if (current3.TeamId == SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamDetail.TeamId)
+				if (cpuTeamDetail.TeamId == SingletonMonoBehaviour<GameData>.Instance.SelectCpuTeamDetail.TeamId)
 				{
-					EnemyTeamName.text = current3.Name;
-					EnemyComment.text = current3.Comment;
-					enemyPicturePath = "Sprites/Common/Member/" + current3.LeaderPicturePath;
+					EnemyTeamName.text = cpuTeamDetail.Name;
+					EnemyComment.text = cpuTeamDetail.Comment;
+					enemyPicturePath = "Sprites/Common/Member/" + cpuTeamDetail.LeaderPicturePath;
 					EnemyImage.sprite = Resources.Load<Sprite>(enemyPicturePath);
 					break;
 				}
@@ -419,15 +419,15 @@ public class Match : MonoBehaviour
 	{
 		if (teamType != Match.TeamType.MyTeam)
 		{
-			double text = GameDataCalculate.CalculateTeamPower(enemyTeamFielderList, enemyTeamPitcherList, enemyTeamSubList, GameDataCalculate.TeamType.EnemyTeam, calcAptitude);
-			EnemyTeamPowerText.text = text.ToString();
-			EnemyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(text);
+			double enemyTeamPower = GameDataCalculate.CalculateTeamPower(enemyTeamFielderList, enemyTeamPitcherList, enemyTeamSubList, GameDataCalculate.TeamType.EnemyTeam, calcAptitude);
+			EnemyTeamPowerText.text = enemyTeamPower.ToString();
+			EnemyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(enemyTeamPower);
 		}
 		else
 		{
-			double text2 = GameDataCalculate.CalculateTeamPower(myTeamFielderList, myTeamPitcherList, myTeamSubList, GameDataCalculate.TeamType.MyTeam, calcAptitude);
-			MyTeamTeamPowerText.text = text2.ToString();
-			MyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(text2);
+			double myTeamPower = GameDataCalculate.CalculateTeamPower(myTeamFielderList, myTeamPitcherList, myTeamSubList, GameDataCalculate.TeamType.MyTeam, calcAptitude);
+			MyTeamTeamPowerText.text = myTeamPower.ToString();
+			MyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(myTeamPower);
 		}
 	}
 
@@ -474,12 +474,12 @@ public class Match : MonoBehaviour
 		calculatePower(Match.TeamType.MyTeam);
 		calculatePower(Match.TeamType.EnemyTeam);
 		// The number of dialogues is 2 with 50% chance, 1 with 40% and 0 with 10%.
-		int num = UnityEngine.Random.Range(0, 100);
-		if (num < 50)
+		int dialogueCountRoll = UnityEngine.Random.Range(0, 100);
+		if (dialogueCountRoll < 50)
 		{
 			dialogueCount = 2;
 		}
-		else if (num >= 50 && num < 90)
+		else if (dialogueCountRoll >= 50 && dialogueCountRoll < 90)
 		{
 			dialogueCount = 1;
 		}
@@ -495,8 +495,8 @@ public class Match : MonoBehaviour
 			// with rolls 30 and 70 gives firstDialogueCount 1.
 			for (int i = 0; i < dialogueCount; i++)
 			{
-				int num2 = UnityEngine.Random.Range(0, 100);
-				if (num2 < 50)
+				int firstDialogueRoll = UnityEngine.Random.Range(0, 100);
+				if (firstDialogueRoll < 50)
 				{
 					firstDialogueCount++;
 				}
@@ -551,7 +551,7 @@ public class Match : MonoBehaviour
 	{
 		for (int i = 0; i < 3; i++)
 		{
-			List<MemberData> list = new List<MemberData>();
+			List<MemberData> memberList = new List<MemberData>();
 			int serialId = i;
 			if (serialId != 0)
 			{
@@ -559,65 +559,65 @@ public class Match : MonoBehaviour
 				{
 					if (serialId == 2)
 					{
-						list = myTeamSubList;
+						memberList = myTeamSubList;
 					}
 				}
 				else
 				{
-					list = myTeamPitcherList;
+					memberList = myTeamPitcherList;
 				}
 			}
 			else
 			{
-				list = myTeamFielderList;
+				memberList = myTeamFielderList;
 			}
-			int num = 0;
-			foreach (MemberData current in list)
+			int memberIndex = 0;
+			foreach (MemberData member in memberList)
 			{
-				List<MemberSkillEntity> memberSkills = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(SingletonMonoBehaviour<DbData>.Instance.getMember(current.SerialId).MemberId);
+				List<MemberSkillEntity> memberSkills = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).MemberId);
 				if (memberSkills.Count > 0)
 				{
-					foreach (MemberSkillEntity current2 in memberSkills)
+					foreach (MemberSkillEntity memberSkill in memberSkills)
 					{
 						// A skill fires when a roll from 0 to 99 is below TriggerPercentage, so
 						// 100 always fires and 0 never fires.
-						if (UnityEngine.Random.Range(0, 100) < current2.TriggerPercentage)
+						if (UnityEngine.Random.Range(0, 100) < memberSkill.TriggerPercentage)
 						{
-							SkillText.text = SkillText.text + SingletonMonoBehaviour<DbData>.Instance.getMember(current.SerialId).Name + "が<color=#ff7800>" + current2.Name + "</color>を発動！\n";
-							int num2 = UnityEngine.Random.Range(current2.RandomNumAttackMin, current2.RandomNumAttackMax + 1);
-							if (num2 != 0)
+							SkillText.text = SkillText.text + SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).Name + "が<color=#ff7800>" + memberSkill.Name + "</color>を発動！\n";
+							int attackChange = UnityEngine.Random.Range(memberSkill.RandomNumAttackMin, memberSkill.RandomNumAttackMax + 1);
+							if (attackChange != 0)
 							{
-								if (num2 > 0)
+								if (attackChange > 0)
 								{
-									SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の打撃安定感が" + num2.ToString() + "上がった。</color>\n";
+									SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の打撃安定感が" + attackChange.ToString() + "上がった。</color>\n";
 								}
 								else
 								{
-									SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の打撃安定感が" + Math.Abs(num2).ToString() + "下がった。</color>\n";
+									SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の打撃安定感が" + Math.Abs(attackChange).ToString() + "下がった。</color>\n";
 								}
 							}
-							rndNum_Attack += num2;
-							int num3 = UnityEngine.Random.Range(current2.RandomNumDefenseMin, current2.RandomNumDefenseMax + 1);
-							if (num3 != 0)
+							rndNum_Attack += attackChange;
+							int defenceChange = UnityEngine.Random.Range(memberSkill.RandomNumDefenseMin, memberSkill.RandomNumDefenseMax + 1);
+							if (defenceChange != 0)
 							{
-								if (num3 > 0)
+								if (defenceChange > 0)
 								{
-									SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の守備安定感が" + num3.ToString() + "上がった。</color>\n";
+									SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の守備安定感が" + defenceChange.ToString() + "上がった。</color>\n";
 								}
 								else
 								{
-									SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の守備安定感が" + Math.Abs(num3).ToString() + "下がった。</color>\n";
+									SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の守備安定感が" + Math.Abs(defenceChange).ToString() + "下がった。</color>\n";
 								}
 							}
-							rndNum_Defence += num3;
-							if (num2 != 0 || num3 != 0)
+							rndNum_Defence += defenceChange;
+							if (attackChange != 0 || defenceChange != 0)
 							{
 								SkillText.text += "\n";
 							}
 						}
 					}
 				}
-				num++;
+				memberIndex++;
 			}
 		}
 	}
@@ -653,7 +653,7 @@ public class Match : MonoBehaviour
 						double pitcherPower = (double)this.pitcherPower;
 						for (int j = 0; j < 3; j++)
 						{
-							List<MemberData> list = new List<MemberData>();
+							List<MemberData> memberList = new List<MemberData>();
 							int serialId = j;
 							if (serialId != 0)
 							{
@@ -661,84 +661,84 @@ public class Match : MonoBehaviour
 								{
 									if (serialId == 2)
 									{
-										list = myTeamSubList;
+										memberList = myTeamSubList;
 									}
 								}
 								else
 								{
-									list = myTeamPitcherList;
+									memberList = myTeamPitcherList;
 								}
 							}
 							else
 							{
-								list = myTeamFielderList;
+								memberList = myTeamFielderList;
 							}
-							foreach (MemberData current in list)
+							foreach (MemberData member in memberList)
 							{
 								// Rates are percentages. For example, Meet 110 turns a stat of 50
 								// into 55.
-								current.StatusList[0] = current.StatusList[0] * (coachSkill.Meet / 100.0);
-								current.StatusList[1] = current.StatusList[1] * (coachSkill.Power / 100.0);
-								current.StatusList[2] = current.StatusList[2] * (coachSkill.Run / 100.0);
-								current.StatusList[3] = current.StatusList[3] * (coachSkill.Throw / 100.0);
-								current.StatusList[4] = current.StatusList[4] * (coachSkill.Defensive / 100.0);
-								current.StatusList[5] = current.StatusList[5] * (coachSkill.Speed / 100.0);
-								current.StatusList[6] = current.StatusList[6] * (coachSkill.Control / 100.0);
-								current.StatusList[7] = current.StatusList[7] * (coachSkill.Stamina / 100.0);
-								current.StatusList[8] = current.StatusList[8] * (coachSkill.Slider / 100.0);
-								current.StatusList[9] = current.StatusList[9] * (coachSkill.Curve / 100.0);
-								current.StatusList[10] = current.StatusList[10] * (coachSkill.Fork / 100.0);
-								current.StatusList[11] = current.StatusList[11] * (coachSkill.Sinker / 100.0);
-								current.StatusList[12] = current.StatusList[12] * (coachSkill.Shoot / 100.0);
+								member.StatusList[0] = member.StatusList[0] * (coachSkill.Meet / 100.0);
+								member.StatusList[1] = member.StatusList[1] * (coachSkill.Power / 100.0);
+								member.StatusList[2] = member.StatusList[2] * (coachSkill.Run / 100.0);
+								member.StatusList[3] = member.StatusList[3] * (coachSkill.Throw / 100.0);
+								member.StatusList[4] = member.StatusList[4] * (coachSkill.Defensive / 100.0);
+								member.StatusList[5] = member.StatusList[5] * (coachSkill.Speed / 100.0);
+								member.StatusList[6] = member.StatusList[6] * (coachSkill.Control / 100.0);
+								member.StatusList[7] = member.StatusList[7] * (coachSkill.Stamina / 100.0);
+								member.StatusList[8] = member.StatusList[8] * (coachSkill.Slider / 100.0);
+								member.StatusList[9] = member.StatusList[9] * (coachSkill.Curve / 100.0);
+								member.StatusList[10] = member.StatusList[10] * (coachSkill.Fork / 100.0);
+								member.StatusList[11] = member.StatusList[11] * (coachSkill.Sinker / 100.0);
+								member.StatusList[12] = member.StatusList[12] * (coachSkill.Shoot / 100.0);
 							}
 						}
 						calculateTeamPower(Match.TeamType.MyTeam);
-						double num = (double)this.knockPower;
-						double num2 = (double)this.mobilityPower;
-						double num3 = (double)this.defencePower;
-						double num4 = (double)this.pitcherPower;
-						if (num - knockPower != 0.0)
+						double newKnockPower = (double)this.knockPower;
+						double newMobilityPower = (double)this.mobilityPower;
+						double newDefencePower = (double)this.defencePower;
+						double newPitcherPower = (double)this.pitcherPower;
+						if (newKnockPower - knockPower != 0.0)
 						{
-							if (0.0 < num - knockPower)
+							if (0.0 < newKnockPower - knockPower)
 							{
-								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の打撃力が" + (num - knockPower).ToString() + "上がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の打撃力が" + (newKnockPower - knockPower).ToString() + "上がった。</color>\n";
 							}
 							else
 							{
-								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(num - knockPower).ToString() + "下がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(newKnockPower - knockPower).ToString() + "下がった。</color>\n";
 							}
 						}
-						if (num2 - mobilityPower != 0.0)
+						if (newMobilityPower - mobilityPower != 0.0)
 						{
-							if (0.0 < num2 - mobilityPower)
+							if (0.0 < newMobilityPower - mobilityPower)
 							{
-								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の機動力が" + (num2 - mobilityPower).ToString() + "上がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の機動力が" + (newMobilityPower - mobilityPower).ToString() + "上がった。</color>\n";
 							}
 							else
 							{
-								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(num2 - mobilityPower).ToString() + "下がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(newMobilityPower - mobilityPower).ToString() + "下がった。</color>\n";
 							}
 						}
-						if (num3 - defencePower != 0.0)
+						if (newDefencePower - defencePower != 0.0)
 						{
-							if (0.0 < num3 - defencePower)
+							if (0.0 < newDefencePower - defencePower)
 							{
-								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の守備力が" + (num3 - defencePower).ToString() + "上がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の守備力が" + (newDefencePower - defencePower).ToString() + "上がった。</color>\n";
 							}
 							else
 							{
-								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(num3 - defencePower).ToString() + "下がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(newDefencePower - defencePower).ToString() + "下がった。</color>\n";
 							}
 						}
-						if (num4 - pitcherPower != 0.0)
+						if (newPitcherPower - pitcherPower != 0.0)
 						{
-							if (0.0 < num4 - pitcherPower)
+							if (0.0 < newPitcherPower - pitcherPower)
 							{
-								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の投手力が" + (num4 - pitcherPower).ToString() + "上がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#0000FF>銀シャリ高校の投手力が" + (newPitcherPower - pitcherPower).ToString() + "上がった。</color>\n";
 							}
 							else
 							{
-								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(num4 - pitcherPower).ToString() + "下がった。</color>\n";
+								SkillText.text = SkillText.text + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(newPitcherPower - pitcherPower).ToString() + "下がった。</color>\n";
 							}
 						}
 						SkillText.text += "\n";
@@ -753,7 +753,7 @@ public class Match : MonoBehaviour
 						calculateTeamPower(Match.TeamType.MyTeam);
 						for (int k = 0; k < 3; k++)
 						{
-							List<MemberData> list2 = new List<MemberData>();
+							List<MemberData> memberList = new List<MemberData>();
 							int serialId = k;
 							if (serialId != 0)
 							{
@@ -761,33 +761,33 @@ public class Match : MonoBehaviour
 								{
 									if (serialId == 2)
 									{
-										list2 = myTeamSubList;
+										memberList = myTeamSubList;
 									}
 								}
 								else
 								{
-									list2 = myTeamPitcherList;
+									memberList = myTeamPitcherList;
 								}
 							}
 							else
 							{
-								list2 = myTeamFielderList;
+								memberList = myTeamFielderList;
 							}
-							foreach (MemberData current2 in list2)
+							foreach (MemberData member in memberList)
 							{
-								current2.StatusList[0] = current2.StatusList[0] * (managerSkill.Meet / 100.0);
-								current2.StatusList[1] = current2.StatusList[1] * (managerSkill.Power / 100.0);
-								current2.StatusList[2] = current2.StatusList[2] * (managerSkill.Run / 100.0);
-								current2.StatusList[3] = current2.StatusList[3] * (managerSkill.Throw / 100.0);
-								current2.StatusList[4] = current2.StatusList[4] * (managerSkill.Defensive / 100.0);
-								current2.StatusList[5] = current2.StatusList[5] * (managerSkill.Speed / 100.0);
-								current2.StatusList[6] = current2.StatusList[6] * (managerSkill.Control / 100.0);
-								current2.StatusList[7] = current2.StatusList[7] * (managerSkill.Stamina / 100.0);
-								current2.StatusList[8] = current2.StatusList[8] * (managerSkill.Slider / 100.0);
-								current2.StatusList[9] = current2.StatusList[9] * (managerSkill.Curve / 100.0);
-								current2.StatusList[10] = current2.StatusList[10] * (managerSkill.Fork / 100.0);
-								current2.StatusList[11] = current2.StatusList[11] * (managerSkill.Sinker / 100.0);
-								current2.StatusList[12] = current2.StatusList[12] * (managerSkill.Shoot / 100.0);
+								member.StatusList[0] = member.StatusList[0] * (managerSkill.Meet / 100.0);
+								member.StatusList[1] = member.StatusList[1] * (managerSkill.Power / 100.0);
+								member.StatusList[2] = member.StatusList[2] * (managerSkill.Run / 100.0);
+								member.StatusList[3] = member.StatusList[3] * (managerSkill.Throw / 100.0);
+								member.StatusList[4] = member.StatusList[4] * (managerSkill.Defensive / 100.0);
+								member.StatusList[5] = member.StatusList[5] * (managerSkill.Speed / 100.0);
+								member.StatusList[6] = member.StatusList[6] * (managerSkill.Control / 100.0);
+								member.StatusList[7] = member.StatusList[7] * (managerSkill.Stamina / 100.0);
+								member.StatusList[8] = member.StatusList[8] * (managerSkill.Slider / 100.0);
+								member.StatusList[9] = member.StatusList[9] * (managerSkill.Curve / 100.0);
+								member.StatusList[10] = member.StatusList[10] * (managerSkill.Fork / 100.0);
+								member.StatusList[11] = member.StatusList[11] * (managerSkill.Sinker / 100.0);
+								member.StatusList[12] = member.StatusList[12] * (managerSkill.Shoot / 100.0);
 							}
 						}
 						calculateTeamPower(Match.TeamType.MyTeam);
@@ -806,20 +806,20 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private void setAttributeAndHarmony()
 	{
-		List<int> list = new List<int>();
-		List<List<string>> list2 = new List<List<string>>();
+		List<int> attributeMemberCountList = new List<int>();
+		List<List<string>> attributeMemberNameList = new List<List<string>>();
 		occurrenceAttributeSkillList = new List<AttributeEntity>();
 		attributeSkillCountList = new List<int>();
 		// One counter and one name list per attribute. The index is AttributeId - 1, so attribute
 		// ids must run from 1 with no gaps.
 		for (int i = 0; i < SingletonMonoBehaviour<DbData>.Instance.AttributeList.Count; i++)
 		{
-			list.Add(0);
-			list2.Add(new List<string>());
+			attributeMemberCountList.Add(0);
+			attributeMemberNameList.Add(new List<string>());
 		}
 		for (int j = 0; j < 3; j++)
 		{
-			List<MemberData> list3 = new List<MemberData>();
+			List<MemberData> memberList = new List<MemberData>();
 			int serialId = j;
 			if (serialId != 0)
 			{
@@ -827,67 +827,67 @@ public class Match : MonoBehaviour
 				{
 					if (serialId == 2)
 					{
-						list3 = myTeamSubList;
+						memberList = myTeamSubList;
 					}
 				}
 				else
 				{
-					list3 = myTeamPitcherList;
+					memberList = myTeamPitcherList;
 				}
 			}
 			else
 			{
-				list3 = myTeamFielderList;
+				memberList = myTeamFielderList;
 			}
-			foreach (MemberData current in list3)
+			foreach (MemberData memberData in memberList)
 			{
-				MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(current.SerialId);
-				list[member.AttributeId - 1]++;
-				list2[member.AttributeId - 1].Add(member.Name);
+				MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
+				attributeMemberCountList[member.AttributeId - 1]++;
+				attributeMemberNameList[member.AttributeId - 1].Add(member.Name);
 			}
 		}
 		attributeOriginalList = new List<List<string>>();
-		int num = 0;
-		foreach (int current2 in list)
+		int attributeIndex = 0;
+		foreach (int attributeMemberCount in attributeMemberCountList)
 		{
 			// An attribute can trigger only when 3 or more members of the whole roster share it.
 			// Its strength then scales with that count in setAttributeSkill.
-			if (current2 >= 3)
+			if (attributeMemberCount >= 3)
 			{
-				AttributeEntity attributeEntity = SingletonMonoBehaviour<DbData>.Instance.AttributeList[num];
+				AttributeEntity attributeEntity = SingletonMonoBehaviour<DbData>.Instance.AttributeList[attributeIndex];
 				int triggerPercentage = attributeEntity.TriggerPercentage;
-				int num2 = UnityEngine.Random.Range(0, 100);
-				if (num2 < triggerPercentage)
+				int attributeTriggerRoll = UnityEngine.Random.Range(0, 100);
+				if (attributeTriggerRoll < triggerPercentage)
 				{
 					occurrenceAttributeSkillList.Add(attributeEntity);
-					attributeSkillCountList.Add(current2);
-					attributeOriginalList.Add(list2[num]);
+					attributeSkillCountList.Add(attributeMemberCount);
+					attributeOriginalList.Add(attributeMemberNameList[attributeIndex]);
 				}
 			}
-			num++;
+			attributeIndex++;
 		}
-		List<MemberData> list4 = new List<MemberData>();
+		List<MemberData> allMemberList = new List<MemberData>();
 		occurrenceHarmonySkillList = new List<HarmonyEntitiy>();
 		for (int k = 0; k < 3; k++)
 		{
 			switch (k)
 			{
 			case 0:
-				foreach (MemberData current5 in myTeamFielderList)
+				foreach (MemberData member in myTeamFielderList)
 				{
-					list4.Add(current5);
+					allMemberList.Add(member);
 				}
 				break;
 			case 1:
-				foreach (MemberData current4 in myTeamPitcherList)
+				foreach (MemberData member in myTeamPitcherList)
 				{
-					list4.Add(current4);
+					allMemberList.Add(member);
 				}
 				break;
 			case 2:
-				foreach (MemberData current3 in myTeamSubList)
+				foreach (MemberData member in myTeamSubList)
 				{
-					list4.Add(current3);
+					allMemberList.Add(member);
 				}
 				break;
 			}
@@ -897,42 +897,42 @@ public class Match : MonoBehaviour
 		// holds the highest id and that HarmonyList[id - 1] is that harmony.
 		for (int l = 1; l < SingletonMonoBehaviour<DbData>.Instance.Harmony2List[SingletonMonoBehaviour<DbData>.Instance.Harmony2List.Count - 1].HarmonyId + 1; l++)
 		{
-			List<MemberEntity> list5 = new List<MemberEntity>();
-			List<int> list6 = new List<int>();
-			int num3 = 0;
-			foreach (Harmony2Entity current6 in SingletonMonoBehaviour<DbData>.Instance.Harmony2List)
+			List<MemberEntity> harmonyMemberList = new List<MemberEntity>();
+			List<int> harmonyMemberIdList = new List<int>();
+			int matchedMemberCount = 0;
+			foreach (Harmony2Entity harmony2Entity in SingletonMonoBehaviour<DbData>.Instance.Harmony2List)
 			{
-				if (current6.HarmonyId == l)
+				if (harmony2Entity.HarmonyId == l)
 				{
-					list6.Add(current6.MemberId);
+					harmonyMemberIdList.Add(harmony2Entity.MemberId);
 				}
 			}
-			foreach (MemberData current7 in list4)
+			foreach (MemberData memberData in allMemberList)
 			{
-				MemberEntity member2 = SingletonMonoBehaviour<DbData>.Instance.getMember(current7.SerialId);
-				if (list6.Contains(member2.MemberId))
+				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
+				if (harmonyMemberIdList.Contains(memberEntity.MemberId))
 				{
-					num3++;
-					list5.Add(member2);
+					matchedMemberCount++;
+					harmonyMemberList.Add(memberEntity);
 				}
 			}
 			// A harmony needs every listed member present. Each member counts once per roster
 			// entry, so the count matches only when each is on the roster exactly once.
-			if (list6.Count == num3)
+			if (harmonyMemberIdList.Count == matchedMemberCount)
 			{
 				HarmonyEntitiy harmonyEntitiy = SingletonMonoBehaviour<DbData>.Instance.HarmonyList[l - 1];
-				int triggerPercentage2 = harmonyEntitiy.TriggerPercentage;
-				int num4 = UnityEngine.Random.Range(0, 100);
-				if (num4 < triggerPercentage2)
+				int harmonyTriggerPercentage = harmonyEntitiy.TriggerPercentage;
+				int harmonyTriggerRoll = UnityEngine.Random.Range(0, 100);
+				if (harmonyTriggerRoll < harmonyTriggerPercentage)
 				{
 					occurrenceHarmonySkillList.Add(harmonyEntitiy);
-					harmonyOriginalList.Add(list5);
+					harmonyOriginalList.Add(harmonyMemberList);
 				}
 			}
 		}
-		List<AttributeEntity> list7 = new List<AttributeEntity>();
-		List<int> list8 = new List<int>();
-		List<List<string>> list9 = new List<List<string>>();
+		List<AttributeEntity> sortedAttributeSkillList = new List<AttributeEntity>();
+		List<int> sortedAttributeSkillCountList = new List<int>();
+		List<List<string>> sortedAttributeOriginalList = new List<List<string>>();
 		// Reorders by DisplayPriority from 5 down to 0. Entries outside 0 to 5 are dropped.
 		// Attribute skills stay parallel with their count and name lists.
 		for (int m = 5; m >= 0; m--)
@@ -941,30 +941,30 @@ public class Match : MonoBehaviour
 			{
 				if (occurrenceAttributeSkillList[n].DisplayPriority == m)
 				{
-					list7.Add(occurrenceAttributeSkillList[n]);
-					list8.Add(attributeSkillCountList[n]);
-					list9.Add(attributeOriginalList[n]);
+					sortedAttributeSkillList.Add(occurrenceAttributeSkillList[n]);
+					sortedAttributeSkillCountList.Add(attributeSkillCountList[n]);
+					sortedAttributeOriginalList.Add(attributeOriginalList[n]);
 				}
 			}
 		}
-		occurrenceAttributeSkillList = list7;
-		attributeSkillCountList = list8;
-		attributeOriginalList = list9;
-		List<HarmonyEntitiy> list10 = new List<HarmonyEntitiy>();
-		List<List<MemberEntity>> list11 = new List<List<MemberEntity>>();
-		for (int num5 = 5; num5 >= 0; num5--)
+		occurrenceAttributeSkillList = sortedAttributeSkillList;
+		attributeSkillCountList = sortedAttributeSkillCountList;
+		attributeOriginalList = sortedAttributeOriginalList;
+		List<HarmonyEntitiy> sortedHarmonySkillList = new List<HarmonyEntitiy>();
+		List<List<MemberEntity>> sortedHarmonyOriginalList = new List<List<MemberEntity>>();
+		for (int priority = 5; priority >= 0; priority--)
 		{
-			for (int num6 = 0; num6 < occurrenceHarmonySkillList.Count; num6++)
+			for (int skillIndex = 0; skillIndex < occurrenceHarmonySkillList.Count; skillIndex++)
 			{
-				if (occurrenceHarmonySkillList[num6].DisplayPriority == num5)
+				if (occurrenceHarmonySkillList[skillIndex].DisplayPriority == priority)
 				{
-					list10.Add(occurrenceHarmonySkillList[num6]);
-					list11.Add(harmonyOriginalList[num6]);
+					sortedHarmonySkillList.Add(occurrenceHarmonySkillList[skillIndex]);
+					sortedHarmonyOriginalList.Add(harmonyOriginalList[skillIndex]);
 				}
 			}
 		}
-		occurrenceHarmonySkillList = list10;
-		harmonyOriginalList = list11;
+		occurrenceHarmonySkillList = sortedHarmonySkillList;
+		harmonyOriginalList = sortedHarmonyOriginalList;
 	}
 
 	/// <summary>
@@ -1028,33 +1028,33 @@ public class Match : MonoBehaviour
 	{
 		if (scoreNum < 19)
 		{
-			GameObject gameObject = GameObject.Find("Canvas/ScoreBoards/ScoreBoard1/Score/Score" + scoreNum.ToString());
-			if (gameObject == null)
+			GameObject scoreCellObj = GameObject.Find("Canvas/ScoreBoards/ScoreBoard1/Score/Score" + scoreNum.ToString());
+			if (scoreCellObj == null)
 			{
 				return;
 			}
-			Text component = gameObject.GetComponent<Text>();
+			Text scoreCellText = scoreCellObj.GetComponent<Text>();
 			// Last cell: "x" marks a walk-off, where the player was level or behind before the
 			// final half and won in it. "X" marks a bottom of the ninth not needed because the
 			// player already led.
 			if (scoreNum == 18 && totalScore1 == totalScore2 - allScoreList[allScoreList.Count - 1])
 			{
-				component.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
+				scoreCellText.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
 			}
 			else if (scoreNum == 18 && totalScore2 - allScoreList[allScoreList.Count - 1] < totalScore1 && totalScore1 < totalScore2)
 			{
-				component.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
+				scoreCellText.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
 			}
 			else if (scoreNum == 18 && totalScore1 < totalScore2)
 			{
-				component.text = "X";
+				scoreCellText.text = "X";
 			}
 			else
 			{
-				component.text = allScoreList[scoreNum - 1].ToString();
+				scoreCellText.text = allScoreList[scoreNum - 1].ToString();
 			}
-			component.color = Color.white;
-			component.fontStyle = FontStyle.Bold;
+			scoreCellText.color = Color.white;
+			scoreCellText.fontStyle = FontStyle.Bold;
 			if (scoreNum % 2 == 1)
 			{
 				// Odd cells are the enemy's runs. The on-screen total is built from the label
@@ -1097,7 +1097,7 @@ public class Match : MonoBehaviour
 					}));
 				}
 			}
-			iTween.ScaleTo(gameObject, iTween.Hash(new object[]
+			iTween.ScaleTo(scoreCellObj, iTween.Hash(new object[]
 			{
 				"scale",
 				new Vector3(1.2f, 1.2f, 0f),
@@ -1106,7 +1106,7 @@ public class Match : MonoBehaviour
 				"oncomplete",
 				"onCompleteHandler",
 				"oncompleteparams",
-				gameObject,
+				scoreCellObj,
 				"oncompletetarget",
 				base.gameObject
 			}));
@@ -1134,8 +1134,8 @@ public class Match : MonoBehaviour
 			"oncompletetarget",
 			base.gameObject
 		}));
-		Text component = obj.GetComponent<Text>();
-		component.fontStyle = FontStyle.Normal;
+		Text scoreCellText = obj.GetComponent<Text>();
+		scoreCellText.fontStyle = FontStyle.Normal;
 		scoreNum++;
 	}
 
@@ -1161,32 +1161,32 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private void dialogue()
 	{
-		GameObject gameObject = null;
+		GameObject dialogueObj = null;
 		if ((useAttributeIndexList.Count > 0 && useAttributeIndexList[0] == (scoreNum + 1) / 2) || (useHarmonySkillIndexList.Count > 0 && useHarmonySkillIndexList[0] == (scoreNum + 1) / 2))
 		{
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(DialoguePrefab);
-			gameObject.GetComponent<PanelController>().FadeInDelay = dialogueFadeInDelay;
-			gameObject.GetComponent<PanelController>().FadeOutDelay = dialogueFadeOutDelay;
-			gameObject.transform.SetParent(DialoguePanel.transform);
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			RectTransform component = gameObject.GetComponent<RectTransform>();
-			component.offsetMax = new Vector2(0f, 0f);
-			component.offsetMin = new Vector2(0f, 0f);
+			dialogueObj = (GameObject)UnityEngine.Object.Instantiate(DialoguePrefab);
+			dialogueObj.GetComponent<PanelController>().FadeInDelay = dialogueFadeInDelay;
+			dialogueObj.GetComponent<PanelController>().FadeOutDelay = dialogueFadeOutDelay;
+			dialogueObj.transform.SetParent(DialoguePanel.transform);
+			dialogueObj.transform.localScale = new Vector3(1f, 1f, 1f);
+			RectTransform dialogueRect = dialogueObj.GetComponent<RectTransform>();
+			dialogueRect.offsetMax = new Vector2(0f, 0f);
+			dialogueRect.offsetMin = new Vector2(0f, 0f);
 			// Attribute entries are always shown before harmony entries for the same inning.
 			if (useAttributeSkillList.Count > 0)
 			{
-				gameObject.transform.FindChild("Remark/Text").GetComponent<Text>().text += useAttributeCommentList[0];
+				dialogueObj.transform.FindChild("Remark/Text").GetComponent<Text>().text += useAttributeCommentList[0];
 				SkillText.text = SkillText.text + useAttributeCommentList[0] + "\n";
-				gameObject.transform.FindChild("Image").GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Harmony/" + useAttributeSkillList[0].PicturePath);
+				dialogueObj.transform.FindChild("Image").GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Harmony/" + useAttributeSkillList[0].PicturePath);
 				useAttributeIndexList.RemoveAt(0);
 				useAttributeSkillList.RemoveAt(0);
 				useAttributeCommentList.RemoveAt(0);
 			}
 			else if (useHarmonySkillList.Count > 0)
 			{
-				gameObject.transform.FindChild("Remark/Text").GetComponent<Text>().text += useHarmonySkillCommentList[0];
+				dialogueObj.transform.FindChild("Remark/Text").GetComponent<Text>().text += useHarmonySkillCommentList[0];
 				SkillText.text = SkillText.text + useHarmonySkillCommentList[0] + "\n";
-				gameObject.transform.FindChild("Image").GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Harmony/" + useHarmonySkillList[0].PicturePath);
+				dialogueObj.transform.FindChild("Image").GetComponent<Image>().sprite = Resources.Load<Sprite>("Sprites/Common/Harmony/" + useHarmonySkillList[0].PicturePath);
 				useHarmonySkillIndexList.RemoveAt(0);
 				useHarmonySkillList.RemoveAt(0);
 				useHarmonySkillCommentList.RemoveAt(0);
@@ -1194,10 +1194,10 @@ public class Match : MonoBehaviour
 			// Shows the power snapshot taken right after the skills were applied in the
 			// simulation. Cell 5 reads index 2 (half-inning 6) and cell 13 reads index 6
 			// (half-inning 14).
-			double num = myTeamTeamPowerList[(scoreNum - 1) / 2];
-			MyTeamTeamPowerText.text = num.ToString();
-			MyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(num);
-			StartCoroutine(dialogueDelay(gameObject));
+			double myTeamPower = myTeamTeamPowerList[(scoreNum - 1) / 2];
+			MyTeamTeamPowerText.text = myTeamPower.ToString();
+			MyTeamTeamPowerImage.sprite = GameDataDisplay.TeamPowerToSprite(myTeamPower);
+			StartCoroutine(dialogueDelay(dialogueObj));
 		}
 		else
 		{
@@ -1211,19 +1211,19 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private string setAttributeSkill(AttributeEntity attribute, List<string> originalNameList, int count)
 	{
-		string text = string.Empty;
+		string comment = string.Empty;
 		for (int i = 0; i < originalNameList.Count; i++)
 		{
 			if (i != originalNameList.Count - 1)
 			{
-				text = text + originalNameList[i] + "と";
+				comment = comment + originalNameList[i] + "と";
 			}
 			else
 			{
-				text = text + originalNameList[i] + "が";
+				comment = comment + originalNameList[i] + "が";
 			}
 		}
-		text = text + "チーム能力<color=#ff7800>" + attribute.Name + "</color>を発動！\n";
+		comment = comment + "チーム能力<color=#ff7800>" + attribute.Name + "</color>を発動！\n";
 		calculateTeamPower(Match.TeamType.MyTeam);
 		double knockPower = (double)this.knockPower;
 		double mobilityPower = (double)this.mobilityPower;
@@ -1231,7 +1231,7 @@ public class Match : MonoBehaviour
 		double pitcherPower = (double)this.pitcherPower;
 		for (int j = 0; j < 3; j++)
 		{
-			List<MemberData> list = new List<MemberData>();
+			List<MemberData> memberList = new List<MemberData>();
 			int serialId = j;
 			if (serialId != 0)
 			{
@@ -1239,87 +1239,87 @@ public class Match : MonoBehaviour
 				{
 					if (serialId == 2)
 					{
-						list = myTeamSubList;
+						memberList = myTeamSubList;
 					}
 				}
 				else
 				{
-					list = myTeamPitcherList;
+					memberList = myTeamPitcherList;
 				}
 			}
 			else
 			{
-				list = myTeamFielderList;
+				memberList = myTeamFielderList;
 			}
-			foreach (MemberData current in list)
+			foreach (MemberData member in memberList)
 			{
 				// Example: rate 120 and count 3 give 100 + 20 × 3 / 9 ≈ 106.7, so each stat is
 				// multiplied by about 1.067. A count of 9 applies the full rate.
-				current.StatusList[0] = current.StatusList[0] * ((100.0 + (attribute.Meet - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[1] = current.StatusList[1] * ((100.0 + (attribute.Power - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[2] = current.StatusList[2] * ((100.0 + (attribute.Run - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[3] = current.StatusList[3] * ((100.0 + (attribute.Throw - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[4] = current.StatusList[4] * ((100.0 + (attribute.Defensive - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[5] = current.StatusList[5] * ((100.0 + (attribute.Speed - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[6] = current.StatusList[6] * ((100.0 + (attribute.Control - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[7] = current.StatusList[7] * ((100.0 + (attribute.Stamina - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[8] = current.StatusList[8] * ((100.0 + (attribute.Slider - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[9] = current.StatusList[9] * ((100.0 + (attribute.Curve - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[10] = current.StatusList[10] * ((100.0 + (attribute.Fork - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[11] = current.StatusList[11] * ((100.0 + (attribute.Sinker - 100.0) * ((double)count / 9.0)) / 100.0);
-				current.StatusList[12] = current.StatusList[12] * ((100.0 + (attribute.Shoot - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[0] = member.StatusList[0] * ((100.0 + (attribute.Meet - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[1] = member.StatusList[1] * ((100.0 + (attribute.Power - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[2] = member.StatusList[2] * ((100.0 + (attribute.Run - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[3] = member.StatusList[3] * ((100.0 + (attribute.Throw - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[4] = member.StatusList[4] * ((100.0 + (attribute.Defensive - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[5] = member.StatusList[5] * ((100.0 + (attribute.Speed - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[6] = member.StatusList[6] * ((100.0 + (attribute.Control - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[7] = member.StatusList[7] * ((100.0 + (attribute.Stamina - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[8] = member.StatusList[8] * ((100.0 + (attribute.Slider - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[9] = member.StatusList[9] * ((100.0 + (attribute.Curve - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[10] = member.StatusList[10] * ((100.0 + (attribute.Fork - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[11] = member.StatusList[11] * ((100.0 + (attribute.Sinker - 100.0) * ((double)count / 9.0)) / 100.0);
+				member.StatusList[12] = member.StatusList[12] * ((100.0 + (attribute.Shoot - 100.0) * ((double)count / 9.0)) / 100.0);
 			}
 		}
 		calculateTeamPower(Match.TeamType.MyTeam);
-		double num = (double)this.knockPower;
-		double num2 = (double)this.mobilityPower;
-		double num3 = (double)this.defencePower;
-		double num4 = (double)this.pitcherPower;
-		if (num - knockPower != 0.0)
+		double newKnockPower = (double)this.knockPower;
+		double newMobilityPower = (double)this.mobilityPower;
+		double newDefencePower = (double)this.defencePower;
+		double newPitcherPower = (double)this.pitcherPower;
+		if (newKnockPower - knockPower != 0.0)
 		{
-			if (0.0 < num - knockPower)
+			if (0.0 < newKnockPower - knockPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の打撃力が" + (num - knockPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の打撃力が" + (newKnockPower - knockPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(num - knockPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(newKnockPower - knockPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num2 - mobilityPower != 0.0)
+		if (newMobilityPower - mobilityPower != 0.0)
 		{
-			if (0.0 < num2 - mobilityPower)
+			if (0.0 < newMobilityPower - mobilityPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の機動力が" + (num2 - mobilityPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の機動力が" + (newMobilityPower - mobilityPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(num2 - mobilityPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(newMobilityPower - mobilityPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num3 - defencePower != 0.0)
+		if (newDefencePower - defencePower != 0.0)
 		{
-			if (0.0 < num3 - defencePower)
+			if (0.0 < newDefencePower - defencePower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の守備力が" + (num3 - defencePower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の守備力が" + (newDefencePower - defencePower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(num3 - defencePower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(newDefencePower - defencePower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num4 - pitcherPower != 0.0)
+		if (newPitcherPower - pitcherPower != 0.0)
 		{
-			if (0.0 < num4 - pitcherPower)
+			if (0.0 < newPitcherPower - pitcherPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の投手力が" + (num4 - pitcherPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の投手力が" + (newPitcherPower - pitcherPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(num4 - pitcherPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(newPitcherPower - pitcherPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		return text;
+		return comment;
 	}
 
 	/// <summary>
@@ -1328,21 +1328,21 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private string setHarmonySkill(HarmonyEntitiy harmony, List<MemberEntity> originalList)
 	{
-		string text = string.Empty;
-		int num = 0;
-		foreach (MemberEntity current in originalList)
+		string comment = string.Empty;
+		int memberIndex = 0;
+		foreach (MemberEntity originalMember in originalList)
 		{
-			if (num < originalList.Count - 1)
+			if (memberIndex < originalList.Count - 1)
 			{
-				text = text + current.Name + "と";
+				comment = comment + originalMember.Name + "と";
 			}
 			else
 			{
-				text = text + current.Name + "が";
+				comment = comment + originalMember.Name + "が";
 			}
-			num++;
+			memberIndex++;
 		}
-		text = text + "<color=#ff7800>" + harmony.Name + "</color>を発動！\n";
+		comment = comment + "<color=#ff7800>" + harmony.Name + "</color>を発動！\n";
 		calculateTeamPower(Match.TeamType.MyTeam);
 		double knockPower = (double)this.knockPower;
 		double mobilityPower = (double)this.mobilityPower;
@@ -1350,7 +1350,7 @@ public class Match : MonoBehaviour
 		double pitcherPower = (double)this.pitcherPower;
 		for (int i = 0; i < 3; i++)
 		{
-			List<MemberData> list = new List<MemberData>();
+			List<MemberData> memberList = new List<MemberData>();
 			int serialId = i;
 			if (serialId != 0)
 			{
@@ -1358,85 +1358,85 @@ public class Match : MonoBehaviour
 				{
 					if (serialId == 2)
 					{
-						list = myTeamSubList;
+						memberList = myTeamSubList;
 					}
 				}
 				else
 				{
-					list = myTeamPitcherList;
+					memberList = myTeamPitcherList;
 				}
 			}
 			else
 			{
-				list = myTeamFielderList;
+				memberList = myTeamFielderList;
 			}
-			foreach (MemberData current2 in list)
+			foreach (MemberData member in memberList)
 			{
-				current2.StatusList[0] = current2.StatusList[0] * (harmony.Meet / 100.0);
-				current2.StatusList[1] = current2.StatusList[1] * (harmony.Power / 100.0);
-				current2.StatusList[2] = current2.StatusList[2] * (harmony.Run / 100.0);
-				current2.StatusList[3] = current2.StatusList[3] * (harmony.Throw / 100.0);
-				current2.StatusList[4] = current2.StatusList[4] * (harmony.Defensive / 100.0);
-				current2.StatusList[5] = current2.StatusList[5] * (harmony.Speed / 100.0);
-				current2.StatusList[6] = current2.StatusList[6] * (harmony.Control / 100.0);
-				current2.StatusList[7] = current2.StatusList[7] * (harmony.Stamina / 100.0);
-				current2.StatusList[8] = current2.StatusList[8] * (harmony.Slider / 100.0);
-				current2.StatusList[9] = current2.StatusList[9] * (harmony.Curve / 100.0);
-				current2.StatusList[10] = current2.StatusList[10] * (harmony.Fork / 100.0);
-				current2.StatusList[11] = current2.StatusList[11] * (harmony.Sinker / 100.0);
-				current2.StatusList[12] = current2.StatusList[12] * (harmony.Shoot / 100.0);
+				member.StatusList[0] = member.StatusList[0] * (harmony.Meet / 100.0);
+				member.StatusList[1] = member.StatusList[1] * (harmony.Power / 100.0);
+				member.StatusList[2] = member.StatusList[2] * (harmony.Run / 100.0);
+				member.StatusList[3] = member.StatusList[3] * (harmony.Throw / 100.0);
+				member.StatusList[4] = member.StatusList[4] * (harmony.Defensive / 100.0);
+				member.StatusList[5] = member.StatusList[5] * (harmony.Speed / 100.0);
+				member.StatusList[6] = member.StatusList[6] * (harmony.Control / 100.0);
+				member.StatusList[7] = member.StatusList[7] * (harmony.Stamina / 100.0);
+				member.StatusList[8] = member.StatusList[8] * (harmony.Slider / 100.0);
+				member.StatusList[9] = member.StatusList[9] * (harmony.Curve / 100.0);
+				member.StatusList[10] = member.StatusList[10] * (harmony.Fork / 100.0);
+				member.StatusList[11] = member.StatusList[11] * (harmony.Sinker / 100.0);
+				member.StatusList[12] = member.StatusList[12] * (harmony.Shoot / 100.0);
 			}
 		}
 		calculateTeamPower(Match.TeamType.MyTeam);
-		double num2 = (double)this.knockPower;
-		double num3 = (double)this.mobilityPower;
-		double num4 = (double)this.defencePower;
-		double num5 = (double)this.pitcherPower;
-		if (num2 - knockPower != 0.0)
+		double newKnockPower = (double)this.knockPower;
+		double newMobilityPower = (double)this.mobilityPower;
+		double newDefencePower = (double)this.defencePower;
+		double newPitcherPower = (double)this.pitcherPower;
+		if (newKnockPower - knockPower != 0.0)
 		{
-			if (0.0 < num2 - knockPower)
+			if (0.0 < newKnockPower - knockPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の打撃力が" + (num2 - knockPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の打撃力が" + (newKnockPower - knockPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(num2 - knockPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の打撃力が" + Math.Abs(newKnockPower - knockPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num3 - mobilityPower != 0.0)
+		if (newMobilityPower - mobilityPower != 0.0)
 		{
-			if (0.0 < num3 - mobilityPower)
+			if (0.0 < newMobilityPower - mobilityPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の機動力が" + (num3 - mobilityPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の機動力が" + (newMobilityPower - mobilityPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(num3 - mobilityPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の機動力が" + Math.Abs(newMobilityPower - mobilityPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num4 - defencePower != 0.0)
+		if (newDefencePower - defencePower != 0.0)
 		{
-			if (0.0 < num4 - defencePower)
+			if (0.0 < newDefencePower - defencePower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の守備力が" + (num4 - defencePower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の守備力が" + (newDefencePower - defencePower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(num4 - defencePower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の守備力が" + Math.Abs(newDefencePower - defencePower).ToString() + "下がった。</color>\n";
 			}
 		}
-		if (num5 - pitcherPower != 0.0)
+		if (newPitcherPower - pitcherPower != 0.0)
 		{
-			if (0.0 < num5 - pitcherPower)
+			if (0.0 < newPitcherPower - pitcherPower)
 			{
-				text = text + "<color=#0000FF>銀シャリ高校の投手力が" + (num5 - pitcherPower).ToString() + "上がった。</color>\n";
+				comment = comment + "<color=#0000FF>銀シャリ高校の投手力が" + (newPitcherPower - pitcherPower).ToString() + "上がった。</color>\n";
 			}
 			else
 			{
-				text = text + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(num5 - pitcherPower).ToString() + "下がった。</color>\n";
+				comment = comment + "<color=#FF0000>銀シャリ高校の投手力が" + Math.Abs(newPitcherPower - pitcherPower).ToString() + "下がった。</color>\n";
 			}
 		}
-		return text;
+		return comment;
 	}
 
 	private IEnumerator dialogueDelay(GameObject DialogueObj)
@@ -1509,109 +1509,109 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private List<string> setMatchResult()
 	{
-		List<int> list = new List<int>();
-		// A roll from 1 to 100. For example, "num <= 5" means a 5% chance.
-		int num = UnityEngine.Random.Range(1, 101);
-		int num2 = 0;
-		int num3 = 0;
+		List<int> eventChanceList = new List<int>();
+		// A roll from 1 to 100. For example, "resultRoll <= 5" means a 5% chance.
+		int resultRoll = UnityEngine.Random.Range(1, 101);
+		int trainingLevelChange = 0;
+		int matchPoint = 0;
 		if (SingletonMonoBehaviour<GameData>.Instance.IsMatchWin)
 		{
 			if (totalScore2 - totalScore1 >= 10)
 			{
 				// Chances in percent for the seven member events, in the order handled below:
 				// decent, great, super, error streak, injury, strikeouts, double plays.
-				list.Add(100);
-				list.Add(90);
-				list.Add(80);
-				list.Add(1);
-				list.Add(1);
-				list.Add(1);
-				list.Add(1);
+				eventChanceList.Add(100);
+				eventChanceList.Add(90);
+				eventChanceList.Add(80);
+				eventChanceList.Add(1);
+				eventChanceList.Add(1);
+				eventChanceList.Add(1);
+				eventChanceList.Add(1);
 				switch (_MatchType)
 				{
 				case Match.MatchType.Enemy:
-					if (num <= 5)
+					if (resultRoll <= 5)
 					{
-						num2 = 2;
+						trainingLevelChange = 2;
 					}
 					else
 					{
-						num2 = 1;
+						trainingLevelChange = 1;
 					}
-					num3 = enemyTeamData.Point1;
+					matchPoint = enemyTeamData.Point1;
 					break;
 				}
 			}
 			else
 			{
-				list.Add(100);
-				list.Add(50);
-				list.Add(20);
-				list.Add(5);
-				list.Add(5);
-				list.Add(5);
-				list.Add(5);
+				eventChanceList.Add(100);
+				eventChanceList.Add(50);
+				eventChanceList.Add(20);
+				eventChanceList.Add(5);
+				eventChanceList.Add(5);
+				eventChanceList.Add(5);
+				eventChanceList.Add(5);
 				switch (_MatchType)
 				{
 				case Match.MatchType.Enemy:
-					if (num <= 70)
+					if (resultRoll <= 70)
 					{
-						num2 = 1;
+						trainingLevelChange = 1;
 					}
 					else
 					{
-						num2 = 0;
+						trainingLevelChange = 0;
 					}
-					num3 = enemyTeamData.Point2;
+					matchPoint = enemyTeamData.Point2;
 					break;
 				}
 			}
 		}
 		else if (totalScore1 - totalScore2 >= 10)
 		{
-			list.Add(5);
-			list.Add(1);
-			list.Add(1);
-			list.Add(80);
-			list.Add(40);
-			list.Add(100);
-			list.Add(90);
+			eventChanceList.Add(5);
+			eventChanceList.Add(1);
+			eventChanceList.Add(1);
+			eventChanceList.Add(80);
+			eventChanceList.Add(40);
+			eventChanceList.Add(100);
+			eventChanceList.Add(90);
 			switch (_MatchType)
 			{
 			case Match.MatchType.Enemy:
-				if (num <= 90)
+				if (resultRoll <= 90)
 				{
-					num2 = 0;
+					trainingLevelChange = 0;
 				}
 				else
 				{
-					num2 = -1;
+					trainingLevelChange = -1;
 				}
-				num3 = enemyTeamData.Point4;
+				matchPoint = enemyTeamData.Point4;
 				break;
 			}
 		}
 		else
 		{
-			list.Add(30);
-			list.Add(5);
-			list.Add(1);
-			list.Add(20);
-			list.Add(10);
-			list.Add(60);
-			list.Add(50);
+			eventChanceList.Add(30);
+			eventChanceList.Add(5);
+			eventChanceList.Add(1);
+			eventChanceList.Add(20);
+			eventChanceList.Add(10);
+			eventChanceList.Add(60);
+			eventChanceList.Add(50);
 			switch (_MatchType)
 			{
 			case Match.MatchType.Enemy:
-				if (num <= 20)
+				if (resultRoll <= 20)
 				{
-					num2 = 0;
+					trainingLevelChange = 0;
 				}
 				else
 				{
-					num2 = -1;
+					trainingLevelChange = -1;
 				}
-				num3 = enemyTeamData.Point3;
+				matchPoint = enemyTeamData.Point3;
 				break;
 			}
 		}
@@ -1620,58 +1620,58 @@ public class Match : MonoBehaviour
 		case Match.MatchType.Enemy:
 		{
 			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = 0;
-			double num4;
+			double bonusRate;
 			// The match bonus comes from the row for the elapsed day. Past the end of the table,
 			// the last row is used.
 			if (SingletonMonoBehaviour<GameData>.Instance.ElapsedDay < SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count)
 			{
-				num4 = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<GameData>.Instance.ElapsedDay].BonusRateMatch;
+				bonusRate = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<GameData>.Instance.ElapsedDay].BonusRateMatch;
 			}
 			else
 			{
-				num4 = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1].BonusRateMatch;
+				bonusRate = SingletonMonoBehaviour<DbData>.Instance.LoginBonusList[SingletonMonoBehaviour<DbData>.Instance.LoginBonusList.Count - 1].BonusRateMatch;
 			}
-			int num5 = -1;
-			foreach (EventEntity current in SingletonMonoBehaviour<GameData>.Instance.EventList)
+			int matchAttribute = -1;
+			foreach (EventEntity eventEntity in SingletonMonoBehaviour<GameData>.Instance.EventList)
 			{
-				if (current.MatchAttribute.HasValue)
+				if (eventEntity.MatchAttribute.HasValue)
 				{
-					num5 = current.MatchAttribute.Value;
+					matchAttribute = eventEntity.MatchAttribute.Value;
 					break;
 				}
 			}
 			// Points are truncated. Example: 150 points × rate 1.5 gives 225.
-			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = (int)((double)num3 * num4);
-			setLastScoreAchievement(num5);
+			SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint = (int)((double)matchPoint * bonusRate);
+			setLastScoreAchievement(matchAttribute);
 			if (SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint != 0)
 			{
 				allResultText.Add(SingletonMonoBehaviour<GameData>.Instance.MatchGetPoint + "ポイントを獲得。\n\n");
 			}
-			if (num2 != 0)
+			if (trainingLevelChange != 0)
 			{
-				int num6 = UnityEngine.Random.Range(0, 6);
+				int trainingIndex = UnityEngine.Random.Range(0, 6);
 				// Training levels stay between 1 and 16. A raise needs a level of at most 15, and
 				// a drop needs at least 2.
-				if ((num2 > 0 && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] <= 15) || (num2 < 0 && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] > 1))
+				if ((trainingLevelChange > 0 && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] <= 15) || (trainingLevelChange < 0 && SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] > 1))
 				{
-					int num7 = 1;
-					int num8 = 16;
-					int num9;
+					int minTrainingLevel = 1;
+					int maxTrainingLevel = 16;
+					int trainingLevelStep;
 					// Clamps the step to that range. Example: level 15 with +2 gives a step of 1
 					// (15 → 16).
-					if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] + num2 < num7)
+					if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] + trainingLevelChange < minTrainingLevel)
 					{
-						num9 = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] - num7) * -1;
+						trainingLevelStep = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] - minTrainingLevel) * -1;
 					}
-					else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] < num8 && num8 < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] + num2)
+					else if (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] < maxTrainingLevel && maxTrainingLevel < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] + trainingLevelChange)
 					{
-						num9 = num8 - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6];
+						trainingLevelStep = maxTrainingLevel - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex];
 					}
 					else
 					{
-						num9 = num2;
+						trainingLevelStep = trainingLevelChange;
 					}
-					switch (num6)
+					switch (trainingIndex)
 					{
 					case 0:
 						allResultText.Add("打撃練習レベルが");
@@ -1695,11 +1695,11 @@ public class Match : MonoBehaviour
 					allResultText[allResultText.Count - 1] = string.Concat(new object[]
 					{
 						allResultText[allResultText.Count - 1],
-						SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6],
+						SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex],
 						"→",
-						SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] + num9
+						SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] + trainingLevelStep
 					});
-					if (num2 < 0)
+					if (trainingLevelChange < 0)
 					{
 						allResultText[allResultText.Count - 1] += "にダウン・・・\n\n";
 					}
@@ -1708,7 +1708,7 @@ public class Match : MonoBehaviour
 						allResultText[allResultText.Count - 1] += "にアップ！\n\n";
 						trainingLevelAddFlg = true;
 					}
-					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[num6] += num9;
+					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingIndex] += trainingLevelStep;
 				}
 			}
 			GameDataUpdate.CheckRot();
@@ -1719,85 +1719,85 @@ public class Match : MonoBehaviour
 			allResultText.Add("\n");
 			break;
 		}
-		int num10 = 0;
-		List<int> list2 = new List<int>();
+		int eventIndex = 0;
+		List<int> usedSerialIdList = new List<int>();
 		// In Enemy matches these are the saved roster lists, not the match copies, so the status
 		// changes below are permanent.
-		List<MemberData> list3;
-		List<MemberData> list4;
-		List<MemberData> list5;
+		List<MemberData> fielderList;
+		List<MemberData> pitcherList;
+		List<MemberData> subList;
 		switch (_MatchType)
 		{
 		case Match.MatchType.Enemy:
-			list3 = SingletonMonoBehaviour<GameData>.Instance.FielderList;
-			list4 = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
-			list5 = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+			fielderList = SingletonMonoBehaviour<GameData>.Instance.FielderList;
+			pitcherList = SingletonMonoBehaviour<GameData>.Instance.PitcherList;
+			subList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
 			break;
 		default:
-			list3 = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
-			list4 = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
-			list5 = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+			fielderList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+			pitcherList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+			subList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
 			break;
 		}
-		// Each event is rolled on its own, and list index = event kind (num10). A member may
+		// Each event is rolled on its own, and list index = event kind (eventIndex). A member may
 		// receive at most one event.
-		foreach (int current2 in list)
+		foreach (int eventChance in eventChanceList)
 		{
-			bool flag = false;
-			int num11 = UnityEngine.Random.Range(0, 100);
-			if (num11 < current2)
+			bool isMemberChosen = false;
+			int eventRoll = UnityEngine.Random.Range(0, 100);
+			if (eventRoll < eventChance)
 			{
 				MemberData memberData = new MemberData();
 				MemberEntity memberEntity = new MemberEntity();
 				// Redraws until it gets a member not yet used. This needs at least as many
 				// distinct members as events that fire, which can be up to 7.
-				while (!flag)
+				while (!isMemberChosen)
 				{
-					int index2;
+					int listIndex;
 					// With no subs, only fielders or pitchers can be drawn. With no pitchers, only
 					// fielders can be drawn.
-					if (list5.Count == 0)
+					if (subList.Count == 0)
 					{
-						index2 = UnityEngine.Random.Range(0, 2);
+						listIndex = UnityEngine.Random.Range(0, 2);
 					}
-					else if (list4.Count == 0)
+					else if (pitcherList.Count == 0)
 					{
-						index2 = 0;
+						listIndex = 0;
 					}
 					else
 					{
-						index2 = UnityEngine.Random.Range(0, 3);
+						listIndex = UnityEngine.Random.Range(0, 3);
 					}
-					switch (index2)
+					switch (listIndex)
 					{
 					case 0:
 					{
-						int index3 = UnityEngine.Random.Range(0, list3.Count);
-						memberData = list3[index3];
+						int fielderIndex = UnityEngine.Random.Range(0, fielderList.Count);
+						memberData = fielderList[fielderIndex];
 						break;
 					}
 					case 1:
 					{
-						int index4 = UnityEngine.Random.Range(0, list4.Count);
-						memberData = list4[index4];
+						int pitcherIndex = UnityEngine.Random.Range(0, pitcherList.Count);
+						memberData = pitcherList[pitcherIndex];
 						break;
 					}
 					case 2:
 					{
-						int index5 = UnityEngine.Random.Range(0, list5.Count);
-						memberData = list5[index5];
+						int subIndex = UnityEngine.Random.Range(0, subList.Count);
+						memberData = subList[subIndex];
 						break;
 					}
 					}
 					MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
-					if (!list2.Contains(member.SerialId))
+					if (!usedSerialIdList.Contains(member.SerialId))
 					{
 						memberEntity = member;
-						list2.Add(memberEntity.SerialId);
-						flag = true;
+						usedSerialIdList.Add(memberEntity.SerialId);
+						isMemberChosen = true;
 					}
 				}
-				switch (num10)
+				switch (eventIndex)
 				{
 				case 0:
 					allResultText.Add(memberEntity.Name + "がまあまあの活躍！\n");
@@ -1864,7 +1864,7 @@ public class Match : MonoBehaviour
 					break;
 				}
 			}
-			num10++;
+			eventIndex++;
 		}
 		return allResultText;
 	}
@@ -1902,37 +1902,37 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private void updateStatus(MemberData member, int statusCount, int type)
 	{
-		MemberEntity member2 = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
-		int num = 0;
-		double num2 = 0.0;
-		List<int> list = new List<int>();
+		MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
+		int randomStatusIndex = 0;
+		double baseChange = 0.0;
+		List<int> statusIndexList = new List<int>();
 		switch (type)
 		{
 		case 0:
-			num2 = 1.0;
+			baseChange = 1.0;
 			break;
 		case 1:
-			num2 = 2.0;
+			baseChange = 2.0;
 			break;
 		case 2:
-			num2 = 2.0;
+			baseChange = 2.0;
 			break;
 		case 3:
 			if (member.PreRot == 0)
 			{
 				member.Rot = 1;
-				allResultText.Add(member2.Name + "がくさりかけになりました。\n");
-				SingletonMonoBehaviour<GameData>.Instance.RotInfomation2List.Add(member2.Name + "がくさりかけになりました。\n");
+				allResultText.Add(memberEntity.Name + "がくさりかけになりました。\n");
+				SingletonMonoBehaviour<GameData>.Instance.RotInfomation2List.Add(memberEntity.Name + "がくさりかけになりました。\n");
 			}
 			break;
 		case 4:
-			num2 = -4.0;
+			baseChange = -4.0;
 			break;
 		case 5:
-			num2 = -3.0;
+			baseChange = -3.0;
 			break;
 		case 6:
-			num2 = -2.0;
+			baseChange = -2.0;
 			break;
 		}
 		if (statusCount != 0)
@@ -1941,103 +1941,103 @@ public class Match : MonoBehaviour
 			// or less.
 			do
 			{
-				num = UnityEngine.Random.Range(0, 13);
-				if (!list.Contains(num))
+				randomStatusIndex = UnityEngine.Random.Range(0, 13);
+				if (!statusIndexList.Contains(randomStatusIndex))
 				{
-					list.Add(num);
+					statusIndexList.Add(randomStatusIndex);
 				}
 			}
-			while (list.Count < Math.Abs(statusCount));
+			while (statusIndexList.Count < Math.Abs(statusCount));
 			// The growth scaling is applied here and again below. Example: GrowthSpeed 120 and
 			// base 1.0 give 1.2, then 1.44, which rounds to 1.4.
-			num2 *= (double)member2.GrowthSpeed / 100.0;
-			if (0.0 < num2)
+			baseChange *= (double)memberEntity.GrowthSpeed / 100.0;
+			if (0.0 < baseChange)
 			{
 				// With Rot 2, no gains are applied. Losses still are.
 				if (member.Rot == 2)
 				{
 					return;
 				}
-				foreach (int current in list)
+				foreach (int statusIndex in statusIndexList)
 				{
-					double limitStatusValue = member.GetLimitStatusValue((MemberEntity.StatusType)current, 1);
-					double num3 = Math.Round((double)member2.GrowthSpeed / 100.0 * num2, 1);
-					if (num3 != 0.0 && limitStatusValue != 0.0)
+					double limitStatusValue = member.GetLimitStatusValue((MemberEntity.StatusType)statusIndex, 1);
+					double gain = Math.Round((double)memberEntity.GrowthSpeed / 100.0 * baseChange, 1);
+					if (gain != 0.0 && limitStatusValue != 0.0)
 					{
 						// A gain that would reach the limit stops at the limit. That member and
 						// stat are then queued for a limit break when allowed.
-						if (member.StatusList[current] < limitStatusValue && limitStatusValue <= Math.Round(member.StatusList[current] + num3, 1))
+						if (member.StatusList[statusIndex] < limitStatusValue && limitStatusValue <= Math.Round(member.StatusList[statusIndex] + gain, 1))
 						{
 							allResultText.Add(string.Concat(new string[]
 							{
 								"<color=#0000FF>",
-								member2.Name,
+								memberEntity.Name,
 								"の",
-								member2.GetStatusName(current),
+								memberEntity.GetStatusName(statusIndex),
 								"が",
-								string.Format("{0:0.#}", Math.Round(limitStatusValue - member.StatusList[current], 1)),
+								string.Format("{0:0.#}", Math.Round(limitStatusValue - member.StatusList[statusIndex], 1)),
 								"上がった。</color>\n"
 							}));
-							member.StatusList[current] = limitStatusValue;
-							if (member.IsCanLimitBreak(member2.GetStatusEnum(current)))
+							member.StatusList[statusIndex] = limitStatusValue;
+							if (member.IsCanLimitBreak(memberEntity.GetStatusEnum(statusIndex)))
 							{
-								SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberSerialIdList.Add(member2.SerialId);
-								SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(member2.GetStatusEnum(current));
+								SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberSerialIdList.Add(memberEntity.SerialId);
+								SingletonMonoBehaviour<GameData>.Instance.LimitBreakMemberStatusTypeList.Add(memberEntity.GetStatusEnum(statusIndex));
 							}
 						}
-						else if (member.StatusList[current] < limitStatusValue && Math.Round(member.StatusList[current] + num3, 1) < limitStatusValue)
+						else if (member.StatusList[statusIndex] < limitStatusValue && Math.Round(member.StatusList[statusIndex] + gain, 1) < limitStatusValue)
 						{
 							allResultText.Add(string.Concat(new object[]
 							{
 								"<color=#0000FF>",
-								member2.Name,
+								memberEntity.Name,
 								"の",
-								member2.GetStatusName(current),
+								memberEntity.GetStatusName(statusIndex),
 								"が",
-								num3,
+								gain,
 								"上がった。</color>\n"
 							}));
-							member.StatusList[current] = Math.Round(member.StatusList[current] + num3, 1);
+							member.StatusList[statusIndex] = Math.Round(member.StatusList[statusIndex] + gain, 1);
 						}
 					}
 				}
 			}
 			else
 			{
-				foreach (int current2 in list)
+				foreach (int statusIndex in statusIndexList)
 				{
-					double limitStatusValue2 = member.GetLimitStatusValue((MemberEntity.StatusType)current2, 0);
-					double num4 = Math.Round((double)member2.GrowthSpeed / 100.0 * Math.Abs(num2), 1);
-					if (num4 != 0.0 && limitStatusValue2 != 0.0)
+					double lowerLimitStatusValue = member.GetLimitStatusValue((MemberEntity.StatusType)statusIndex, 0);
+					double loss = Math.Round((double)memberEntity.GrowthSpeed / 100.0 * Math.Abs(baseChange), 1);
+					if (loss != 0.0 && lowerLimitStatusValue != 0.0)
 					{
 						// A loss that would reach the floor stops at the floor.
-						if (limitStatusValue2 < member.StatusList[current2] && Math.Round(member.StatusList[current2] - num4, 1) <= limitStatusValue2)
+						if (lowerLimitStatusValue < member.StatusList[statusIndex] && Math.Round(member.StatusList[statusIndex] - loss, 1) <= lowerLimitStatusValue)
 						{
 							allResultText.Add(string.Concat(new string[]
 							{
 								"<color=#FF0000>",
-								member2.Name,
+								memberEntity.Name,
 								"の",
-								member2.GetStatusName(current2),
+								memberEntity.GetStatusName(statusIndex),
 								"が",
-								string.Format("{0:0.#}", Math.Round(member.StatusList[current2] - limitStatusValue2, 1)),
+								string.Format("{0:0.#}", Math.Round(member.StatusList[statusIndex] - lowerLimitStatusValue, 1)),
 								"下がった。</color>\n"
 							}));
-							member.StatusList[current2] = limitStatusValue2;
+							member.StatusList[statusIndex] = lowerLimitStatusValue;
 						}
-						else if (limitStatusValue2 < member.StatusList[current2] && limitStatusValue2 < Math.Round(member.StatusList[current2] - num4, 1))
+						else if (lowerLimitStatusValue < member.StatusList[statusIndex] && lowerLimitStatusValue < Math.Round(member.StatusList[statusIndex] - loss, 1))
 						{
 							allResultText.Add(string.Concat(new object[]
 							{
 								"<color=#FF0000>",
-								member2.Name,
+								memberEntity.Name,
 								"の",
-								member2.GetStatusName(current2),
+								memberEntity.GetStatusName(statusIndex),
 								"が",
-								num4,
+								loss,
 								"下がった。</color>\n"
 							}));
-							member.StatusList[current2] = Math.Round(member.StatusList[current2] - num4, 1);
+							member.StatusList[statusIndex] = Math.Round(member.StatusList[statusIndex] - loss, 1);
 						}
 					}
 				}
@@ -2053,19 +2053,19 @@ public class Match : MonoBehaviour
 	{
 		for (int i = 1; i < 19; i++)
 		{
-			int num = setScore(i);
+			int halfInningScore = setScore(i);
 			if (i % 2 == 1)
 			{
-				totalScore1 += num;
+				totalScore1 += halfInningScore;
 			}
 			else if (i == 18)
 			{
 				// The bottom of the ninth never ends level. If the player is tied and scored 0,
 				// one run is added.
-				if (totalScore1 == totalScore2 && num == 0)
+				if (totalScore1 == totalScore2 && halfInningScore == 0)
 				{
 					totalScore2++;
-					num++;
+					halfInningScore++;
 				}
 				else
 				{
@@ -2073,26 +2073,26 @@ public class Match : MonoBehaviour
 					{
 						// The player already leads, so the half is not played and 0 is stored. The
 						// board shows "X".
-						num = 0;
+						halfInningScore = 0;
 					}
-					else if (totalScore1 + 4 < totalScore2 + num)
+					else if (totalScore1 + 4 < totalScore2 + halfInningScore)
 					{
-						num = totalScore1 + 4 - totalScore2;
+						halfInningScore = totalScore1 + 4 - totalScore2;
 					}
-					totalScore2 += num;
+					totalScore2 += halfInningScore;
 					if (totalScore1 == totalScore2)
 					{
 						totalScore2++;
-						num++;
+						halfInningScore++;
 					}
 				}
 			}
 			else
 			{
-				totalScore2 += num;
+				totalScore2 += halfInningScore;
 			}
-			allScoreList.Add(num);
-			totalScore += num;
+			allScoreList.Add(halfInningScore);
+			totalScore += halfInningScore;
 		}
 	}
 
@@ -2102,13 +2102,13 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private int setScore(int value)
 	{
-		int num = UnityEngine.Random.Range(1, 31);
-		int num2 = UnityEngine.Random.Range(1, 31);
-		num += rndNum_Attack;
-		num2 += getInningCorrectValue(value);
-		num2 += rndNum_Defence;
-		double num3 = 0.0;
-		double num4 = 0.0;
+		int attackRoll = UnityEngine.Random.Range(1, 31);
+		int defenceRoll = UnityEngine.Random.Range(1, 31);
+		attackRoll += rndNum_Attack;
+		defenceRoll += getInningCorrectValue(value);
+		defenceRoll += rndNum_Defence;
+		double attackStrength = 0.0;
+		double defenceStrength = 0.0;
 		double damage = 0.0;
 		switch (value)
 		{
@@ -2245,25 +2245,25 @@ public class Match : MonoBehaviour
 		// ≈ 1.09.
 		if (value % 2 == 1)
 		{
-			num3 = (double)enemyTeamAttackPower + (double)enemyTeamAttackPower * ((double)num / 100.0);
-			num4 = (double)myTeamDefencePower + (double)myTeamDefencePower * ((double)num2 / 100.0);
-			damage = num3 / num4;
+			attackStrength = (double)enemyTeamAttackPower + (double)enemyTeamAttackPower * ((double)attackRoll / 100.0);
+			defenceStrength = (double)myTeamDefencePower + (double)myTeamDefencePower * ((double)defenceRoll / 100.0);
+			damage = attackStrength / defenceStrength;
 		}
 		else
 		{
-			num3 = (double)myTeamAttackPower + (double)myTeamAttackPower * ((double)num / 100.0);
-			num4 = (double)enemyTeamDefencePower + (double)enemyTeamDefencePower * ((double)num2 / 100.0);
-			damage = num3 / num4;
+			attackStrength = (double)myTeamAttackPower + (double)myTeamAttackPower * ((double)attackRoll / 100.0);
+			defenceStrength = (double)enemyTeamDefencePower + (double)enemyTeamDefencePower * ((double)defenceRoll / 100.0);
+			damage = attackStrength / defenceStrength;
 		}
-		int num5 = calculateScore(damage);
+		int score = calculateScore(damage);
 		UnityEngine.Debug.Log(string.Concat(new object[]
 		{
 			"damage = ",
 			damage,
 			", score = ",
-			num5
+			score
 		}));
-		return num5;
+		return score;
 	}
 
 	/// <summary>
@@ -2276,89 +2276,89 @@ public class Match : MonoBehaviour
 		// If no threshold is above damage, this empty row is used. Past all weights, the result is
 		// 0 runs.
 		MatchScoreEntity matchScoreEntity = new MatchScoreEntity();
-		foreach (MatchScoreEntity current in SingletonMonoBehaviour<DbData>.Instance.MatchScoreList)
+		foreach (MatchScoreEntity scoreRow in SingletonMonoBehaviour<DbData>.Instance.MatchScoreList)
 		{
-			if (damage < current.Damage)
+			if (damage < scoreRow.Damage)
 			{
-				matchScoreEntity = current;
+				matchScoreEntity = scoreRow;
 				break;
 			}
 		}
-		int num = UnityEngine.Random.Range(0, 100);
-		int num2 = 0;
+		int scoreRoll = UnityEngine.Random.Range(0, 100);
+		int cumulativeWeight = 0;
 		for (int i = 0; i < 10; i++)
 		{
 			switch (i)
 			{
 			case 0:
-				if (num < matchScoreEntity.Score_0)
+				if (scoreRoll < matchScoreEntity.Score_0)
 				{
 					return 0;
 				}
-				num2 += matchScoreEntity.Score_0;
+				cumulativeWeight += matchScoreEntity.Score_0;
 				break;
 			case 1:
-				if (num < num2 + matchScoreEntity.Score_1)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_1)
 				{
 					return 1;
 				}
-				num2 += matchScoreEntity.Score_1;
+				cumulativeWeight += matchScoreEntity.Score_1;
 				break;
 			case 2:
-				if (num < num2 + matchScoreEntity.Score_2)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_2)
 				{
 					return 2;
 				}
-				num2 += matchScoreEntity.Score_2;
+				cumulativeWeight += matchScoreEntity.Score_2;
 				break;
 			case 3:
-				if (num < num2 + matchScoreEntity.Score_3)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_3)
 				{
 					return 3;
 				}
-				num2 += matchScoreEntity.Score_3;
+				cumulativeWeight += matchScoreEntity.Score_3;
 				break;
 			case 4:
-				if (num < num2 + matchScoreEntity.Score_4)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_4)
 				{
 					return 4;
 				}
-				num2 += matchScoreEntity.Score_4;
+				cumulativeWeight += matchScoreEntity.Score_4;
 				break;
 			case 5:
-				if (num < num2 + matchScoreEntity.Score_5)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_5)
 				{
 					return 5;
 				}
-				num2 += matchScoreEntity.Score_5;
+				cumulativeWeight += matchScoreEntity.Score_5;
 				break;
 			case 6:
-				if (num < num2 + matchScoreEntity.Score_6)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_6)
 				{
 					return 6;
 				}
-				num2 += matchScoreEntity.Score_6;
+				cumulativeWeight += matchScoreEntity.Score_6;
 				break;
 			case 7:
-				if (num < num2 + matchScoreEntity.Score_7)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_7)
 				{
 					return 7;
 				}
-				num2 += matchScoreEntity.Score_7;
+				cumulativeWeight += matchScoreEntity.Score_7;
 				break;
 			case 8:
-				if (num < num2 + matchScoreEntity.Score_8)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_8)
 				{
 					return 8;
 				}
-				num2 += matchScoreEntity.Score_8;
+				cumulativeWeight += matchScoreEntity.Score_8;
 				break;
 			default:
-				if (num < num2 + matchScoreEntity.Score_9)
+				if (scoreRoll < cumulativeWeight + matchScoreEntity.Score_9)
 				{
 					return 9;
 				}
-				num2 += matchScoreEntity.Score_9;
+				cumulativeWeight += matchScoreEntity.Score_9;
 				break;
 			}
 		}
@@ -2371,7 +2371,7 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private int getInningCorrectValue(int value)
 	{
-		int num = 0;
+		int correctValue = 0;
 		switch (value)
 		{
 		case 1:
@@ -2380,7 +2380,7 @@ public class Match : MonoBehaviour
 		case 4:
 		case 5:
 		case 6:
-			num = totalControlToCorrectValue(getTotalControl(value), value);
+			correctValue = totalControlToCorrectValue(getTotalControl(value), value);
 			break;
 		case 13:
 		case 14:
@@ -2388,10 +2388,10 @@ public class Match : MonoBehaviour
 		case 16:
 		case 17:
 		case 18:
-			num = totalStaminaToCorrectValue(getTotalStamina(value), value);
+			correctValue = totalStaminaToCorrectValue(getTotalStamina(value), value);
 			break;
 		}
-		return num;
+		return correctValue;
 	}
 
 	/// <summary>
@@ -2401,90 +2401,90 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private double getTotalControl(int value)
 	{
-		double num = 0.0;
-		int i = value % 2;
-		if (i == 1)
+		double totalControl = 0.0;
+		int parity = value % 2;
+		if (parity == 1)
 		{
-			foreach (MemberData current in myTeamFielderList)
+			foreach (MemberData member in myTeamFielderList)
 			{
-				if (current.Position == 0)
+				if (member.Position == 0)
 				{
-					num += current.StatusList[6] * 6.0;
+					totalControl += member.StatusList[6] * 6.0;
 					break;
 				}
 			}
-			num += myTeamPitcherList[0].StatusList[6] * 2.0;
-			num += myTeamPitcherList[1].StatusList[6];
-			num += myTeamPitcherList[2].StatusList[6];
+			totalControl += myTeamPitcherList[0].StatusList[6] * 2.0;
+			totalControl += myTeamPitcherList[1].StatusList[6];
+			totalControl += myTeamPitcherList[2].StatusList[6];
 		}
 		else
 		{
-			foreach (MemberData current2 in enemyTeamFielderList)
+			foreach (MemberData member in enemyTeamFielderList)
 			{
-				if (current2.Position == 0)
+				if (member.Position == 0)
 				{
-					num += current2.StatusList[6] * 6.0;
+					totalControl += member.StatusList[6] * 6.0;
 					break;
 				}
 			}
 			if (enemyTeamPitcherList.Count > 0)
 			{
-				num += enemyTeamPitcherList[0].StatusList[6] * 2.0;
+				totalControl += enemyTeamPitcherList[0].StatusList[6] * 2.0;
 			}
 			if (enemyTeamPitcherList.Count > 1)
 			{
-				num += enemyTeamPitcherList[1].StatusList[6];
+				totalControl += enemyTeamPitcherList[1].StatusList[6];
 			}
 			if (enemyTeamPitcherList.Count > 2)
 			{
-				num += enemyTeamPitcherList[2].StatusList[6];
+				totalControl += enemyTeamPitcherList[2].StatusList[6];
 			}
 		}
-		return num;
+		return totalControl;
 	}
 
 	private double getTotalStamina(int value)
 	{
-		double num = 0.0;
-		int i = value % 2;
-		if (i == 1)
+		double totalStamina = 0.0;
+		int parity = value % 2;
+		if (parity == 1)
 		{
-			foreach (MemberData current in myTeamFielderList)
+			foreach (MemberData member in myTeamFielderList)
 			{
-				if (current.Position == 0)
+				if (member.Position == 0)
 				{
-					num += current.StatusList[7] * 6.0;
+					totalStamina += member.StatusList[7] * 6.0;
 					break;
 				}
 			}
-			num += myTeamPitcherList[0].StatusList[7] * 2.0;
-			num += myTeamPitcherList[1].StatusList[7];
-			num += myTeamPitcherList[2].StatusList[7];
+			totalStamina += myTeamPitcherList[0].StatusList[7] * 2.0;
+			totalStamina += myTeamPitcherList[1].StatusList[7];
+			totalStamina += myTeamPitcherList[2].StatusList[7];
 		}
 		else
 		{
-			foreach (MemberData current2 in enemyTeamFielderList)
+			foreach (MemberData member in enemyTeamFielderList)
 			{
-				if (current2.Position == 0)
+				if (member.Position == 0)
 				{
-					num += current2.StatusList[7] * 6.0;
+					totalStamina += member.StatusList[7] * 6.0;
 					break;
 				}
 			}
 			if (enemyTeamPitcherList.Count > 0)
 			{
-				num += enemyTeamPitcherList[0].StatusList[7] * 2.0;
+				totalStamina += enemyTeamPitcherList[0].StatusList[7] * 2.0;
 			}
 			if (enemyTeamPitcherList.Count > 1)
 			{
-				num += enemyTeamPitcherList[1].StatusList[7];
+				totalStamina += enemyTeamPitcherList[1].StatusList[7];
 			}
 			if (enemyTeamPitcherList.Count > 2)
 			{
-				num += enemyTeamPitcherList[2].StatusList[7];
+				totalStamina += enemyTeamPitcherList[2].StatusList[7];
 			}
 		}
-		return num;
+		return totalStamina;
 	}
 
 	/// <summary>
@@ -2494,21 +2494,21 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private int totalControlToCorrectValue(double control, int value)
 	{
-		double num = 100.0;
-		int num2 = -20;
+		double threshold = 100.0;
+		int correction = -20;
 		int result = 0;
 		for (int i = 0; i < 10; i++)
 		{
-			if (control < num)
+			if (control < threshold)
 			{
-				result = num2;
+				result = correction;
 				break;
 			}
-			num += 100.0;
-			num2 += 2;
+			threshold += 100.0;
+			correction += 2;
 		}
-		int num3 = (value - 1) / 2;
-		switch (num3)
+		int inningIndex = (value - 1) / 2;
+		switch (inningIndex)
 		{
 		case 1:
 			return result / 2;
@@ -2525,21 +2525,21 @@ public class Match : MonoBehaviour
 	/// </summary>
 	private int totalStaminaToCorrectValue(double stamina, int value)
 	{
-		double num = 100.0;
-		int num2 = -20;
+		double threshold = 100.0;
+		int correction = -20;
 		int result = 0;
 		for (int i = 0; i < 10; i++)
 		{
-			if (stamina < num)
+			if (stamina < threshold)
 			{
-				result = num2;
+				result = correction;
 				break;
 			}
-			num += 100.0;
-			num2 += 2;
+			threshold += 100.0;
+			correction += 2;
 		}
-		int num3 = (value - 1) / 2;
-		switch (num3)
+		int inningIndex = (value - 1) / 2;
+		switch (inningIndex)
 		{
 		case 6:
 			return result / 4;
@@ -2611,38 +2611,38 @@ public class Match : MonoBehaviour
 				addWinReward();
 			}
 		}
-		Text component = ResultTotalScore1Obj.GetComponent<Text>();
-		Text component2 = ResultTotalScore2Obj.GetComponent<Text>();
+		Text resultTotalScore1Text = ResultTotalScore1Obj.GetComponent<Text>();
+		Text resultTotalScore2Text = ResultTotalScore2Obj.GetComponent<Text>();
 		for (int i = 1; i < 19; i++)
 		{
-			GameObject gameObject = GameObject.Find("Canvas/ScoreBoards/ScoreBoard2/Score/Score" + i.ToString());
-			Text component3 = gameObject.GetComponent<Text>();
+			GameObject scoreCellObj = GameObject.Find("Canvas/ScoreBoards/ScoreBoard2/Score/Score" + i.ToString());
+			Text scoreCellText = scoreCellObj.GetComponent<Text>();
 			if (i == 18 && totalScore1 == totalScore2 - allScoreList[allScoreList.Count - 1])
 			{
-				component3.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
+				scoreCellText.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
 			}
 			else if (i == 18 && totalScore2 - allScoreList[allScoreList.Count - 1] < totalScore1 && totalScore1 < totalScore2)
 			{
-				component3.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
+				scoreCellText.text = allScoreList[allScoreList.Count - 1].ToString() + "x";
 			}
 			else if (i == 18 && totalScore1 < totalScore2)
 			{
-				component3.text = "X";
+				scoreCellText.text = "X";
 			}
 			else
 			{
-				component3.text = allScoreList[i - 1].ToString();
+				scoreCellText.text = allScoreList[i - 1].ToString();
 			}
 		}
-		component.text = totalScore1.ToString();
-		component2.text = totalScore2.ToString();
-		RectTransform component4 = ResultTextArea.GetComponent<RectTransform>();
+		resultTotalScore1Text.text = totalScore1.ToString();
+		resultTotalScore2Text.text = totalScore2.ToString();
+		RectTransform resultTextAreaRect = ResultTextArea.GetComponent<RectTransform>();
 		// Each result entry gets 25 units of height. An entry holding several lines can overflow
 		// this.
-		component4.sizeDelta = new Vector2(component4.sizeDelta.x, (float)(allResultText.Count * 25));
-		foreach (string current in allResultText)
+		resultTextAreaRect.sizeDelta = new Vector2(resultTextAreaRect.sizeDelta.x, (float)(allResultText.Count * 25));
+		foreach (string resultLine in allResultText)
 		{
-			ResultText.text += current;
+			ResultText.text += resultLine;
 		}
 		SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(0);
 		StartCoroutine(dispSNS());
@@ -2710,29 +2710,29 @@ public class Match : MonoBehaviour
 		MatchResultEntity matchResultEntity = null;
 		string newspaperTitle = string.Empty;
 		string newspaperEnemyComment = string.Empty;
-		int num;
+		int loserScore;
 		if (totalScore1 < totalScore2)
 		{
-			num = totalScore1;
+			loserScore = totalScore1;
 		}
 		else
 		{
-			num = totalScore2;
+			loserScore = totalScore2;
 		}
 		int point;
-		if (num == 0)
+		if (loserScore == 0)
 		{
 			point = 0;
 		}
-		else if (num < 4)
+		else if (loserScore < 4)
 		{
 			point = 1;
 		}
-		else if (num < 7)
+		else if (loserScore < 7)
 		{
 			point = 2;
 		}
-		else if (num < 10)
+		else if (loserScore < 10)
 		{
 			point = 3;
 		}
@@ -2742,27 +2742,27 @@ public class Match : MonoBehaviour
 		}
 		if (totalScore1 < totalScore2)
 		{
-			foreach (MatchResultEntity current in SingletonMonoBehaviour<DbData>.Instance.MatchResultList)
+			foreach (MatchResultEntity matchResult in SingletonMonoBehaviour<DbData>.Instance.MatchResultList)
 			{
-				if (current.Result == 1 && current.PointDifference <= totalScore2 - totalScore1 && current.Point == point)
+				if (matchResult.Result == 1 && matchResult.PointDifference <= totalScore2 - totalScore1 && matchResult.Point == point)
 				{
-					matchResultEntity = current;
+					matchResultEntity = matchResult;
 					switch (UnityEngine.Random.Range(0, 5))
 					{
 					case 0:
-						newspaperTitle = current.Comment_0;
+						newspaperTitle = matchResult.Comment_0;
 						break;
 					case 1:
-						newspaperTitle = current.Comment_1;
+						newspaperTitle = matchResult.Comment_1;
 						break;
 					case 2:
-						newspaperTitle = current.Comment_2;
+						newspaperTitle = matchResult.Comment_2;
 						break;
 					case 3:
-						newspaperTitle = current.Comment_3;
+						newspaperTitle = matchResult.Comment_3;
 						break;
 					default:
-						newspaperTitle = current.Comment_4;
+						newspaperTitle = matchResult.Comment_4;
 						break;
 					}
 					break;
@@ -2771,27 +2771,27 @@ public class Match : MonoBehaviour
 		}
 		else
 		{
-			foreach (MatchResultEntity current2 in SingletonMonoBehaviour<DbData>.Instance.MatchResultList)
+			foreach (MatchResultEntity matchResult in SingletonMonoBehaviour<DbData>.Instance.MatchResultList)
 			{
-				if (current2.Result == 0 && current2.PointDifference <= totalScore1 - totalScore2 && current2.Point == point)
+				if (matchResult.Result == 0 && matchResult.PointDifference <= totalScore1 - totalScore2 && matchResult.Point == point)
 				{
-					matchResultEntity = current2;
+					matchResultEntity = matchResult;
 					switch (UnityEngine.Random.Range(0, 5))
 					{
 					case 0:
-						newspaperTitle = current2.Comment_0;
+						newspaperTitle = matchResult.Comment_0;
 						break;
 					case 1:
-						newspaperTitle = current2.Comment_1;
+						newspaperTitle = matchResult.Comment_1;
 						break;
 					case 2:
-						newspaperTitle = current2.Comment_2;
+						newspaperTitle = matchResult.Comment_2;
 						break;
 					case 3:
-						newspaperTitle = current2.Comment_3;
+						newspaperTitle = matchResult.Comment_3;
 						break;
 					default:
-						newspaperTitle = current2.Comment_4;
+						newspaperTitle = matchResult.Comment_4;
 						break;
 					}
 					break;
@@ -3030,19 +3030,19 @@ public class Match : MonoBehaviour
 			{
 				List<MemberData> rewardMyTeamMemberList = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
 				rewardMyTeamMemberList.Add(new MemberData(memberEntity, 0));
-				int num = 0;
-				foreach (MemberData current in SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList)
+				int movedCount = 0;
+				foreach (MemberData member in SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList)
 				{
 					// The second sub list holds at most 9. Rewards that do not fit stay in
 					// RewardMyTeamMemberList, and only those moved are removed from its front.
 					if (SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count < 9)
 					{
-						current.Position = 11;
-						SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(current);
-						num++;
+						member.Position = 11;
+						SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(member);
+						movedCount++;
 					}
 				}
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < movedCount; i++)
 				{
 					SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList[0]);
 				}
@@ -3061,32 +3061,32 @@ public class Match : MonoBehaviour
 		bool result = false;
 		for (int i = 0; i < 5; i++)
 		{
-			List<MemberData> list = new List<MemberData>();
+			List<MemberData> rosterList = new List<MemberData>();
 			int serialId = i;
 			switch (serialId)
 			{
 			case 0:
-				list = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
+				rosterList = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList;
 				break;
 			case 1:
-				list = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
+				rosterList = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList;
 				break;
 			case 2:
-				list = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
+				rosterList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List;
 				break;
 			case 3:
-				list = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
+				rosterList = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List;
 				break;
 			case 4:
-				list = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
+				rosterList = SingletonMonoBehaviour<GameData>.Instance.RewardMyTeamMemberList;
 				break;
 			}
-			if (list.Count > 0)
+			if (rosterList.Count > 0)
 			{
-				int num = 0;
-				foreach (MemberData current in list)
+				int memberIndex = 0;
+				foreach (MemberData member in rosterList)
 				{
-					if (SingletonMonoBehaviour<DbData>.Instance.getMember(current.SerialId).MemberId == rewardMember.MemberId)
+					if (SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).MemberId == rewardMember.MemberId)
 					{
 						result = true;
 						break;
@@ -3095,7 +3095,7 @@ public class Match : MonoBehaviour
 					{
 						break;
 					}
-					num++;
+					memberIndex++;
 				}
 			}
 			if (result)
