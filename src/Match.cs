@@ -194,13 +194,13 @@ public class Match : MonoBehaviour
 	private int enemyTeamId;
 
 	/// <summary>
-	/// Added to the batting roll in every half-inning, for both teams. Member skills accumulate
-	/// here before the simulation runs.
+	/// Added to the player's batting roll (even half-innings). Member skills accumulate here before
+	/// the simulation runs.
 	/// </summary>
 	private int rndNum_Attack;
 
 	/// <summary>
-	/// Added to the defending roll in every half-inning, for both teams.
+	/// Added to the player's defending roll (odd half-innings).
 	/// </summary>
 	private int rndNum_Defence;
 
@@ -1172,8 +1172,9 @@ public class Match : MonoBehaviour
 			RectTransform dialogueRect = dialogueObj.GetComponent<RectTransform>();
 			dialogueRect.offsetMax = new Vector2(0f, 0f);
 			dialogueRect.offsetMin = new Vector2(0f, 0f);
-			// Attribute entries are always shown before harmony entries for the same inning.
-			if (useAttributeSkillList.Count > 0)
+			// Of the entries due this inning, an attribute is shown before a harmony. An entry not
+			// yet due waits for its inning.
+			if (useAttributeIndexList.Count > 0 && useAttributeIndexList[0] == (scoreNum + 1) / 2)
 			{
 				dialogueObj.transform.FindChild("Remark/Text").GetComponent<Text>().text += useAttributeCommentList[0];
 				SkillText.text = SkillText.text + useAttributeCommentList[0] + "\n";
@@ -1503,9 +1504,9 @@ public class Match : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Picks the outcome band (big win, win, big loss, loss). That band sets the seven event
-	/// chances, the training-level change and the points. The resulting list is also stored back
-	/// into allResultText.
+	/// Picks the outcome band (big win, win, big loss, loss) from this match's own score. That band
+	/// sets the seven event chances, the training-level change and the points. The resulting list
+	/// is also stored back into allResultText.
 	/// </summary>
 	private List<string> setMatchResult()
 	{
@@ -1514,7 +1515,7 @@ public class Match : MonoBehaviour
 		int resultRoll = UnityEngine.Random.Range(1, 101);
 		int trainingLevelChange = 0;
 		int matchPoint = 0;
-		if (SingletonMonoBehaviour<GameData>.Instance.IsMatchWin)
+		if (totalScore1 <= totalScore2)
 		{
 			if (totalScore2 - totalScore1 >= 10)
 			{
@@ -2098,15 +2099,15 @@ public class Match : MonoBehaviour
 
 	/// <summary>
 	/// Returns the runs for half-inning value (1 to 18). Both rolls run from 1 to 30. The defending
-	/// roll also gets the inning correction, and both get the skill offsets.
+	/// roll also gets the inning correction, and the player's side gets the skill offsets.
 	/// </summary>
 	private int setScore(int value)
 	{
 		int attackRoll = UnityEngine.Random.Range(1, 31);
 		int defenceRoll = UnityEngine.Random.Range(1, 31);
-		attackRoll += rndNum_Attack;
+		attackRoll += (value % 2 == 0) ? rndNum_Attack : 0;
 		defenceRoll += getInningCorrectValue(value);
-		defenceRoll += rndNum_Defence;
+		defenceRoll += (value % 2 == 1) ? rndNum_Defence : 0;
 		double attackStrength = 0.0;
 		double defenceStrength = 0.0;
 		double damage = 0.0;

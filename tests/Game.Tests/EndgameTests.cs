@@ -248,6 +248,31 @@ public class EndgameTests
 	}
 
 	[Fact]
+	public void CpuBattleResultLinesFollowItsOwnScore()
+	{
+		// 新しいセーブ (物語の試合は勝っていない) から、強いマイチームでレベル1と戦う: 勝てば勝ちの結果の行
+		BootToTitle();
+		foreach (MemberData m in Data.MyTeamFielderList.Concat(Data.MyTeamPitcherList).Concat(Data.MyTeamSubMember1List))
+		{
+			for (int s = 0; s < 13; s++) m.StatusList[s] = 100;
+		}
+		Data.Save();
+		Play.Do("tap OnClick_MatchButton");
+		for (int round = 0; round < 3; round++)
+		{
+			Data.FirstMatchTime = DateTime.Now.AddSeconds(-600);
+			Data.CurrentStamina = 10;
+			Play.Do("press Canvas/CpuParent/Cpu1/Frame", "tap OnClick_MatchStartButton", "tap OnClick_MatchConfirmButtonYes");
+			bool won = PlayCpuMatch();
+			string result = UnityEngine.Object.FindObjectOfType<Match>().ResultText.text;
+			Assert.StartsWith(won ? "試合に勝利！" : "試合に敗北", result);
+			if (won) Assert.Contains("がまあまあの活躍！", result);
+			Assert.False(Data.IsMatchWin);
+			Play.Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton", "tap OnClick_NewspaperButton");
+		}
+	}
+
+	[Fact]
 	public void WinningAtLevelFiveUnlocksLevelSixAndGivesItsRewardMember()
 	{
 		BootToTitle();

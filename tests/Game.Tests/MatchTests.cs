@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -8,8 +10,8 @@ using Xunit;
 /// </summary>
 public class MatchTests
 {
-	// 新しくはじめて初期メンバーを決め、turn の練習を終えたところからタイトルの「続きから」で試合画面へ
-	static Match BootToMatch(int turn, double strength = 1.0)
+	// 新しくはじめて初期メンバーを決め、turn の練習を終えたところからタイトルの「続きから」で試合画面へ (masterSql はその前にマスタを書き換える)
+	static Match BootToMatch(int turn, double strength = 1.0, string masterSql = null, params object[] args)
 	{
 		string dir = Play.NewDataDir();
 		Play.Boot(dir);
@@ -27,6 +29,7 @@ public class MatchTests
 			for (int s = 0; s < 13; s++) m.StatusList[s] *= strength;
 		}
 		data.Save();
+		if (masterSql != null) new SqliteDatabase("master.db").ExecuteNonQuery(masterSql, args);
 		Play.Boot(dir);
 		Play.Do("tap OnClick_ContinueButton");
 		Assert.Equal("S12_Match", UnityPlayer.CurrentScene);
@@ -91,6 +94,24 @@ public class MatchTests
 		Assert.Equal(won, Play.Data.MatchResultList[55]);
 		Assert.Equal(won ? 3 : 2, Play.Data.EventList[0].Condition);
 		Assert.True(Play.Data.IsGotoDraftScene);
+	}
+
+	[Fact]
+	public void MemberSkillsRaiseOnlyThePlayersRolls()
+	{
+		// どの選手にも必ず発動するスキル: 打撃と守備の安定感が 100000 上がる
+		BootToMatch(15, 1.0, "UPDATE m_member_skill SET trigger_percentage = 100, random_num_attack_min = @p0, random_num_attack_max = @p0, "
+			+ "random_num_defense_min = @p0, random_num_defense_max = @p0; INSERT INTO m_member_skill2 (serial_id, skill_id, member_id) "
+			+ "SELECT 1000 + member_id, 1, member_id FROM (SELECT DISTINCT member_id FROM m_member)", 100000);
+		string output = Play.Do("tap OnClick_MatchStartButton", "tap OnClick_MatchStartConfirmYesButton");
+		double[] damage = Regex.Matches(output, @"damage = (\S+), score").Select(m => double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+		Assert.Equal(18, damage.Length);
+		// 奇数の半イニングは相手の攻撃 (自分の守備だけが強い)、偶数は自分の攻撃 (自分の打撃だけが強い)
+		for (int i = 0; i < 18; i += 2)
+		{
+			Assert.InRange(damage[i], double.MinValue, 0.01);
+			Assert.InRange(damage[i + 1], 10, double.MaxValue);
+		}
 	}
 
 	[Fact]
