@@ -93,12 +93,6 @@ public class EventController : MonoBehaviour
         {
             lockFlg = true;
             gameObject.GetComponent<EventNextScenesProcess>().NextScenesProcess();
-
-            // ランダムイベントフラグをクリアする
-            if (SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent)
-            {
-                SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent = false;
-            }
         }
     }
 }

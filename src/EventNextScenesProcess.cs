@@ -16,6 +16,9 @@ public class EventNextScenesProcess : MonoBehaviour
 
         // イベント終了フラグをリセット
         SingletonMonoBehaviour<GameData>.Instance.IsEndEvent = false;
+        // Leaving an event, by a tap or by Continue from the title, comes here: the random event
+        // flag is cleared once, here.
+        SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent = false;
 
         // 現在のターンに応じて遷移先を変化させる
         if (SingletonMonoBehaviour<GameData>.Instance.IsGotoDraftScene)

@@ -30,13 +30,12 @@ public class OthersController : MonoBehaviour {
             SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(0);
             Head.SetActive(true);
             StaminaPanel.SetActive(true);
+			// Only inside a run: opened from the title, the run's scene id stays, so Continue
+			// resumes where the run was left.
+			SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)SceneUtil.SceneId.S16_Others;
         } else {
             TitleButton.SetActive(false);
         }
-
-		// This is set after the PreviousScenesId check above, so the check still sees the scene
-		// the player came from.
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = (int)SceneUtil.SceneId.S16_Others;
 
         // 広告の再生
         if (!SingletonMonoBehaviour<AdGenerationManager>.Instance.IsBottomVisible)

@@ -90,9 +90,9 @@ public class TrainingNextScenesProcess : MonoBehaviour
             // 敵がいない(自主トレ、ミーティング)
             var enemyTeamId = eventListByTurn[0].EnemyTeamId;
             // Only the first selected event decides between the event scene and the match scene;
-            // an enemy id of exactly 0 means no opponent, while null or any other value goes to
-            // the match scene.
-            if (enemyTeamId == 0 && enemyTeamId != null)
+            // an enemy id of 0 or null means no opponent, as in EventController, while any other
+            // value goes to the match scene.
+            if (enemyTeamId == 0 || enemyTeamId == null)
             {
                 // After a continue, the BGM is passed only when it differs from the one playing,
                 // so the same track is not restarted.
@@ -240,7 +240,7 @@ public class TrainingNextScenesProcess : MonoBehaviour
             else
             {
                 // The flag tells EventController to build a RandomEvent instead of reading
-                // GameData.EventList; EventController clears it afterwards.
+                // GameData.EventList; EventNextScenesProcess clears it on the way out of the event.
                 SingletonMonoBehaviour<GameData>.Instance.IsRandomEvent = true;
 
                 if (SingletonMonoBehaviour<GameData>.Instance.IsContinueScene)

@@ -147,6 +147,21 @@ public class TitleTests
 	}
 
 	[Fact]
+	public void ContinueAfterVisitingOthersFromTheTitleResumesWhereTheRunWasLeft()
+	{
+		// オープニングを飛ばしてメンバー選びの画面で終了し、再起動してタイトル → その他 → 戻る → 続きから
+		string dir = Play.NewDataDir();
+		Boot(dir);
+		Play.Do("tap OnClick_AgreeButton", "tap OnClick_LoginBonusConfirmButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton");
+		Assert.Equal("S3_DefaultMember", UnityPlayer.CurrentScene);
+		Boot(dir);
+		Play.Do("tap OnClick_OthersButton", "tap OnClick_BackButton");
+		Assert.Equal("S1_Title", UnityPlayer.CurrentScene);
+		Play.Do("tap OnClick_ContinueButton");
+		Assert.Equal("S3_DefaultMember", UnityPlayer.CurrentScene);
+	}
+
+	[Fact]
 	public void ContinueResumesAnEndedTrainingAndThenAnEndedMatchThroughTheirProcesses()
 	{
 		string dir = PlayRun();

@@ -229,6 +229,27 @@ public class TrainingTests
 	}
 
 	[Fact]
+	public void ContinueAfterAnEndedRandomEventShowsTheNextEventsOwnText()
+	{
+		string dir = BootToMain();
+		// 卒団の前のターンのランダムイベント中にアプリを閉じたところから再開する
+		Data.Turn = ConstValue.Leave3GradeMembersTurn1 - 1;
+		Data.CurrentScenesId = 6;
+		Data.IsEndEvent = true;
+		Data.IsRandomEvent = true;
+		Data.Save();
+
+		Play.Boot(dir);
+		int point = Data.Point;
+		Play.Do("tap OnClick_ContinueButton");
+		Assert.Equal("S6_Event", UnityPlayer.CurrentScene);
+		Assert.Equal(0, PlayerPrefs.GetInt("IsRandomEvent"));
+		List<string> pages = ClickToMain();
+		Assert.Equal(DbData.Instance.EventList.Where(e => e.HappenTurn == ConstValue.Leave3GradeMembersTurn1 && e.Condition == 4).Select(e => e.Message), pages);
+		Assert.Equal(point, Data.Point);
+	}
+
+	[Fact]
 	public void NewYearEventPromotesEveryoneAndAddsThreeFirstYears()
 	{
 		string dir = BootToMain();
