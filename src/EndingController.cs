@@ -540,14 +540,14 @@ public class EndingController : MonoBehaviour
     {
         //エンディング終了時の総合力がS・A
         double evaluation = GameDataCalculate.CalculateTeamPower(SingletonMonoBehaviour<GameData>.Instance.FielderList, SingletonMonoBehaviour<GameData>.Instance.PitcherList, SingletonMonoBehaviour<GameData>.Instance.SubMember1List, GameDataCalculate.TeamType.MyTeam, true);
-        // These thresholds, 800 and 700, differ from the title ones. The flags are set to 1, not
+        // The rank scale's thresholds: A from 650, B from 600. The flags are set to 1, not
         // incremented, so running this again has no effect.
-        if (800d <= evaluation)
+        if (650d <= evaluation)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerSorA] = 1;
         }
         //エンディング終了時の総合力がB
-        else if (700d <= evaluation)
+        else if (600d <= evaluation)
         {
             SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[(int)LastScoreAchievementType.LastTeamPowerB] = 1;
         }

@@ -7,12 +7,13 @@ public static class GameDataUpdate {
 	public static void NextTurn(){
 		// ターンのカウントを進める
 		SingletonMonoBehaviour<GameData>.Instance.Turn++;
-		// The clubroom countdown stops at 0. ShowMovieRemainTurn is decremented with no lower
-		// bound.
+		// Both countdowns stop at 0. A movie count of -1 (just watched) stays for MovieTimer.
 		if( 0 < SingletonMonoBehaviour<GameData>.Instance.EnterClubroomRemainTurn ){
 			SingletonMonoBehaviour<GameData>.Instance.EnterClubroomRemainTurn--;
 		}
-		SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn--;
+		if( 0 < SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn ){
+			SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn--;
+		}
 
 		// チュートリアルが読まれたかのチェックをつける。
 		SingletonMonoBehaviour<GameData>.Instance.IsReadTutorialThisTurn = false;
@@ -42,7 +43,9 @@ public static class GameDataUpdate {
 		if( 0 < SingletonMonoBehaviour<GameData>.Instance.EnterClubroomRemainTurn ){
 			SingletonMonoBehaviour<GameData>.Instance.EnterClubroomRemainTurn--;
 		}
-		SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn--;
+		if( 0 < SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn ){
+			SingletonMonoBehaviour<GameData>.Instance.ShowMovieRemainTurn--;
+		}
 
 		// チュートリアルが読まれたかのチェックをつける。
 		SingletonMonoBehaviour<GameData>.Instance.IsReadTutorialThisTurn = false;

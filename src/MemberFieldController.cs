@@ -1149,13 +1149,13 @@ public class MemberFieldController : MonoBehaviour {
         // マイナスなら戦力変化値を赤色、プラスなら青色の表示にする
         if (teamPower != -1) {
             // FloorToDouble with 0 digits is applied to the difference, not to either strength
-            // alone.
+            // alone. A drop below 0.5 floors to -0, which Math.Abs shows as +0.
             double teamPowerNum = GameDataCalculate.FloorToDouble(teamPower - preTeamPower, 0);
             if (teamPowerNum < 0) {
                 TeamPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(teamPowerNum) + "</color>)";
             }
             else {
-                TeamPowerUpText.text = "(<color=#0000ff>+" + teamPowerNum + "</color>)";
+                TeamPowerUpText.text = "(<color=#0000ff>+" + Math.Abs(teamPowerNum) + "</color>)";
             }
         }
 
@@ -1165,7 +1165,7 @@ public class MemberFieldController : MonoBehaviour {
                 KnockPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(knockPowerNum) + "</color>)";
             }
             else {
-                KnockPowerUpText.text = "(<color=#0000ff>+" + knockPowerNum + "</color>)";
+                KnockPowerUpText.text = "(<color=#0000ff>+" + Math.Abs(knockPowerNum) + "</color>)";
             }
         }
 
@@ -1175,7 +1175,7 @@ public class MemberFieldController : MonoBehaviour {
                 MobilityPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(mobilityPowerNum) + "</color>)";
             }
             else {
-                MobilityPowerUpText.text = "(<color=#0000ff>+" + mobilityPowerNum + "</color>)";
+                MobilityPowerUpText.text = "(<color=#0000ff>+" + Math.Abs(mobilityPowerNum) + "</color>)";
             }
         }
 
@@ -1185,7 +1185,7 @@ public class MemberFieldController : MonoBehaviour {
                 DefencePowerUpText.text = "(<color=#ff0000>-" + Math.Abs(defencePowerNum) + "</color>)";
             }
             else {
-                DefencePowerUpText.text = "(<color=#0000ff>+" + defencePowerNum + "</color>)";
+                DefencePowerUpText.text = "(<color=#0000ff>+" + Math.Abs(defencePowerNum) + "</color>)";
             }
         }
 
@@ -1195,7 +1195,7 @@ public class MemberFieldController : MonoBehaviour {
                 PitcherPowerUpText.text = "(<color=#ff0000>-" + Math.Abs(pitcherPowerNum) + "</color>)";
             }
             else {
-                PitcherPowerUpText.text = "(<color=#0000ff>+" + pitcherPowerNum + "</color>)";
+                PitcherPowerUpText.text = "(<color=#0000ff>+" + Math.Abs(pitcherPowerNum) + "</color>)";
             }
         }
     }

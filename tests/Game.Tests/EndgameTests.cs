@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,6 +14,8 @@ public class EndgameTests
 	static DbData Db { get { return SingletonMonoBehaviour<DbData>.Instance; } }
 
 	static string TextAt(string path) { return GameObject.Find(path).GetComponent<Text>().text; }
+
+	static double Power() { return GameDataCalculate.CalculateTeamPower(Data.FielderList, Data.PitcherList, Data.SubMember1List, GameDataCalculate.TeamType.MyTeam, true); }
 
 	// 起動して規約に同意し、タイトル画面まで
 	static string BootToTitle()
@@ -119,6 +122,13 @@ public class EndgameTests
 		Data.Turn = 277;
 		Data.CurrentScenesId = 21;
 		Data.LastScoreBaseValue = 10000;
+		// 総合力を A (650 から 699) に: 最終スコアが 2% 上がる
+		List<MemberData> team = Data.FielderList.Concat(Data.PitcherList).Concat(Data.SubMember1List).ToList();
+		for (int i = 0; i < 300 && Power() < 650; i++)
+		{
+			foreach (MemberData m in team) for (int s = 0; s < 13; s++) m.StatusList[s] *= 1.01;
+		}
+		Assert.InRange(Power(), 650, 699);
 		int ticket = Data.Ticket;
 		Data.Save();
 		Play.Boot(dir);
@@ -129,7 +139,8 @@ public class EndgameTests
 		EndingController ending = UnityEngine.Object.FindObjectOfType<EndingController>();
 		string story = Play.Do("show");
 		for (int i = 0; i < 15 && !ending.Sns.activeSelf; i++) story += Play.Do("click");
-		Assert.Contains("10000点", story);
+		Assert.Contains("10200点", story);
+		Assert.Equal(1, Data.LastScoreAchievementList[(int)EndingController.LastScoreAchievementType.LastTeamPowerSorA]);
 		Assert.Contains("評価はB", story);
 		Assert.Contains("4000ポイント", story);
 

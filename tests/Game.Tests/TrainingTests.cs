@@ -98,10 +98,13 @@ public class TrainingTests
 				}
 			}
 
+			// 動画のターンのカウントは 0 で止まる (-1 は視聴した印)
+			Data.ShowMovieRemainTurn = 0;
 			Play.Do("tap OnClick_NextButton");
 			Assert.Equal(0, PlayerPrefs.GetInt("IsEndTraining"));
 			ClickToMain();
 			Assert.Equal(turn + 1, Data.Turn);
+			Assert.Equal(0, PlayerPrefs.GetInt("ShowMovieRemainTurn"));
 		}
 	}
 
